@@ -1,0 +1,69 @@
+using System;
+using System.IO;
+using System.Threading.Tasks;
+using Windows.Storage;
+using Windows.Storage.Streams;
+
+namespace Adobe.Utils.Files
+{
+    internal static class StorageFileUtils
+    {
+        public static async Task CopyFileAsync(StorageFile srcFile, StorageFile destFile)
+        {
+            // Read-only sources take the stream path so the copy does not carry the read-only
+            // attribute; other files use a plain replacing copy.
+            if (!srcFile.Attributes.HasFlag(Windows.Storage.FileAttributes.ReadOnly))
+            {
+                await srcFile.CopyAndReplaceAsync(destFile);
+                return;
+            }
+
+            // The destination is opened for writing and overwritten from the start; bytes past the
+            // new length are not truncated here.
+            using (IInputStream sourceStream = await srcFile.OpenSequentialReadAsync())
+            using (IRandomAccessStream destStream = await destFile.OpenAsync(FileAccessMode.ReadWrite))
+                await RandomAccessStream.CopyAsync(sourceStream, destStream);
+        }
+
+        /// <summary>
+        /// Gets a storage file from its path async, but returns null in case of exception. 
+        /// </summary>
+        /// <param name="filePath">The full path of the file we want to fetch.</param>
+        /// <returns>The StorageFile if it exists, null if it doesn't exist or there was an exception.</returns>
+        public static async Task<StorageFile> SafeGetFileAsync(string filePath)
+        {
+            try
+            {
+                return await StorageFile.GetFileFromPathAsync(filePath);
+            }
+            catch
+            {
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// Returns true only when the file was found and deleted; a missing file or any failure
+        /// gives false rather than an exception.
+        /// </summary>
+        public static async Task<bool> SafeDeleteAsync(string filePath)
+        {
+            try
+            {
+                var file = await StorageFileUtils.SafeGetFileAsync(filePath);
+                if (file != null)
+                {
+                    await file.DeleteAsync();
+                    return true;
+                }
+
+            }
+            catch
+            {
+                // Doesn't matter if it doesn't exists, we just wanted it to be deleted.
+            }
+
+            return false;
+        }
+    }
+}
