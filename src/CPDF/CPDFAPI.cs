@@ -117,7 +117,7 @@ namespace CPDF
                 {
                     Source = srcAssetID,
                 },
-                DoOCR = false,
+                DoOCR = !string.IsNullOrEmpty(ocrLanguage),
                 OCRLang = ocrLanguage,
             };
             return Convert(baseURIs, accessToken, apiClientIdHeader, FEATURE_EXPORT_PDF, content, destFolderID,

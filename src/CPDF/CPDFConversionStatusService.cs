@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 
-using TorreDor.Services;
 using CPDF.Impl;
 using Adobe.Utils;
 using ADMS.Measurement;

@@ -11,7 +11,7 @@ namespace Files {
     public interface IFile : IFolderItem {
         UInt64 Size { get; }
         String MimeType { get; }
-        Task<StorageFile> GetFileAsync(CancellationToken cancellationToken, IProgress<DownloadProgressValue> downloadProgress);
+        Task<StorageFile> GetFileAsync(CancellationToken cancellationToken, IProgress<DownloadProgressValue> downloadProgress = null);
         Task<StorageFile> GetLocalFileAsync(CancellationToken cancellationToken);
         /// <summary>
         /// assumeValidOnError controls whether a failed check still returns the local file.

@@ -1,29 +1,13 @@
-using Adobe.AR.ADMS.Measurement;
-using Adobe.AR.Eventing;
-using Adobe.AR.File;
-using Adobe.AR.MyProfile;
 using Adobe.Utils;
 using JalvoZa.Analytics;
 using JalvoZa.Common;
-using JalvoZa.Connectors;
 using JalvoZa.Controls;
-using JalvoZa.Dialogs;
-using JalvoZa.DynamicToolbar;
-using JalvoZa.Enums;
-using JalvoZa.Files.External;
-using JalvoZa.HomeScreen;
-using JalvoZa.Login;
-using JalvoZa.Options;
+using Files.External;
+using HomeScreen;
 using JalvoZa.Recent;
-using JalvoZa.Settings;
-using JalvoZa.Tasks;
-using JalvoZa.Telemetry;
-using JalvoZa.Toolbars;
 using JalvoZa.Util;
-using JalvoZa.Viewer;
 using JalvoZa.Wp8Conversion;
 using WelroFen.Reader;
-using Microsoft.Live;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -49,7 +33,6 @@ using Windows.UI.Xaml.Media.Animation;
 namespace JalvoZa
 {
     using Windows.Foundation;
-    using SearchPanelContent = JalvoZa.DynamicToolbar.ContentGroupSearch.SearchPanelContent;
     using Windows.Data.Pdf;
     using Windows.UI.Input;
     using ARComponentDll;
@@ -201,6 +184,8 @@ namespace JalvoZa
             // Ensure the current window is active
             Window.Current.Activate(); 
 #endregion
+            // Asks for the analytics choice once the start page is shown (from the third launch).
+            await JalvoZa.Analytics.ARAnalytics.Instance.CheckAndStartOptInWorkflowAsync();
         }
 
         protected override async void OnActivated(IActivatedEventArgs e)
@@ -492,14 +477,14 @@ namespace JalvoZa
         }
 
         // Handler for exception reporting for unhandled exceptions
-        private static void OnUnhandledException(object sender, UnhandledExceptionEventArgs e)
+        private static void OnUnhandledException(object sender, Windows.UI.Xaml.UnhandledExceptionEventArgs e)
         {
         }
         private void PlatformInit()
         {
             // The theme is read once at startup; changing the preference needs a restart to take
             // effect.
-            this.RequestedTheme = Preferences.ThemeKind == ThemeKind.Dark ? ApplicationTheme.Dark : ApplicationTheme.Light;
+            this.RequestedTheme = Preferences.ThemeKind == Preferences.ThemeKindEnum.kDark ? ApplicationTheme.Dark : ApplicationTheme.Light;
         }
 
         private async Task PlatformOnActivated(IActivatedEventArgs args)

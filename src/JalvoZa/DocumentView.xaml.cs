@@ -10,8 +10,6 @@ using Windows.UI.Xaml.Input;
 
 namespace JalvoZa
 {
-    public delegate void DocumentViewTouched();
-
     public sealed partial class DocumentView : UserControl, DocViewClient, INotifyPropertyChanged
     {
         private bool mIsLoaded = false;
@@ -29,7 +27,7 @@ namespace JalvoZa
         private DocViewManager mDocViewManager;
         private Document mDocument;
         private PageViewEventManager mPageViewEventManager;
-        private float mSinglePageZoomLevelBeforeSizeChange;
+        private float mSinglePageZoomLevelBeforeSizeChange = -1;
 
         public DocumentView()
         {
@@ -117,6 +115,55 @@ namespace JalvoZa
             SetDeferredInit(dest);
         }
 
+        /// <summary>
+        /// Undoes _Init, also after a partial one: the view lets go of the window, the manager and
+        /// the document. The fields are cleared before the views lose their items, so the
+        /// selection and layout events that follow find no document and do nothing.
+        /// </summary>
+        public void Uninit()
+        {
+            Window.Current.SizeChanged -= Current_SizeChanged;
+            mDeferredInit = null;
+
+            if (mDocViewManager != null)
+            {
+                mDocViewManager.NavigateToDestination = null;
+                mDocViewManager.NavigateToHighlight = null;
+                mDocViewManager.DocumentToWindow = null;
+                mDocViewManager.UnregisterClient(this);
+            }
+
+            if (mPageViewEventManager != null)
+            {
+                mPageViewEventManager.Shutdown();
+                mPageViewEventManager = null;
+            }
+
+            mDocViewManager = null;
+            mDocument = null;
+            mCurrentPageNumber = 0;
+
+            ContinuousPageView.ItemsSource = null;
+            SinglePageView.ItemsSource = null;
+        }
+
+        /// <summary>
+        /// In single-page mode the zoom and the offsets (as fractions of the extent) are kept
+        /// before the window's new size is laid out; SinglePageView_LayoutUpdated puts them back.
+        /// </summary>
+        private void Current_SizeChanged(object sender, Windows.UI.Core.WindowSizeChangedEventArgs e)
+        {
+            if (ViewMode == PDFViewMode.PDFViewModeDocAtZoom)
+            {
+                ScrollViewer scrollViewer = GetActiveScrollViewer();
+                if (scrollViewer != null)
+                {
+                    SaveScrollViewerOffsets(scrollViewer);
+                    mSinglePageZoomLevelBeforeSizeChange = scrollViewer.ZoomFactor;
+                }
+            }
+        }
+
         private void SetDeferredInit(ViewDestination dest)
         {
             // Choosing the mode, page and offsets needs the visual tree, so this work waits until
@@ -166,6 +213,9 @@ namespace JalvoZa
             scrollViewer.MaxZoomFactor = 5.0f;
 
             scrollViewer.ViewChanged += ContinuousPageView_ViewChanged;
+
+            // The LayoutUpdated is triggered when the layout is updated and also when the view changes
+            ContinuousPageView.LayoutUpdated += ContinuousPageView_LayoutUpdated;
         }
 
         // The LayoutUpdated event is triggered by the size changing, and the selection/view changing and by the zoom changing.
@@ -270,6 +320,13 @@ namespace JalvoZa
                 }
 
                 ScrollViewer scrollViewer = GetActiveScrollViewer();
+                if (scrollViewer != null)
+                {
+                    // The viewer belongs to the FlipView item's template, so its ViewChanged is
+                    // hooked here, once per realized item (removing first keeps it single).
+                    scrollViewer.ViewChanged -= TextGrabber_ViewChanged;
+                    scrollViewer.ViewChanged += TextGrabber_ViewChanged;
+                }
                 // A value of -1 means no size-change restore is pending. The restore is applied
                 // once, then the sentinel and ratios are reset so later layout passes do not
                 // reapply it.
@@ -352,7 +409,7 @@ namespace JalvoZa
             Rect elementIntersection = Utils.GetElementIntersection(this, pageView);
             if (!elementIntersection.IsEmpty)
             {
-                Page page = pageView.Page;
+                ARComponentDll.Page page = pageView.Page;
                 double pageWidthSpace = page.Size.Width;
                 double pageWidthDevice = pageView.ActualWidth;
 
@@ -513,6 +570,29 @@ namespace JalvoZa
         public PDFViewMode ViewMode
         {
             get { return mViewMode; }
+            set
+            {
+                // Both views sit in one Grid: the one for the mode is shown and the other
+                // collapsed. The current page is kept and brought into the view just shown.
+                mViewMode = value;
+                bool isContinuous = (value == PDFViewMode.PDFViewModeContinuous);
+                ContinuousPageView.Visibility = isContinuous ? Visibility.Visible : Visibility.Collapsed;
+                SinglePageView.Visibility = isContinuous ? Visibility.Collapsed : Visibility.Visible;
+
+                if (mDocument != null && mCurrentPageNumber < mDocument.NumPages)
+                {
+                    if (isContinuous)
+                    {
+                        ContinuousPageView.ScrollIntoView(ContinuousPageView.Items[mCurrentPageNumber]);
+                    }
+                    else
+                    {
+                        SinglePageView.SelectedIndex = mCurrentPageNumber;
+                    }
+                }
+
+                NotifyPropertyChanged("ViewMode");
+            }
         }
 
         #region Zoom and scroll
@@ -716,8 +796,21 @@ namespace JalvoZa
             ScrollViewer scrollViewer = GetActiveScrollViewer();
             if (scrollViewer != null)
             {
-                scrollViewer.ChangeView(null, null, null);
+                // The destination carries the offsets in its rectangle's position and the zoom,
+                // as ScrollViewerOffsets writes and reads them.
+                scrollViewer.ChangeView(destination.Rect.Left, destination.Rect.Top, (float)destination.ZoomLevel);
             }
+        }
+
+        /// <summary>
+        /// In continuous mode the extent holds all pages one under another, taken as equally tall:
+        /// a point percentY down page pageNum sits at (pageNum + percentY) page heights, and the
+        /// viewport is centred on it. For example, 10 pages in a 10000 extent, page 3 at 0.5 with
+        /// a 400 viewport gives 3500 - 200 = 3300.
+        /// </summary>
+        internal static double ContinuousHighlightOffset(double extentHeight, int numPages, int pageNum, double percentY, double viewportHeight)
+        {
+            return (extentHeight / numPages) * (pageNum + percentY) - (viewportHeight / 2);
         }
 
         private void NavigateToHighlight(int pageNum, Rect highlightRect)
@@ -744,7 +837,7 @@ namespace JalvoZa
             }
             else // page wasn't attached (off-screen), calculate dimensions based on page (PDF) size
             {
-                Page page = mDocument.Pages[pageNum] as Page;
+                ARComponentDll.Page page = mDocument.Pages[pageNum] as ARComponentDll.Page;
                 highlightWindowPosition = new Point(page.Size.Width - highlightRect.Left, page.Size.Height - highlightRect.Top);
                 pageWidthInDeviceSpace = page.Size.Width;
                 pageHeightInDeviceSpace = page.Size.Height;
@@ -762,7 +855,7 @@ namespace JalvoZa
 
                 if (ViewMode == PDFViewMode.PDFViewModeContinuous)
                 {
-                    offsetY = scrollViewer.ExtentHeight - mDocument.NumPages + pageNum + percentY - (scrollViewer.ViewportHeight / 2);
+                    offsetY = ContinuousHighlightOffset(scrollViewer.ExtentHeight, mDocument.NumPages, pageNum, percentY, scrollViewer.ViewportHeight);
                 }
                 scrollViewer.ChangeView(offsetX, offsetY, null, true);
             }
@@ -944,6 +1037,20 @@ namespace JalvoZa
                 }
             }
             return pageView;
+        }
+
+        /// <summary>
+        /// Places an element of the page (a search highlight) on the page's view, as the engine
+        /// does through DocViewClient.
+        /// </summary>
+        public void AttachPlatformView(FrameworkElement platformView, int pageNum)
+        {
+            ((DocViewClient)this).AttachPlatformView(platformView, pageNum);
+        }
+
+        public void DetachPlatformView(FrameworkElement platformView)
+        {
+            ((DocViewClient)this).DetachPlatformView(platformView);
         }
 
         void ARComponentDll.DocViewClient.AttachPlatformView(FrameworkElement platformView, int pageNum)

@@ -24,7 +24,7 @@ namespace JalvoZa
     using Windows.UI.Xaml.Media;
     using Windows.UI.Xaml.Shapes;
     using JalvoZa.Controls;
-    using JalvoZa.Files;
+    using Files;
     using JalvoZa.Util;
 
 
@@ -301,10 +301,124 @@ namespace JalvoZa
             if (ex is OperationCanceledException)
                 return false;
 
-            if (ExceptionUtils.IsType<JalvoZa.Services.Utils.Http.NetworkNotConnectedException>(ex))
+            if (ExceptionUtils.IsType<Services.Utils.Http.NetworkNotConnectedException>(ex))
                 return false;
 
             return true;
+        }
+
+        /// <summary>
+        /// Opens the file into this page: the file is fetched (with download progress when it is
+        /// not on the device), loaded (asking for a password when needed), put in recent files
+        /// and shown at the view remembered for it; then the page controls, the command bars, the
+        /// keyboard shortcuts and the system share are set up. Whatever was set up is undone by
+        /// _CloseDocumentAndUninit.
+        /// </summary>
+        private async Task _OpenDocumentAndInitAsync(IFile file, CancellationToken cancellationToken)
+        {
+            this.mFile = file;
+
+            StorageFile storageFile = await this.mDownloadView.DownloadIfNeededAsync(file, cancellationToken);
+            cancellationToken.ThrowIfCancellationRequested();
+
+            this.mDocument = await this._LoadDocumentAsync(storageFile, this.GetFileName(), cancellationToken);
+            this.mDocViewManager = new ARComponentDll.DocViewManager(this.mDocument);
+
+            // Add moves a file already listed to the top and keeps its remembered view.
+            this.mRecentFilesToken = App.Instance.RecentFiles.Add(file);
+            ARComponentDll.ViewDestination rememberedView = App.Instance.RecentFiles.GetRememberedView(this.mRecentFilesToken);
+
+            this.documentView.Init(this.mDocument, this.mDocViewManager, rememberedView);
+
+            // The engine places the text selection handles and the search highlights through these.
+            this.mUITextSelector = new ARUITextSelector(this.documentView, this.mDocViewManager);
+            this.mDocViewManager.TextSelector = this.mUITextSelector;
+            this.mDocViewManager.HighlightRect = new ARComponentDll.HighlightRectDelegate(this.HighlightRect);
+
+            if (this.mDocument.IsPrintingPermitted())
+            {
+                this.mDocPermissions |= DocPermissions.kPrintingAllowed;
+            }
+            if (this.mDocument.IsCommentCreationPermitted())
+            {
+                this.mDocPermissions |= DocPermissions.kCommentingAllowed;
+            }
+
+            this.InitializePageNumberIndicator();
+            this.SetupThumbnailView();
+            this.PlatformDocumentOpen();
+            this.PlatformInit();
+
+            // The page number shown follows the view's current page.
+            this.documentView.PropertyChanged += DocumentView_PropertyChanged;
+            this.UpdatePageNumber();
+
+            Window.Current.CoreWindow.Dispatcher.AcceleratorKeyActivated += CoreDispatcher_AcceleratorKeyActivated;
+            DataTransferManager.GetForCurrentView().DataRequested += OnShareSourceDataRequested;
+
+            // The document report is sent on its own; a failure to build it does not fail the open.
+            var tracking = JalvoZa.Analytics.AnalyticsDocumentExtension.TrackDocumentProperties(JalvoZa.Analytics.ARAnalytics.Instance, this.mDocument);
+        }
+
+        /// <summary>
+        /// Undoes _OpenDocumentAndInitAsync, also after a partial open. CloseDocumentAndUninit
+        /// clears the fields afterwards.
+        /// </summary>
+        private void _CloseDocumentAndUninit()
+        {
+            Window.Current.CoreWindow.Dispatcher.AcceleratorKeyActivated -= CoreDispatcher_AcceleratorKeyActivated;
+            DataTransferManager.GetForCurrentView().DataRequested -= OnShareSourceDataRequested;
+            this.documentView.PropertyChanged -= DocumentView_PropertyChanged;
+            this.documentGrid.Tapped -= DocumentWindow_Tapped;
+
+            this.ThumbnailSlider.ValueChanged -= ThumbnailSlider_ValueChanged;
+            this.ThumbnailSlider.RemoveHandler(UIElement.PointerPressedEvent, new Windows.UI.Xaml.Input.PointerEventHandler(ThumbnailSlider_PointerPressed));
+            this.ThumbnailSlider.RemoveHandler(UIElement.PointerReleasedEvent, new Windows.UI.Xaml.Input.PointerEventHandler(ThumbnailSlider_PointerReleased));
+
+            // A search still running ends with the document.
+            this.StopSearchTimer();
+            if (this.mSearchProgress != null)
+            {
+                this.mSearchProgress.Hide();
+                this.mSearchProgress = null;
+            }
+            if (this.mTextFinder != null)
+            {
+                this.mTextFinder.RegisterFindClient(null);
+                this.mTextFinder = null;
+            }
+            this.ClearHighlight();
+
+            if (this.mDocViewManager != null)
+            {
+                this.mDocViewManager.ActiveToolReset = null;
+                this.mDocViewManager.HighlightRect = null;
+                this.mDocViewManager.TextSelector = null;
+            }
+
+            this.documentView.Uninit();
+
+            if (this.mDocument != null)
+            {
+                this.mDocument.CloseDoc();
+                this.mDocument.Dispose();
+            }
+        }
+
+        private void DocumentView_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+        {
+            if (e.PropertyName == "CurrentPageNumber")
+            {
+                this.UpdatePageNumber();
+            }
+        }
+
+        /// <summary>
+        /// The number shown is 1-based: page index 4 shows 5.
+        /// </summary>
+        private void UpdatePageNumber()
+        {
+            this.PageNumber.Text = (this.documentView.CurrentPageNumber + 1).ToString();
         }
 
         private async Task<ARComponentDll.Document> _LoadDocumentAsync(StorageFile storageFile, string fileName, CancellationToken cancellationToken)
@@ -1227,8 +1341,8 @@ namespace JalvoZa
             this.ThumbnailSlider.Maximum = this.mDocument.NumPages - 1;
             // These handlers are added with handledEventsToo set to true. The Slider marks pointer
             // press and release as handled itself, so handlers attached with += would never run.
-            this.ThumbnailSlider.AddHandler(UIElement.PointerPressedEvent, new PointerEventHandler(ThumbnailSlider_PointerPressed), true);
-            this.ThumbnailSlider.AddHandler(UIElement.PointerReleasedEvent, new PointerEventHandler(ThumbnailSlider_PointerReleased), true);
+            this.ThumbnailSlider.AddHandler(UIElement.PointerPressedEvent, new Windows.UI.Xaml.Input.PointerEventHandler(ThumbnailSlider_PointerPressed), true);
+            this.ThumbnailSlider.AddHandler(UIElement.PointerReleasedEvent, new Windows.UI.Xaml.Input.PointerEventHandler(ThumbnailSlider_PointerReleased), true);
             this.SetThumbnailBindings();
         }
 
@@ -1337,6 +1451,16 @@ namespace JalvoZa
             }
         }
 
+        private void StopSearchTimer()
+        {
+            if (this.mSearchTimer != null)
+            {
+                this.mSearchTimer.Stop();
+                this.mSearchTimer.Tick -= mSearchTimer_Tick;
+                this.mSearchTimer = null;
+            }
+        }
+
         void mSearchTimer_Tick(object sender, object e)
         {
             // The timer is stopped on its first tick, so it fires at most once per search.
@@ -1382,6 +1506,26 @@ namespace JalvoZa
             this.FindPanel.Visibility = Visibility.Visible;
             this.FindTextBox.Focus(FocusState.Programmatic);
             this.FindTextBorder.Tapped += FindTextBorder_Tapped;
+        }
+
+        /// <summary>
+        /// Undoes OpenFindBar and the find command bar of a search: the main bar comes back with
+        /// the page controls.
+        /// </summary>
+        private void CloseFindBar()
+        {
+            this.FindTextBorder.Tapped -= FindTextBorder_Tapped;
+            this.FindPanel.Visibility = Visibility.Collapsed;
+            if (this.mFindCommandBar != null)
+            {
+                this.mFindCommandBar.Visibility = Visibility.Collapsed;
+            }
+
+            // Also shows the page number again and ends any search progress.
+            this.HideSearchProgress();
+
+            this.BottomAppBar = this.mCommandBar;
+            this.BottomAppBar.Visibility = Visibility.Visible;
         }
 
         private void FindTextBorder_Tapped(object sender, TappedRoutedEventArgs e)
@@ -1496,7 +1640,7 @@ namespace JalvoZa
                 var message = LocalizedStrings.IDS_CLOUD_UPLOAD_DIALOG_STR;
                 var cancel = LocalizedStrings.IDS_SAVEAS_BUTTON_CANCEL;
                 var save = LocalizedStrings.IDS_SAVEAS_BUTTON_SAVE;
-                IUICommand cmd = await Utils.ShowMessageDialogAsync(title, message, new UICommand(save, null, (uint)0), new UICommand(cancel, null, (uint)1));
+                IUICommand cmd = await Utils.ShowMessageDialogAsync(title, message, new UICommand(save, null, 0), new UICommand(cancel, null, 1));
                 if (cmd != null)
                 {
                     switch ((int)cmd.Id)
@@ -1575,6 +1719,33 @@ namespace JalvoZa
         #endregion
 
         #region Lock Button
+        /// <summary>
+        /// The same checks as LockButton_Click: a file that can take comments gets the comments
+        /// button, any other the lock, which explains why and offers Save As.
+        /// </summary>
+        private void ConfigureLockedCommentsButton()
+        {
+            bool canComment = !this.mDocument.IsTemporaryFile &&
+                              !Files.External.ExternalLocalFileSource.Instance.IsExternalFile(this.mFile) &&
+                              !this.mDocument.IsReadOnlyFile &&
+                              DocumentUtils.IsCommentCreationPermitted(this.mDocument);
+
+            this.mLockedCommentsButton.Click -= CommentButton_Click;
+            this.mLockedCommentsButton.Click -= LockButton_Click;
+            if (canComment)
+            {
+                this.mLockedCommentsButton.Icon = AppBarIcons.Comments;
+                this.mLockedCommentsButton.Label = App.LocalizedResource.GetString("IDS_APPBAR_COMMENT");
+                this.mLockedCommentsButton.Click += CommentButton_Click;
+            }
+            else
+            {
+                this.mLockedCommentsButton.Icon = AppBarIcons.Lock;
+                this.mLockedCommentsButton.Label = App.LocalizedResource.GetString("IDS_APPBAR_LOCKED");
+                this.mLockedCommentsButton.Click += LockButton_Click;
+            }
+        }
+
         /// <summary>
         /// The checks run in order: temporary or external file first, then read-only, then comment
         /// permission. Every path ends by refreshing the lock button.
@@ -1775,7 +1946,7 @@ namespace JalvoZa
                 return;
 
             _contentLoaded = true;
-            global::Windows.UI.Xaml.Application.LoadComponent(this, new global::System.Uri("ms-appx:///DocumentWindow/DocumentWindow.xaml"), global::Windows.UI.Xaml.Controls.Primitives.ComponentResourceLocation.Application);
+            global::Windows.UI.Xaml.Application.LoadComponent(this, new global::System.Uri("ms-appx:///JalvoZa/DocumentWindow.xaml"), global::Windows.UI.Xaml.Controls.Primitives.ComponentResourceLocation.Application);
 
             this.pageRoot = (global::JalvoZa.Controls.PlatformPage)this.FindName("pageRoot");
             this.documentGrid = (global::Windows.UI.Xaml.Controls.Grid)this.FindName("documentGrid");
@@ -1799,6 +1970,10 @@ namespace JalvoZa
             this.PageNumber = (global::Windows.UI.Xaml.Controls.TextBlock)this.FindName("PageNumber");
             this.ThumbnailImage = (global::Windows.UI.Xaml.Controls.Image)this.FindName("ThumbnailImage");
             this.ThumbnailText = (global::Windows.UI.Xaml.Controls.TextBlock)this.FindName("ThumbnailText");
+
+            this.Connect(1, this.FindTextBox);
+            this.Connect(2, this.PageNumberBorder);
+            this.Connect(3, this.PageNumberEdit);
         }
 
         /// <summary>
@@ -1808,7 +1983,8 @@ namespace JalvoZa
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public void Connect(int connectionId, object target)
         {
-            // Connection ids come from the compiled XAML; id 3 is the page number TextBox.
+            // InitializeComponent connects the ids: 1 the find box, 2 the page number border, 3 the
+            // page number TextBox.
             switch (connectionId)
             {
                 case 1:

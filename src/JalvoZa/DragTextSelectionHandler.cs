@@ -85,6 +85,29 @@ namespace JalvoZa
             : base(docViewManager, args) { }
 
         /// <summary>
+        /// The drag comes in as translate manipulations of the page view; its own manipulation
+        /// mode is kept and put back when the sequence ends.
+        /// </summary>
+        protected override void DoStartSequence()
+        {
+            mIsActive = true;
+            mSavedManipulationMode = PageView.ManipulationMode;
+            PageView.ManipulationMode = Windows.UI.Xaml.Input.ManipulationModes.TranslateX | Windows.UI.Xaml.Input.ManipulationModes.TranslateY;
+            PageView.ManipulationStarted += PageView_ManipulationStarted;
+            PageView.ManipulationDelta += PageView_ManipulationDelta;
+            PageView.ManipulationCompleted += PageView_ManipulationCompleted;
+        }
+
+        protected override void DoEndSequence()
+        {
+            PageView.ManipulationStarted -= PageView_ManipulationStarted;
+            PageView.ManipulationDelta -= PageView_ManipulationDelta;
+            PageView.ManipulationCompleted -= PageView_ManipulationCompleted;
+            PageView.ManipulationMode = mSavedManipulationMode;
+            mIsActive = false;
+        }
+
+        /// <summary>
         /// PageView_ManipulationStarted event handler: begins tracking a drag gesture
         /// when the document view wants it.
         /// </summary>

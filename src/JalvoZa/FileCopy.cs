@@ -1,12 +1,10 @@
 using System;
 using System.Threading;
 using System.Threading.Tasks;
-using Event = ADMS.Core.Event;
 using Windows.Storage;
 using Windows.Storage.Streams;
 using Files;
 using Files.External;
-using IrisIntuitiveUI.Resources.I2;
 using Windows.Storage.Pickers;
 using System.IO;
 using Adobe.Utils.Files;

@@ -124,6 +124,31 @@ namespace JalvoZa
 		{
 		}
 
+		/// <summary>
+		/// The press that started the sequence is the one pointer down; the page view's pointer
+		/// events are followed until the sequence ends.
+		/// </summary>
+		protected override void DoStart ()
+		{
+			mPointerCount = 1;
+			mIsActive = true;
+			PageView.PointerPressed += PageView_PointerPressed;
+			PageView.PointerReleased += PageView_Released;
+			PageView.PointerCanceled += PageView_Canceled;
+			PageView.PointerCaptureLost += PageView_CaptureLost;
+			DoStartSequence ();
+		}
+
+		protected override void DoEnd ()
+		{
+			PageView.PointerPressed -= PageView_PointerPressed;
+			PageView.PointerReleased -= PageView_Released;
+			PageView.PointerCanceled -= PageView_Canceled;
+			PageView.PointerCaptureLost -= PageView_CaptureLost;
+			mIsActive = false;
+			DoEndSequence ();
+		}
+
 		void PageView_PointerPressed (object sender, PointerRoutedEventArgs args)
 		{
 			if (!mIsActive) {

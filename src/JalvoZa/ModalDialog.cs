@@ -577,6 +577,7 @@ namespace JalvoZa
             /// </summary>
             private void HandleClosed(object o1, Object o2)
             {
+                mParent.mPopup.Closed -= HandleClosed;
                 mParent.LightDismiss();
                 mParent.Cancel();
             }

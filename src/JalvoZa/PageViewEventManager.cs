@@ -39,6 +39,29 @@ namespace JalvoZa
             mListeners.Add(new DragTextSelectionListener(mDocViewManager));
         }
 
+        /// <summary>
+        /// A loaded page view passes its gestures and pointer presses to this manager.
+        /// </summary>
+        public void PageViewLoaded(object sender, Windows.UI.Xaml.RoutedEventArgs e)
+        {
+            PageView pageView = (PageView)sender;
+            pageView.Tapped += Tapped;
+            pageView.DoubleTapped += DoubleTapped;
+            pageView.RightTapped += RightTapped;
+            pageView.Holding += Holding;
+            pageView.PointerPressed += PageViewPointerPressed;
+        }
+
+        public void PageViewUnloaded(object sender, Windows.UI.Xaml.RoutedEventArgs e)
+        {
+            PageView pageView = (PageView)sender;
+            pageView.Tapped -= Tapped;
+            pageView.DoubleTapped -= DoubleTapped;
+            pageView.RightTapped -= RightTapped;
+            pageView.Holding -= Holding;
+            pageView.PointerPressed -= PageViewPointerPressed;
+        }
+
         public void Shutdown()
         {
             if (mPointerEventSession != null)
@@ -239,6 +262,34 @@ namespace JalvoZa
                 handler.Start(this);
 
                 return mCaptured;
+            }
+
+            /// <summary>
+            /// The capturing handler keeps the sequence to itself: every other handler listening to
+            /// it is ended.
+            /// </summary>
+            public void Capture(PointerEventHandler capturingHandler)
+            {
+                mCaptured = true;
+                foreach (var listeningHandler in mListeningHandlers.ToArray())
+                {
+                    if (listeningHandler != capturingHandler)
+                    {
+                        listeningHandler.End();
+                    }
+                }
+            }
+
+            /// <summary>
+            /// A handler is finished with the sequence. When the last one is, the session ends and
+            /// the owner passes on the press that ended it, if a handler left one.
+            /// </summary>
+            public void Done(PointerEventHandler capturingHandler)
+            {
+                if (mListeningHandlers.Remove(capturingHandler) && mListeningHandlers.Count == 0)
+                {
+                    mParent.SessionDone(mPageView, mNextPointerPressedEvent);
+                }
             }
 
             public void ForceQuit()

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using JalvoZa.Files;
+using Files;
 
 namespace JalvoZa
 {

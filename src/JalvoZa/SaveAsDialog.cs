@@ -1,4 +1,3 @@
-using ADMS.Measurement;
 using JalvoZa.Controls;
 using Files;
 using Windows.Phone.UI.Input;

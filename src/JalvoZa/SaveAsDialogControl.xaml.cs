@@ -2,12 +2,10 @@ using Adobe.Utils;
 using Adobe.Utils.Async;
 using Adobe.Utils.Files;
 using JalvoZa.Controls;
-using JalvoZa.Files;
 using Files;
 using System;
 using System.Threading;
 using System.Threading.Tasks;
-using Utils;
 using Windows.Devices.Sensors;
 using Windows.Graphics.Display;
 using Windows.Storage;
@@ -55,6 +53,51 @@ namespace JalvoZa
         private GenericDialog mSaveAsDialog;
 
         private Files.IFile mSource;
+
+        /// <summary>
+        /// The name field starts with the source's name (its extension is added back on save),
+        /// and the places offered are the phone, the SD card, the cloud and OneDrive; the ones
+        /// not available are taken out when the control is loaded (SetupFilePicker).
+        /// </summary>
+        public SaveAsDialogControl(Files.IFile source, DestinationSelectionHandlerDelegate destinationSelectionHandler, SwitchToUpdatedTemporaryFileDelegate switchToUpdatedTempFile)
+        {
+            this.InitializeComponent();
+
+            mSource = source;
+            mDestinationSelectionHandler = destinationSelectionHandler;
+            mSwitchToUpdatedTempFile = switchToUpdatedTempFile;
+            mCancellableAsyncPattern.ExceptionHandler = ShowAlertExceptionHandler;
+            mOrientationSensor = SimpleOrientationSensor.GetDefault();
+
+            mFileName.Text = Path.GetFileNameWithoutExtension(source.FileName);
+
+            mPlacesList.Items.Add(new DestinationListItem(LocalizedStrings.IDS_PHONE_LABEL, new InternalStorageDestination()));
+            mPlacesList.Items.Add(new DestinationListItem(LocalizedStrings.IDS_SDCARD_LABEL, new SDCardDestination()));
+            mPlacesList.Items.Add(new DestinationListItem(LocalizedStrings.IDS_DOCUMENT_CLOUD_SHORT_LABEL, new WelroFen.Reader.RalleLioDestination()));
+            mPlacesList.Items.Add(new DestinationListItem(LocalizedStrings.IDS_ONEDRIVE_LABEL, new OneDrive.Reader.OneDriveDestination()));
+
+            this.Loaded += OnLoaded;
+            this.Unloaded += OnUnloaded;
+        }
+
+        /// <summary>
+        /// Puts the page's command bar back as SetupFilePicker found it, and stops following the
+        /// orientation.
+        /// </summary>
+        private void OnUnloaded(object sender, RoutedEventArgs e)
+        {
+            if (mOrientationSensor != null)
+            {
+                mOrientationSensor.OrientationChanged -= mOrientationSensor_OrientationChanged;
+            }
+
+            var bottomBar = BottomBar;
+            if (bottomBar != null && mCommandBarVisibility.HasValue)
+            {
+                bottomBar.Visibility = mCommandBarVisibility.Value;
+                mCommandBarVisibility = null;
+            }
+        }
 
         private async void OnLoaded(object sender, RoutedEventArgs e)
         {

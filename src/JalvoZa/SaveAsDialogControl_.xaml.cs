@@ -1,13 +1,11 @@
 using Adobe.Utils;
 using Adobe.Utils.Async;
-using JalvoZa.Files;
 using System;
 using System.Threading;
 using System.Threading.Tasks;
 using Windows.Devices.Sensors;
 using Windows.UI.Core;
 using Windows.UI.Xaml;
-using JalvoZa.File;
 using Files;
 
 using Windows.UI.Xaml.Controls;

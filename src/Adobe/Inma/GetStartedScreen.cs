@@ -58,13 +58,31 @@ namespace Adobe.Inma
         {
             await mTaskCompletionSource.WrapCallAsync(async () =>
             {
+                // The page's "readermobile:" links become "about:" links, which the WebView hands
+                // to LinkFollowed instead of failing on an unknown scheme.
+                await WebPageLinkFixer.FixUp(webView, mToken);
+                webView.NavigationStarting += LinkFollowed;
             });
         }
 
+        private const string kSignInLink = "about:signin";
+        private const string kCreateAccountLink = "about:createaccount";
+
         private void LinkFollowed(WebView webView, WebViewNavigationStartingEventArgs args)
         {
+            // The page itself is never left; the followed link only gives the answer.
+            args.Cancel = true;
             mTaskCompletionSource.SetResult(() =>
             {
+                var link = args.Uri != null ? args.Uri.OriginalString : null;
+                if (string.Equals(link, kSignInLink, StringComparison.OrdinalIgnoreCase))
+                {
+                    return Response.kSignIn;
+                }
+                if (string.Equals(link, kCreateAccountLink, StringComparison.OrdinalIgnoreCase))
+                {
+                    return Response.kCreateAccount;
+                }
                 return Response.kNone;
             });
         }

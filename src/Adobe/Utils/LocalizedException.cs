@@ -1,6 +1,6 @@
 using System;
 using System.Text;
-using Adobe.Resources;
+using static Adobe.Utils.Resources;
 
 namespace Adobe.Utils
 {

@@ -33,7 +33,7 @@ namespace Files.External {
         /// <summary>
         /// Used only for importing local files (where user chooses local storage via file open dialog).
         /// </summary>
-        public async Task<IFile> FromStorageFile(StorageFile file, CancellationToken cancellationToken) {
+        public async Task<IFile> FromStorageFile(StorageFile file, CancellationToken cancellationToken = default) {
 
             // Check local first, and only check SD card if local fails
             IFile retVal = await InternalStorage.Instance.FromStorageFileAsync(file, cancellationToken);

@@ -213,9 +213,9 @@ namespace Files.Storage
 
 		public override int GetHashCode()
 		{
-			// Wrappers that are equal here need not share a hash, since this takes the hash of the
-			// wrapped object while equality asks whether both are the same file.
-			return mFile.GetHashCode();
+			// Built from the same name and path that equality compares, so equal wrappers share a
+			// hash.
+			return mFile.Name.GetHashCode() ^ mFile.Path.GetHashCode();
 		}
 
 		public delegate void FileDeletedDelegate(StorageFileImpl file);

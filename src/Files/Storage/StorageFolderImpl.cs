@@ -168,7 +168,7 @@ namespace Files.Storage
 
         /// <summary>
         /// Creates an empty target file and then copies srcFile's contents into it. The result
-        /// reports kCollision when the created name differs from the requested one, for example
+        /// reports kDuplicate when the created name differs from the requested one, for example
         /// when a unique name was generated.
         /// </summary>
         private async Task<Tuple<IFile, RenameReason>> NewFileImpl(
@@ -217,7 +217,7 @@ namespace Files.Storage
             // The copy is located by its final name rather than the requested one.
             IFile resultFile = await this.AssureFile(newFileName, cancellationToken);
             RenameReason reason = newFileName == fileName 
-                ? RenameReason.kNoChange : RenameReason.kCollision;
+                ? RenameReason.kNotRenamed : RenameReason.kDuplicate;
             return new Tuple<IFile, RenameReason>(resultFile, reason);
         }
 

@@ -4,7 +4,6 @@ using Files;
 using OneDrive.API;
 using OneDrive.Session;
 using OneDrive.Types;
-using OneDrive.Utils;
 using System;
 using System.Collections.Generic;
 using System.Linq;

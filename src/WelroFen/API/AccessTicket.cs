@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
-using WelroFen.OAuth;
+using OAuth;
 
 namespace WelroFen.API
 {

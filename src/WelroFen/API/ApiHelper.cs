@@ -1,5 +1,4 @@
 using System;
-using WelroFen.OAuth;
 using WelroFen.Serialize;
 using Windows.Web.Http;
 using Windows.Web.Http.Headers;

@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
-using QL.Utils;
 using System.Resources;
 using System.Runtime.Serialization;
 using Services.Utils;
 using Services.Utils.Http;
 using Windows.Storage;
-using Services.Utils.API;
 using Windows.Data.Json;
 
 namespace WelroFen.API

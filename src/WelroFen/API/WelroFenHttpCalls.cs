@@ -3,7 +3,6 @@ using System.Threading.Tasks;
 using System.Threading;
 
 using Services.Utils.Http;
-using Services.Utils.Encoding;
 
 namespace WelroFen.API
 {

@@ -5,10 +5,8 @@ using System.Threading.Tasks;
 
 using WelroFen.Session;
 using Adobe.Utils.Files;
-using Adobe.Utils.MetaData;
 using Adobe.Utils.Async;
 using System.Runtime.CompilerServices;
-using Adobe.Utils.Tuples;
 
 using WelroFen.Cache;
 using WelroFen.API;
@@ -18,7 +16,6 @@ using Windows.Storage;
 using WelroFen.Serialize;
 using Windows.Storage.FileProperties;
 using AssetID = WelroFen.Cache.AssetID;
-using WelroFen.Cache.Access;
 using Files;
 
 

@@ -1,16 +1,11 @@
 #region using and inheritance
 using Adobe.Utils;
-using ARComponentDll.OldReader;
 using Services.Utils.Http;
 using System;
 using System.Threading;
 using System.Threading.Tasks;
 using Adobe.Utils.Async;
-using WelroFen.Authorization;
 using WelroFen.Files;
-using WelroFen.Instance.Settings;
-using WelroFen.Notification;
-using WelroFen.PersistentStorage;
 using WelroFen.Session;
 using Files;
 using WelroFen.API;

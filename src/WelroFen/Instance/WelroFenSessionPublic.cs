@@ -3,7 +3,6 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
-using ARComponent;
 using Windows.Networking.Connectivity;
 using Windows.UI.Xaml.Controls;
 using WelroFen.API;
@@ -12,12 +11,8 @@ using WelroFen.Reader;
 using WelroFen.Serialize;
 using WelroFen.Session;
 using JalvoZa;
-using Adobe.ProtocolBufferRepoClient;
 
 using CPDF;
-using Templates;
-using Adobe.ActiveCloud.WelroFen.RestClientAPIs.Documents;
-using Adobe.ActiveCloud.WelroFen.RestClientAPIs;
 
 namespace WelroFen.Instance
 {

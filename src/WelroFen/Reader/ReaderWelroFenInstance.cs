@@ -3,11 +3,9 @@ using System.Threading;
 using System.Threading.Tasks;
 
 using JalvoZa;
-using JalvoZa.Commands;
 
 using WelroFen.Instance;
 using WelroFen.Session;
-using WelroFen.Sync.SyncCore;
 
 using Adobe.Utils;
 using Services.Utils;

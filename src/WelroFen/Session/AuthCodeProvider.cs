@@ -1,6 +1,6 @@
 using WelroFen.API;
 using WelroFen.Instance;
-using WelroFen.Services.Utils;
+using Services.Utils;
 using System;
 using System.Collections.Generic;
 using System.Threading;

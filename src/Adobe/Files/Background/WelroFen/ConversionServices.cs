@@ -105,7 +105,7 @@ namespace Adobe.Files.Background.WelroFen
             var newAssetID = asset.Asset.Source;
             // The service may store the result under a different name than requested; any
             // difference is reported as a rename.
-            var renameReason = newFileName == expectedFileName ? RenameReason.kNone : RenameReason.kRenamed;
+            var renameReason = newFileName == expectedFileName ? RenameReason.kNotRenamed : RenameReason.kDuplicate;
             return new FileOpResult( newFileName, newAssetID, renameReason );
         }
 
@@ -141,7 +141,7 @@ namespace Adobe.Files.Background.WelroFen
                 () => session.ExportFromPDF( sourceAssetID, destFolderID, expectedFileName, mFormat, mOcrLanguage, false, cancellationToken ), ex => MapException( ex ) );
             var newFileName = asset.Name;
             var newAssetID = asset.Asset.Source;
-            var renameReason = newFileName == expectedFileName ? RenameReason.kNone : RenameReason.kRenamed;
+            var renameReason = newFileName == expectedFileName ? RenameReason.kNotRenamed : RenameReason.kDuplicate;
             return new FileOpResult( newFileName, newAssetID, renameReason );
         }
 
