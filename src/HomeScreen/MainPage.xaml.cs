@@ -120,6 +120,12 @@ namespace HomeScreen
 			}
 		}
 
+		private void PlatformInit()
+		{
+			Loaded += OnLoaded;
+			Unloaded += OnUnloaded;
+		}
+
 		private void BackButtonPressed(object sender, BackPressedEventArgs args)
 		{
 			this.CancelFilesConversion();

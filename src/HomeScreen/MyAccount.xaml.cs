@@ -7,10 +7,20 @@ using Windows.UI.Xaml.Controls;
 
 namespace HomeScreen
 {
-    public partial class MyAccount : Grid, JalvoZa.IPlaceView
+    public partial class MyAccount : Grid, IPlaceView
     {
         private readonly Adobe.Utils.Async.CancellableAsyncPattern mCancellableAsyncPattern;
         private Adobe.Utils.PropertyWatcher<bool> mWatcher;
+
+        public MyAccount()
+        {
+            InitializeComponent();
+            mCancellableAsyncPattern = new Adobe.Utils.Async.CancellableAsyncPattern();
+            mWatcher = new Adobe.Utils.PropertyWatcher<bool>(mAccountInfo, "IsSignedIn", UpdateButtons);
+            Loaded += OnLoaded;
+            Loaded += UpdateButtons;
+            Unloaded += OnUnloaded;
+        }
 
         /// <summary>
         /// Loading the account status runs under the cancellable pattern so that OnUnloaded can
@@ -171,7 +181,7 @@ namespace HomeScreen
         /// The buttons are added only when the page's bottom bar is a CommandBar. Otherwise they
         /// never appear.
         /// </summary>
-        System.Threading.Tasks.Task JalvoZa.IPlaceView.ViewStarting(JalvoZa.Controls.PlatformPage page, System.Threading.CancellationToken cancellationToken)
+        System.Threading.Tasks.Task IPlaceView.ViewStarting(JalvoZa.Controls.PlatformPage page, System.Threading.CancellationToken cancellationToken)
         {
             var bar = page.BottomAppBar as CommandBar;
             if (bar != null)

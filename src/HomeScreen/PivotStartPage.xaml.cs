@@ -27,11 +27,28 @@ namespace HomeScreen
         private bool mLoaded;
         private readonly CancellableAsyncPattern mCancellableAsyncPattern;
 
+        public PivotStartPage()
+        {
+            InitializeComponent();
+            mDisplayInformation = DisplayInformation.GetForCurrentView();
+            mStatusBar = StatusBar.GetForCurrentView();
+            mBannerHeight = mStatusBar.OccludedRect.Height;
+            mCancellableAsyncPattern = new CancellableAsyncPattern();
+            Loaded += OnLoaded;
+            Unloaded += OnUnloaded;
+        }
+
+        private void OnOrientationChanged(DisplayInformation sender, object args)
+        {
+            DoAdjustStatusBar(mStatusBar);
+        }
+
         async private void OnLoaded(object sender, RoutedEventArgs e)
         {
             // Set before the first selection is applied, so OnPivotSectionChanged stops ignoring
             // changes from here on.
             mLoaded = true;
+            mDisplayInformation.OrientationChanged += OnOrientationChanged;
             DoAdjustBanner();
             DoAdjustStatusBar(mStatusBar);
             await mCancellableAsyncPattern.ExecuteTask(async (cancellationToken) =>
@@ -44,6 +61,7 @@ namespace HomeScreen
 
         private void OnUnloaded(object sender, RoutedEventArgs e)
         {
+            mDisplayInformation.OrientationChanged -= OnOrientationChanged;
             mCancellableAsyncPattern.CancelPendingTasks();
         }
 

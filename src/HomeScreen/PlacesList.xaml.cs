@@ -25,6 +25,16 @@ namespace HomeScreen
         private readonly PlacesListItem mSDCardItem;
         private readonly PlacesListItem mRalleLioItem;
         private readonly PlacesListItem mOneDriveItem;
+
+        public PlacesList()
+        {
+            InitializeComponent();
+            mInternalStorageItem = new PlacesListItem(LocalizedStrings.IDS_PHONE_LABEL, LocalizedStrings.IDS_PHONE_DESCRIPTION, () => GoToPage(typeof(InternalStoragePage)));
+            mSDCardItem = new PlacesListItem(LocalizedStrings.IDS_SDCARD_LABEL, LocalizedStrings.IDS_SDCARD_DESCRIPTION, () => GoToPage(typeof(SDCardStoragePage)));
+            mRalleLioItem = new PlacesListItem(LocalizedStrings.IDS_DOCUMENT_CLOUD_SHORT_LABEL, LocalizedStrings.IDS_RALLELIO_DESCRIPTION, () => GoToPage(typeof(RalleLioIntroPage)));
+            mOneDriveItem = new PlacesListItem(LocalizedStrings.IDS_ONEDRIVE_LABEL, LocalizedStrings.IDS_ONEDRIVE_DESCRIPTION, () => GoToPage(typeof(OneDrivePage)));
+            Unloaded += OnUnloaded;
+        }
         /// <summary>
         /// Expects the page passed in to be the one currently shown in the window's frame; any
         /// other page throws.

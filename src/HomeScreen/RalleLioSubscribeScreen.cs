@@ -8,10 +8,8 @@ using Windows.Foundation;
 using Windows.UI.Xaml.Controls;
 using Windows.System;
 
-using JalvoZa.Preferences;
 using Adobe.Utils;
 using Adobe.Utils.Async;
-using WelroFen.Host;
 using WelroFen.Instance;
 using WelroFen.Reader;
 using Windows.Storage.Streams;
@@ -237,10 +235,29 @@ namespace HomeScreen
       // navigation is not followed.
       mTaskCompletionSource.SetResult(() =>
       {
-        Choice choice = Choice.kNone;
+        Choice choice = ChoiceFromUri(args.Uri);
         System.Diagnostics.Debug.WriteLine("Button Tapped uri=" + args.Uri);
         return choice;
       });
+    }
+
+    //--------------------------------------------------------------------------
+    // The page's links are rewritten to "about:" links: "about:signin" asks for the sign-in
+    // screen, "about:subscribed" reports a finished subscription; any other link only closes.
+    internal static Choice ChoiceFromUri(Uri uri)
+    {
+      if (uri == null || uri.Scheme != "about")
+        return Choice.kNone;
+
+      switch (uri.AbsolutePath.ToLowerInvariant())
+      {
+        case "signin":
+          return Choice.kSignIn;
+        case "subscribed":
+          return Choice.kSubscribed;
+        default:
+          return Choice.kNone;
+      }
     }
 
     //--------------------------------------------------------------------------

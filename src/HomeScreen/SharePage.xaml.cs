@@ -3,9 +3,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using Adobe.Utils;
 using JalvoZa;
-using JalvoZa.Commands;
 using JalvoZa.Controls;
-using JalvoZa.Tasks;
 using JalvoZa.Util;
 using Windows.ApplicationModel.DataTransfer;
 using Windows.ApplicationModel.DataTransfer.ShareTarget;
@@ -16,10 +14,16 @@ using Files.External;
 
 namespace HomeScreen
 {
-    public class SharePage : PlatformPage
+    public partial class SharePage : PlatformPage
     {
+        public SharePage()
+        {
+            InitializeComponent();
+        }
+
         protected async override void OnNavigatedTo(Windows.UI.Xaml.Navigation.NavigationEventArgs e)
         {
+            base.OnNavigatedTo(e);
             var shareOperation = e.Parameter as ShareOperation;
             if (shareOperation != null)
             {
@@ -102,7 +106,7 @@ namespace HomeScreen
 
                         // The shared file is wrapped as an IFile so the PDF-creation step can take
                         // it like any other file.
-                        IFile fileObject = await ExternalLocalFileSource.Instance.FromStorageFile(file);
+                        IFile fileObject = await ExternalLocalFileSource.Instance.FromStorageFile(file, System.Threading.CancellationToken.None);
                      
                         await HomeScreen.RalleLio.CreatePDFControl.Execute(fileObject);
                     }

@@ -106,6 +106,7 @@ namespace JalvoZa
 
             // Also started on resume; suspending stops it.
             JalvoZa.Analytics.ARAnalytics.Instance.StartMeasurementSession();
+            JalvoZa.Analytics.ARAnalytics.Instance.TrackGlobal(JalvoZa.Analytics.Impl.ADMSMeasurement.EVENT_LAUNCH);
 
             // It's easier for this operation to take place here
             if (mRecentFilesList == null)
@@ -277,6 +278,7 @@ namespace JalvoZa
             // Resuming does not go through activation, so the measurement session is restarted
             // here to pair with the stop in OnSuspending.
             JalvoZa.Analytics.ARAnalytics.Instance.StartMeasurementSession();
+            JalvoZa.Analytics.ARAnalytics.Instance.TrackGlobal(JalvoZa.Analytics.Impl.ADMSMeasurement.EVENT_FOREGROUND);
         }
 
         private async void OnSuspending(object sender, SuspendingEventArgs e)
@@ -296,6 +298,7 @@ namespace JalvoZa
                 deferral.Complete();
                 // Runs after the deferral completes, so it may not finish before the app is
                 // suspended.
+                JalvoZa.Analytics.ARAnalytics.Instance.TrackGlobal(JalvoZa.Analytics.Impl.ADMSMeasurement.EVENT_BACKGROUND);
                 JalvoZa.Analytics.ARAnalytics.Instance.StopMeasurementSession();
             });
         }

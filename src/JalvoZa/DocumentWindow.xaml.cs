@@ -1089,6 +1089,7 @@ namespace JalvoZa
                         request.Data.Properties.Description = file.Name;
                         request.Data.Properties.FileTypes.Add("*.pdf");
                         request.Data.SetStorageItems(filelist);
+                        JalvoZa.Analytics.ARAnalytics.Instance.Track(JalvoZa.Analytics.ARAnalytics.SHARE_DOC);
                     }
                     else
                     {

@@ -5,7 +5,6 @@ using Windows.UI;
 using Windows.UI.Xaml;
 using Windows.UI.Xaml.Controls;
 using Windows.UI.Xaml.Media;
-using Utils = Services.Utils;
 
 namespace JalvoZa
 {
@@ -22,7 +21,7 @@ namespace JalvoZa
         {
             // The network is checked again after every retry, so a tap while still offline loads
             // the error page again instead of returning.
-            while (!Utils.Network.IsAvailable)
+            while (!Services.Utils.Network.IsAvailable)
             {
                 var view = await NetworkErrorViewAdapter.CreateAsync(webView, cancellationToken);
                 await view.Task;
@@ -35,7 +34,7 @@ namespace JalvoZa
         /// </summary>
         public static async Task<bool> WaitForNetwork(CancellationToken cancellationToken)
         {
-            if (Utils.Network.IsAvailable)
+            if (Services.Utils.Network.IsAvailable)
             {
                 return true;
             }
@@ -64,7 +63,7 @@ namespace JalvoZa
             var adapter = default(NetworkErrorViewAdapter);
             // Each pass builds a new adapter on the same web view, so the page is reloaded and a
             // fresh retry task is awaited.
-            while (!Utils.Network.IsAvailable)
+            while (!Services.Utils.Network.IsAvailable)
             {
                 var view = await NetworkErrorViewAdapter.CreateAsync(webView, cancellationToken);
                 adapter = view;
@@ -79,7 +78,7 @@ namespace JalvoZa
                         // returns whatever the network state is at that moment.
                         if (!await adapter.Task)
                         {
-                            return Utils.Network.IsAvailable;
+                            return Services.Utils.Network.IsAvailable;
                         }
                     }
                     finally

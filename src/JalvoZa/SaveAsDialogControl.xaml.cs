@@ -73,8 +73,8 @@ namespace JalvoZa
 
             mPlacesList.Items.Add(new DestinationListItem(LocalizedStrings.IDS_PHONE_LABEL, new InternalStorageDestination()));
             mPlacesList.Items.Add(new DestinationListItem(LocalizedStrings.IDS_SDCARD_LABEL, new SDCardDestination()));
-            mPlacesList.Items.Add(new DestinationListItem(LocalizedStrings.IDS_DOCUMENT_CLOUD_SHORT_LABEL, new WelroFen.Reader.RalleLioDestination()));
-            mPlacesList.Items.Add(new DestinationListItem(LocalizedStrings.IDS_ONEDRIVE_LABEL, new OneDrive.Reader.OneDriveDestination()));
+            mPlacesList.Items.Add(new DestinationListItem(LocalizedStrings.IDS_DOCUMENT_CLOUD_SHORT_LABEL, new global::WelroFen.Reader.RalleLioDestination()));
+            mPlacesList.Items.Add(new DestinationListItem(LocalizedStrings.IDS_ONEDRIVE_LABEL, new global::OneDrive.Reader.OneDriveDestination()));
 
             this.Loaded += OnLoaded;
             this.Unloaded += OnUnloaded;

@@ -75,9 +75,7 @@ namespace OAuth
                 var now = DateTime.Now;
                 var expiresIn = ExpiresInSeconds;
 
-                // This uses ExpiresIn directly, so an override of ExpiresInSeconds has no effect
-                // here, and the local expiresIn is not used.
-                var expiryDate = CreatedOn.AddSeconds(ExpiresIn);
+                var expiryDate = CreatedOn.AddSeconds(expiresIn);
 
                 return now >= expiryDate;
             }

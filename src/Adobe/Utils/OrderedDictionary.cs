@@ -9,7 +9,7 @@ namespace Adobe.Utils
     /// Keys and values are held in parallel lists in the same order, with a map for lookup by key;
     /// every change must update all three so that key i always matches value i.
     /// </summary>
-    class OrderedDictionary<TKey, TValue> : IDictionary<TKey, TValue>, IList<TValue>, IReadOnlyDictionary<TKey, TValue>, IReadOnlyList<TValue>
+    class IndexedDictionary<TKey, TValue> : IDictionary<TKey, TValue>, IList<TValue>, IReadOnlyDictionary<TKey, TValue>, IReadOnlyList<TValue>
     {
         private readonly IDictionary<TKey, TValue> mMap;
         private readonly IList<TKey>               mKeys;
@@ -17,7 +17,7 @@ namespace Adobe.Utils
 
         //---------------------------------------------------------------------
 
-        public OrderedDictionary()
+        public IndexedDictionary()
         {
             mValues = new List<TValue>();
             mMap    = new Dictionary<TKey, TValue>();

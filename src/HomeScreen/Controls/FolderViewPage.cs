@@ -173,6 +173,15 @@ namespace HomeScreen.Controls
             return new Tuple<IFileSource, string[]>(source, collection);
         }
 
+        private void PlatformInit()
+        {
+            var commandBar = new CommandBar();
+            BottomAppBar = commandBar;
+            mCommandBarPresenter = new CommandBarPresenter(commandBar, mViewModel);
+            Loaded += OnLoaded;
+            Unloaded += OnUnloaded;
+        }
+
         private void OnLoaded(object sender, RoutedEventArgs e)
         {
         }

@@ -22,6 +22,13 @@ namespace HomeScreen.Controls
 
         private JalvoZa.ModalDialog<bool> mProgress;
 
+        protected ProgressPage()
+        {
+            mCancellableAsyncPattern = new CancellableAsyncPattern { ExceptionHandler = ExceptionHandler };
+            Loaded += OnLoaded;
+            Unloaded += OnUnloaded;
+        }
+
         private async void OnLoaded(object sender, RoutedEventArgs e)
         {
             // The busy dialog fills the screen, hides the app and status bars, and only the back

@@ -1,6 +1,5 @@
 using WelroFen.Instance;
 using WelroFen.Reader;
-using Controls;
 using HomeScreen.Controls;
 using Services.Utils.OAuth;
 using System;

@@ -11,14 +11,20 @@ namespace HomeScreen.RalleLio
             base(link, fileNames, sender)
         {
             mTask = new TaskCompletionSource<bool>();
-            DataTransferManager dataTransferManager = DataTransferManager.GetForCurrentView();
-            dataTransferManager.DataRequested += ShareLinkHandler;
+            mDataTransferManager = DataTransferManager.GetForCurrentView();
+            mDataTransferManager.DataRequested += ShareLinkHandler;
             DataTransferManager.ShowShareUI();
         }
 
         public override Task Task { get { return mTask.Task; } }
 
+        public override void Dispose()
+        {
+            mDataTransferManager.DataRequested -= ShareLinkHandler;
+        }
+
         TaskCompletionSource<bool> mTask;
+        readonly DataTransferManager mDataTransferManager;
 
         private void ShareLinkHandler(DataTransferManager sender, DataRequestedEventArgs e)
         {

@@ -232,6 +232,11 @@ namespace HomeScreen.RalleLio
             SetResult(false);
         }
 
+        private void SetResult(bool value)
+        {
+            mResult.TrySetResult(value);
+        }
+
         TaskCompletionSource<bool> mResult;
         Button mShareButton;
         Button mCancelButton;

@@ -44,6 +44,12 @@ namespace HomeScreen.Recent
 			}
 		}
 
+		private void PlatformInit()
+		{
+			Loaded += OnLoaded;
+			Unloaded += OnUnloaded;
+		}
+
 		private void OnLoaded(object sender, RoutedEventArgs e)
 		{
 			// The watcher exists only between Loaded and Unloaded, so the button's visibility

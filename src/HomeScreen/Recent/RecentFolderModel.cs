@@ -53,6 +53,17 @@ namespace HomeScreen.Recent
             return Task.FromResult<bool>(true);
         }
 
+        /// <summary>
+        /// The root is never shown as an item of another folder.
+        /// </summary>
+        public override Type ItemContentType
+        {
+            get
+            {
+                return typeof(View.RealFolderView);
+            }
+        }
+
         public override ObservableCollection<IFolderItemViewModel> Items
         {
             get

@@ -165,6 +165,10 @@ namespace HomeScreen.ViewModel
             // Unsubscribe before removing, so a state change raised during removal does not
             // refresh a wrapper that is going away.
             mRecord.StateChanged -= OnRecordStateChanged;
+            // A finished record hands its result to the view model first, so the placeholder
+            // becomes the file and stays in the list once the record is gone.
+            if (mRecord.File != null)
+                mSetFile(mRecord.File);
             mConversions.RemoveRecord(mRecord);
         }
 

@@ -299,7 +299,7 @@ namespace JalvoZa.Analytics
         {
             // The app's display name identifies the application to the tracker.
             string appName = App.Instance.DisplayName;
-            this.mTracker = new ADMSMeasurement(appName, RSID_PRODUCTION, background: false, mode: MODE_PRODUCTION);
+            this.mTracker = new ADMSMeasurement(appName, RSID_PRODUCTION, debugLogging: false, mode: MODE_PRODUCTION);
         }
 
 
@@ -331,7 +331,7 @@ namespace JalvoZa.Analytics
         /// </summary>
         public void Track(IDictionary<string, object> data)
         {
-            this.mTracker.TrackApp(data);
+            this.mTracker.TrackApp(data, null);
         }
 
         /// <summary>

@@ -11,7 +11,6 @@ using Windows.UI.Xaml.Controls.Primitives;
 using Windows.UI.Xaml.Input;
 using Windows.UI.Xaml.Media;
 using Windows.UI.Xaml.Navigation;
-using JalvoZa.Utilities;
 using Environment = System.Environment;
 using Windows.UI.Core;
 using JalvoZa.Controls;

@@ -39,8 +39,6 @@ namespace JalvoZa.Controls
 					if (args.NewValue != args.OldValue)
 					{
 						ARFlyout owner = obj as ARFlyout;
-						// The null-conditional guards only the cast; if the popup has not been
-						// set, this dereferences null.
 						owner?.mHostPopup.SetValue(Popup.IsOpenProperty, args.NewValue);
 					}
 				}));
@@ -58,7 +56,7 @@ namespace JalvoZa.Controls
 				if (sFlyoutWidthProperty == null)
 				{
 					sFlyoutWidthProperty =
-						DependencyProperty.Register("FlyoutWidth", typeof(double), typeof(ARFlyout), new PropertyMetadata(kDefaultFlyoutWidth));
+						DependencyProperty.Register("FlyoutWidth", typeof(double), typeof(ARFlyout), new PropertyMetadata((double)kDefaultFlyoutWidth));
 				}
 				return sFlyoutWidthProperty;
 			}
@@ -154,6 +152,14 @@ namespace JalvoZa.Controls
 		public static int kDefaultFlyoutWidth => kNarrowSettingsFlyoutWidth;
 		#endregion
 
+		public ARFlyout()
+		{
+			this.DefaultStyleKey = typeof(ARFlyout);
+			mHostPopup = new Popup { Child = this };
+			this.Loaded += OnLoaded;
+			this.Unloaded += OnUnloaded;
+		}
+
 		/// <summary>
 		/// Clears the popup child and the content of the flyout.
 		/// </summary>
@@ -181,9 +187,21 @@ namespace JalvoZa.Controls
 			edgeGesture.Completed += EdgeGesture_Completed;
 
 			var popup = mHostPopup;
+			popup.Closed -= HostPopup_Closed;
 			popup.Closed += HostPopup_Closed;
 
 			UpdateSize();
+		}
+
+		/// <summary>
+		/// Undoes OnLoaded, so that the next open does not subscribe the handlers twice. The popup's
+		/// Closed stays subscribed, since it is raised after the flyout has left the tree.
+		/// </summary>
+		private void OnUnloaded(object sender, RoutedEventArgs e)
+		{
+			Window.Current.Activated -= CurrentWindow_Activated;
+			Window.Current.SizeChanged -= CurrentWindow_SizeChanged;
+			EdgeGesture.GetForCurrentView().Completed -= EdgeGesture_Completed;
 		}
 
 		private Popup mHostPopup;

@@ -56,8 +56,6 @@ namespace JalvoZa.Controls
                         ARHintPopup popup = obj as ARHintPopup;
                         if (popup != null)
                         {
-                            // mHostPopup is never assigned in the code shown, so opening relies on
-                            // it having been set up before IsOpen changes.
                             popup.mHostPopup.IsOpen = (bool)args.NewValue;
                         }
                     }
@@ -242,6 +240,17 @@ namespace JalvoZa.Controls
 
         #endregion
 
+        /// <summary>
+        /// Private, so a hint is only built through ShowFromID or ShowLocalized.
+        /// </summary>
+        private ARHintPopup()
+        {
+            this.DefaultStyleKey = typeof(ARHintPopup);
+            mHostPopup = new Popup { Child = this };
+            this.Loaded += OnLoaded;
+            mHostPopup.Closed += HostPopup_Closed;
+        }
+
         #region Public interface for showing hints
 
         /// <summary>
@@ -307,8 +316,7 @@ namespace JalvoZa.Controls
 
         private void OnLoaded(object sender, RoutedEventArgs e)
         {
-            // These handlers are never detached in the code shown, so each loaded hint keeps
-            // receiving window events.
+            // Detached again when the hint closes.
             Window.Current.SizeChanged += CurrentWindow_SizeChanged;
 
             // Any tap anywhere in the window dismisses the hint at once, without waiting for the
@@ -372,6 +380,9 @@ namespace JalvoZa.Controls
 
         private void HostPopup_Closed(object sender, object e)
         {
+            Window.Current.SizeChanged -= CurrentWindow_SizeChanged;
+            Window.Current.CoreWindow.PointerPressed -= CoreWindow_PointerPressed;
+
             // Detaching the content and child lets the closed popup's visual tree be released.
             this.Content = null;
             mHostPopup.Child = null;

@@ -26,6 +26,46 @@ namespace JalvoZa.Controls
         public bool IsOpen { get { return mHostPopup.IsOpen; } set { mHostPopup.IsOpen = value; } }
 
         /// <summary>
+        /// Duration of the slide between two levels.
+        /// </summary>
+        private static readonly System.TimeSpan kSlideDuration = System.TimeSpan.FromMilliseconds(250);
+
+        /// <summary>
+        /// Opens on the document's top level; a tap outside the panel closes it.
+        /// </summary>
+        public BookmarksPanel(Document document)
+        {
+            this.InitializeComponent();
+
+            mHostPopup = new Popup { Child = this, IsLightDismissEnabled = true };
+            mIsView1Active = true;
+
+            BookmarksList1.HostPanel = this;
+            BookmarksList2.HostPanel = this;
+            BookmarksList1.Bookmarks = document.Bookmarks;
+
+            mAnimation1 = MakeSlideAnimation(BookmarksList1);
+            mAnimation2 = MakeSlideAnimation(BookmarksList2);
+            mStoryboard = new Storyboard();
+            mStoryboard.Children.Add(mAnimation1);
+            mStoryboard.Children.Add(mAnimation2);
+
+            BookmarkImage.Source = new Windows.UI.Xaml.Media.Imaging.BitmapImage(new System.Uri("ms-appx:///Assets/mp_bookmarks_md_n_lt.png"));
+            BookmarksHeaderText.Text = LocalizedStrings.IDS_BOOKMARK_HEADING_TEXT_STR;
+
+            this.SizeChanged += OnSizeChanged;
+            SetBounds();
+        }
+
+        private static DoubleAnimation MakeSlideAnimation(BookmarksListView view)
+        {
+            var animation = new DoubleAnimation { Duration = new Duration(kSlideDuration) };
+            Storyboard.SetTarget(animation, view);
+            Storyboard.SetTargetProperty(animation, "(UIElement.RenderTransform).(TranslateTransform.X)");
+            return animation;
+        }
+
+        /// <summary>
         /// Slides one list out and the other in by the popup width. Direction 1 moves the exiting
         /// list right and brings the new one in from the left; -1 does the reverse. With a width of
         /// 400 and direction -1, the exiting list goes 0 to -400 and the entering list goes 400 to

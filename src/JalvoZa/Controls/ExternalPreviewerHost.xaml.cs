@@ -19,6 +19,14 @@ namespace JalvoZa.Controls
         /// </summary>
         private static IFile File { get; set; }
 
+        public ExternalLauncher()
+        {
+            this.InitializeComponent();
+            mCancellable = new CancellableAsyncPattern();
+            this.Loaded += OnLoaded;
+            this.Unloaded += OnUnloaded;
+        }
+
         public static void NavigateTo(IFile file)
         {
             var frame = Windows.UI.Xaml.Window.Current.Content as Frame;

@@ -18,7 +18,6 @@ namespace JalvoZa.Controls
     using Adobe.Utils.Net;
     using JalvoZa.Common;
     using System.IO;
-    using Utils;
 
     public sealed partial class FileProgressView : UserControl
     {

@@ -1,7 +1,6 @@
 using System;
 using System.Threading;
 using System.Threading.Tasks;
-using JalvoZa.Services.Utils;
 using JalvoZa.Util;
 using Windows.Storage;
 using Windows.UI.Xaml.Controls;

@@ -33,12 +33,12 @@ namespace JalvoZa.Controls
 
 
         /// <summary>
-        /// Returns before the dialog closes; the outcome arrives through Completed, and the dialog
-        /// stays open after a primary click until Hide is called.
+        /// The task ends when the dialog closes; the outcome arrives through Completed, and the
+        /// dialog stays open after a primary click until Hide is called.
         /// </summary>
-        public void ShowAsyncWithDeferral(Object dialogContent, String primaryButtonText, String secondaryButtonText)
+        public Task ShowAsyncWithDeferral(Object dialogContent, String primaryButtonText, String secondaryButtonText)
         {
-            _ShowAsyncWithDeferral(dialogContent, primaryButtonText, secondaryButtonText);
+            return _ShowAsyncWithDeferral(dialogContent, primaryButtonText, secondaryButtonText);
         }
 
         private async Task _ShowAsyncWithDeferral(Object dialogContent, String primaryButtonText, String secondaryButtonText)

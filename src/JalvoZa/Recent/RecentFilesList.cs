@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
 using ARComponentDll;
-using JalvoZa.Files;
+using Files;
 
 namespace JalvoZa.Recent
 {
@@ -16,7 +16,7 @@ namespace JalvoZa.Recent
     /// </summary>
     public class RecentFilesList
     {
-        readonly OrderedDictionary<string, Impl.RecentFileData> mFiles;
+        readonly IndexedDictionary<string, Impl.RecentFileData> mFiles;
         readonly Impl.RecentFilesListManager mListHelper;
         /// <summary>
         /// Add drops the oldest entries from the end once the count passes this cap. Update does
@@ -28,7 +28,7 @@ namespace JalvoZa.Recent
 
         public RecentFilesList()
         {
-            mFiles = new OrderedDictionary<string, Impl.RecentFileData>();
+            mFiles = new IndexedDictionary<string, Impl.RecentFileData>();
             mListHelper = new Impl.RecentFilesListManager(mFiles, OnListChanged);
         }
 

@@ -11,6 +11,21 @@ namespace JalvoZa.SettingsUI
     {
         private string mPreviousAuthorName;
 
+        public OptionsSettingsControl()
+        {
+            InitializeComponent();
+            internalCache.Content = LocalizedStrings.IDS_CACHE_LOCATION_INTERNAL;
+            sdcardCache.Content = LocalizedStrings.IDS_CACHE_LOCATION_SDCARD;
+            AuthorName.Header = LocalizedStrings.IDS_AUTHOR_SETTING_TITLE;
+            OptInBox.Content = LocalizedStrings.IDS_ANALYTICS_ALLOW_TRACKING_STR;
+            // The stored choice is shown with the handler detached, so opening the settings
+            // changes and sends nothing.
+            OptInBox.Checked -= OnOptInBoxChecked;
+            OptInBox.IsChecked = ARAnalytics.Instance.OptedIn;
+            OptInBox.Checked += OnOptInBoxChecked;
+            Loaded += OnLoaded;
+        }
+
         public static string CacheLocationTitle { get { return MessageUtils.ConnectorNameStringFromResource("IDS_CACHE_LOCATION_TITLE"); } }
 
         private async void OnLoaded(object sender, RoutedEventArgs e)

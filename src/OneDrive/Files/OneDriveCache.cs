@@ -24,7 +24,7 @@ namespace OneDrive.Files
         {
             // Storage is cleared on creation because a new instance starts with no current entry.
             // Any leftover files would otherwise never be tracked or deleted.
-            var storage = WelroFen.Cache.NoneCache.Instance;
+            ICacheStorage storage = WelroFen.Cache.NoneCache.OneDriveInstance;
             await storage.DeleteFilesAsync().ConfigureAwait(false);
             return new OneDriveCache(session, storage);
         }

@@ -174,7 +174,7 @@ namespace OneDrive.Files
             catch (Exception)
             { }
             // Cloud errors are rethrown as a localized message naming the file.
-            await FilteredCall.Execute<Task>(DeleteAsync, LocalizeException);
+            await FilteredCall.ExecuteAsync(DeleteAsync, LocalizeException);
         }
 
         ulong IFile.Size

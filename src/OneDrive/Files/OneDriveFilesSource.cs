@@ -15,7 +15,7 @@ namespace OneDrive.Files
     /// File source with a single root folder. After Dispose the root is cleared and the instance
     /// must no longer be used.
     /// </summary>
-    internal class OneDriveFilesSource : IUserFilesContainer
+    internal class OneDriveFilesSource : IUserFilesContainer, IDisposable
     {
         #region Private fields
         private OneDriveFolder mRootFolder;

@@ -297,9 +297,10 @@ namespace OneDrive.Files
             String returnedFileName = uploadResponse.Name;
             global::Files.IFile newFile = await this.AssureFile(returnedFileName, cancellationToken);
             // The service's returned name decides the reason. If it equals the requested name, the
-            // rename is attributed to the user. Any difference, such as a unique name chosen on
-            // collision, counts as a system change.
-            global::Files.RenameReason newFileRenameReason = (returnedFileName == fileName) ? global::Files.RenameReason.kUserRename : global::Files.RenameReason.kSystemSanitize;
+            // file was not renamed. A difference is a unique name chosen on collision when one was
+            // asked for, otherwise a name the service changed.
+            global::Files.RenameReason newFileRenameReason = (returnedFileName == fileName) ? global::Files.RenameReason.kNotRenamed
+                : (options == CollisionOptions.kCreateUniqueName ? global::Files.RenameReason.kDuplicate : global::Files.RenameReason.kInvalidFileName);
             return new Tuple<global::Files.IFile, global::Files.RenameReason>(newFile, newFileRenameReason);
         }
 

@@ -97,6 +97,11 @@ namespace Services.Utils
     /// </summary>
     static class ErrorResponseParser
     {
+        public static System.Threading.Tasks.Task<Windows.Web.Http.IHttpContent> Filter(Windows.Web.Http.HttpResponseMessage response, Windows.Web.Http.HttpRequestMessage request)
+        {
+            return Filter(response);
+        }
+
         public static async System.Threading.Tasks.Task<Windows.Web.Http.IHttpContent> Filter(Windows.Web.Http.HttpResponseMessage response)
         {
             if (!response.IsSuccessStatusCode)

@@ -186,7 +186,7 @@ namespace WelroFen.API
                 case HttpStatusCode.NoContent:
                     return null;
                 default:
-                    var exception = await response.MakeException();
+                    var exception = await ErrorResponseParser.MakeException(response);
                     throw exception;
             }
         }
@@ -215,7 +215,7 @@ namespace WelroFen.API
                 case HttpStatusCode.Ok:
                     return true;
                 default:
-                    var exception = await response.MakeException();
+                    var exception = await ErrorResponseParser.MakeException(response);
                     throw exception;
             }
         }
@@ -253,7 +253,7 @@ namespace WelroFen.API
                 case HttpStatusCode.PreconditionFailed: // Already uploaded
                     throw LocalizedException.FromId("IDS_CLOUD_UPLOAD_ALREADY_UPLOADED_ERROR");
                 default:
-                    var exception = await response.MakeException();
+                    var exception = await ErrorResponseParser.MakeException(response);
                     throw exception;
             }
             // Returns the new ETag from the 204 response, with any "-gzip" suffix removed, so the
@@ -354,7 +354,7 @@ namespace WelroFen.API
                 case HttpStatusCode.Forbidden:
                 case HttpStatusCode.NotFound:
                 default:
-                    var exception = await httpResponse.MakeException();
+                    var exception = await ErrorResponseParser.MakeException(httpResponse);
                     throw exception;
             }
         }

@@ -261,7 +261,7 @@ namespace WelroFen.Cache
             if (String.IsNullOrWhiteSpace(fileNameExtension))
             {
                 // file was presented with no extension. Try and fix it with our mime type map
-                fileNameExtension = mimeType.GetExtensionForMimeType();
+                fileNameExtension = FileTypeUtils.GetExtensionForMimeType(mimeType);
                 if (!String.IsNullOrWhiteSpace(fileNameExtension))
                 {
                     fileName += fileNameExtension;

@@ -15,9 +15,18 @@ namespace WelroFen.Cache
 	{
 		#region Fields
 		private const string kCacheFolder = "Cache";
+		private const string kOneDriveCacheFolder = "OneDriveCache";
 
-		private static readonly NoneCache sInstance = new NoneCache();
+		private static readonly NoneCache sInstance = new NoneCache(kCacheFolder);
+		private static readonly NoneCache sOneDriveInstance = new NoneCache(kOneDriveCacheFolder);
+
+		private readonly string mCacheFolder;
 		#endregion
+
+		private NoneCache(string cacheFolder)
+		{
+			mCacheFolder = cacheFolder;
+		}
 
 		#region Properties
 		private StorageFolder CacheParentFolder => ApplicationData.Current.TemporaryFolder;
@@ -32,6 +41,12 @@ namespace WelroFen.Cache
 		/// The single instance of this <see cref="NoneCache"/>.
 		/// </summary>
 		public static NoneCache Instance => sInstance;
+
+		/// <summary>
+		/// The OneDrive cache keeps its own folder: each cache deletes the files it does not
+		/// track, so the two must not share one.
+		/// </summary>
+		public static NoneCache OneDriveInstance => sOneDriveInstance;
 		#endregion
 
 		#region ICacheStorage
@@ -112,8 +127,8 @@ namespace WelroFen.Cache
 			// OpenIfExists keeps files already cached instead of failing when the folder exists.
 			return
 				bCreate ?
-					await CacheParentFolder.CreateFolderAsync(kCacheFolder, CreationCollisionOption.OpenIfExists) :
-					await CacheParentFolder.SafeGetFolderAsync(kCacheFolder);
+					await CacheParentFolder.CreateFolderAsync(mCacheFolder, CreationCollisionOption.OpenIfExists) :
+					await CacheParentFolder.SafeGetFolderAsync(mCacheFolder);
 		}
 		#endregion
 	}

@@ -141,7 +141,12 @@ namespace WelroFen.Files
             }
             catch(OperationCanceledException)
             {
-                foundOp.Cancel();
+                // A newer edit supersedes this upload on the same op; only the outbox cancelling
+                // this copy cancels the op.
+                if( outboxToken.IsCancellationRequested )
+                {
+                    foundOp.Cancel();
+                }
                 throw;
             }
             catch(Exception)

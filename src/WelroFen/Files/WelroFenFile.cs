@@ -182,7 +182,7 @@ namespace WelroFen.Files
             }
 
             // Any cloud failure is rethrown as a localized error naming the file.
-            await FilteredCall.Execute(Instance_DeleteAsync, ex => LocalizedException.FromLocalizedString(LocalizedStrings.IDS_CLOUD_DELETE_FILE_GENERIC_ERROR.Replace("$FILE_NAME$", FileName), ex));
+            await FilteredCall.ExecuteAsync(Instance_DeleteAsync, ex => LocalizedException.FromLocalizedString(LocalizedStrings.IDS_CLOUD_DELETE_FILE_GENERIC_ERROR.Replace("$FILE_NAME$", FileName), ex));
         }
 
         // IFile Members

@@ -54,7 +54,7 @@ namespace WelroFen.Files
                 // Any failure here, a malformed string or a path that cannot be resolved, is
                 // swallowed and the method returns null, so callers must treat null as "file not
                 // found".
-                WelroFenFile.Serialized bhfs = serialized.DeserializeFromString<WelroFenFile.Serialized>();
+                WelroFenFile.Serialized bhfs = SerializationUtils.DeserializeFromString<WelroFenFile.Serialized>(serialized);
                 // The "as" cast also yields null when the resolved item is not a WelroFenFile.
                 return await mRootFolder.AssurePath(bhfs.FolderPath, bhfs.FileName, cancellationToken) as WelroFenFile;
             }
@@ -75,10 +75,10 @@ namespace WelroFen.Files
 
         public static string GetFileParentPath(string fileItemID)
         {
-            WelroFenFile.Serialized bhfs = fileItemID.DeserializeFromString<WelroFenFile.Serialized>();
+            WelroFenFile.Serialized bhfs = SerializationUtils.DeserializeFromString<WelroFenFile.Serialized>(fileItemID);
             // Keeps only the folder path of the file reference, so the result names its parent
             // folder.
-            return new WelroFenFolder.Serialized { FolderPath = bhfs.FolderPath }.SerializeToString();
+            return SerializationUtils.SerializeToString(new WelroFenFolder.Serialized { FolderPath = bhfs.FolderPath });
         }
 
 
@@ -89,7 +89,7 @@ namespace WelroFen.Files
             {
                 // Built once and cached; the root is the folder whose path has no segments.
                 if (mRootFolderPath == null)
-                    mRootFolderPath = new WelroFenFolder.Serialized { FolderPath = new string[0] }.SerializeToString();
+                    mRootFolderPath = SerializationUtils.SerializeToString(new WelroFenFolder.Serialized { FolderPath = new string[0] });
                 return mRootFolderPath;
             }
         }

@@ -9,6 +9,7 @@ using Windows.Web.Http.Filters;
 using Windows.UI.Xaml.Controls;
 using System.Runtime.InteropServices.WindowsRuntime;
 using Services.Utils.Http;
+using Adobe.Utils;
 
 namespace WelroFen.Instance
 {
@@ -43,15 +44,15 @@ namespace WelroFen.Instance
 					mHostsVisited.Clear();
 				}
 
-				JalvoZa.GetStartedScreen.Response response;
+				Adobe.Inma.GetStartedScreen.Response response;
 
 				if (showGettingStarted)
 				{
-					response = await JalvoZa.GetStartedScreen.ShowAsync(webView, token);
+					response = await Adobe.Inma.GetStartedScreen.ShowAsync(webView, token);
 				}
 				else
 				{
-					response = JalvoZa.GetStartedScreen.Response.kSignIn;
+					response = Adobe.Inma.GetStartedScreen.Response.kSignIn;
 				}
 
 				// Each pass first waits for the network. Only NetworkNotConnectedException leads
@@ -65,15 +66,20 @@ namespace WelroFen.Instance
 						await DoNetworkSignInAsync(response, welroFen, webView, token, progress);
 						break;
 					}
-					catch (NetworkNotConnectedException)
+					catch (Exception e)
 					{
+						// The lost connection may arrive wrapped by the JSON read or the error map.
+						if (!e.IsType<NetworkNotConnectedException>())
+						{
+							throw;
+						}
 					}
 				}
 			}
 		}
 
 
-		private static async Task DoNetworkSignInAsync(JalvoZa.GetStartedScreen.Response response, WelroFenInstance welroFen, WebView webView, CancellationToken token, IProgress<SignInStatus> progress)
+		private static async Task DoNetworkSignInAsync(Adobe.Inma.GetStartedScreen.Response response, WelroFenInstance welroFen, WebView webView, CancellationToken token, IProgress<SignInStatus> progress)
 		{
 			if (!welroFen.Connected)
 			{
@@ -84,7 +90,7 @@ namespace WelroFen.Instance
 
 			progress.Report(SignInStatus.kSigningIn);
 			// kSignIn opens the authorization page; any other response opens account creation.
-			Uri uri = response == JalvoZa.GetStartedScreen.Response.kSignIn ? welroFen.AuthorizationURI : welroFen.CreateAccountURI;
+			Uri uri = response == Adobe.Inma.GetStartedScreen.Response.kSignIn ? welroFen.AuthorizationURI : welroFen.CreateAccountURI;
 			
 			// A handler is added on every attempt and never removed, so handlers pile up across
 			// retries.

@@ -16,6 +16,9 @@ namespace WelroFen.Reader
     class BackgroundFileOpHandler
     {
         private WelroFenInstance mWelroFen;
+        // The list subscribed to at sign-in. Sign-out unsubscribes from it, since the instance no
+        // longer hands out its conversions once signed out.
+        private BackgroundFileOpList mConversions;
 
         public BackgroundFileOpHandler(WelroFenInstance welroFen)
         {
@@ -31,14 +34,19 @@ namespace WelroFen.Reader
         {
             // Each sign-in adds the handlers again. The matching removal on sign-out keeps them
             // from stacking into duplicate notifications.
-            mWelroFen.Conversions.Added += AddedEventHandler;
-            mWelroFen.Conversions.StateChanged += OnRecordStateChanged;
+            mConversions = mWelroFen.Conversions;
+            mConversions.Added += AddedEventHandler;
+            mConversions.StateChanged += OnRecordStateChanged;
         }
         
         private void OnSignOut(WelroFenInstance obj)
         {
-            mWelroFen.Conversions.Added -= AddedEventHandler;
-            mWelroFen.Conversions.StateChanged -= OnRecordStateChanged;
+            if (mConversions == null)
+                return;
+
+            mConversions.Added -= AddedEventHandler;
+            mConversions.StateChanged -= OnRecordStateChanged;
+            mConversions = null;
         }
 
         private void AddedEventHandler(BackgroundFileOpList backgroundFiles, BackgroundFileOpRecord record)

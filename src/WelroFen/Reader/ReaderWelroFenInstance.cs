@@ -33,7 +33,8 @@ namespace WelroFen.Reader
 
                 Func<WelroFen.API.IImsUris, IAccessTokenProvider> deviceTokenProviderConstructor = (WelroFen.API.IImsUris imsUrisObj) =>
                 {
-                    return new DeviceTokenProvider(imsUrisObj, DeviceID.Value, settings, appEnvironment);
+                    // Read from the instance, so providers made after Reset use the new environment.
+                    return new DeviceTokenProvider(imsUrisObj, DeviceID.Value, settings, sInstance.AppEnvironment);
                 };
 
 				sInstance = new WelroFenInstance(appEnvironment, settings, deviceTokenProviderConstructor, WelroFenErrorMap.MapError);

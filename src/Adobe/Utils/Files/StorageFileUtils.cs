@@ -8,11 +8,11 @@ namespace Adobe.Utils.Files
 {
     internal static class StorageFileUtils
     {
-        public static async Task CopyFileAsync(StorageFile srcFile, StorageFile destFile)
+        public static async Task CopyFileAsync(this StorageFile srcFile, StorageFile destFile)
         {
             // Read-only sources take the stream path so the copy does not carry the read-only
             // attribute; other files use a plain replacing copy.
-            if (!srcFile.Attributes.HasFlag(Windows.Storage.FileAttributes.ReadOnly))
+            if (!srcFile.IsReadOnlyFile())
             {
                 await srcFile.CopyAndReplaceAsync(destFile);
                 return;
@@ -23,6 +23,14 @@ namespace Adobe.Utils.Files
             using (IInputStream sourceStream = await srcFile.OpenSequentialReadAsync())
             using (IRandomAccessStream destStream = await destFile.OpenAsync(FileAccessMode.ReadWrite))
                 await RandomAccessStream.CopyAsync(sourceStream, destStream);
+        }
+
+        /// <summary>
+        /// True when the file carries the read-only attribute.
+        /// </summary>
+        public static bool IsReadOnlyFile(this StorageFile file)
+        {
+            return file.Attributes.HasFlag(Windows.Storage.FileAttributes.ReadOnly);
         }
 
         /// <summary>

@@ -7,8 +7,8 @@ using ADMS.Measurement;
 namespace JalvoZa.Analytics.Impl
 {
     /// <summary>
-    /// Wraps an ITracker. The constructor builds a DebugTracker, whose methods do nothing, so no
-    /// hit leaves the device until it builds an AnalyticsTracker instead.
+    /// Wraps an ITracker. The constructor builds an AnalyticsTracker, which hands every hit to the
+    /// ADMS_Measurement singleton.
     /// </summary>
     class ADMSMeasurement
     {
@@ -59,7 +59,7 @@ namespace JalvoZa.Analytics.Impl
             mCurrentVersion = GetApplicationVersion();
             mMode = mode;
 
-            mMeasure = new DebugTracker();
+            mMeasure = new AnalyticsTracker();
 
             mMeasure.visitorID = mVisitorID;
             mMeasure.debugLogging = mDebugLogging;

@@ -33,10 +33,10 @@ namespace JalvoZa.Analytics.Impl
         /// </summary> 
         public static OptinOptions OptIn
         {
-            // The getter returns OPTIN_DECLINED whatever has been stored.
+            // Reads OPTIN_UNSET until a choice has been stored.
             get
             {
-                return OptinOptions.OPTIN_DECLINED;
+                return (OptinOptions)SettingsContainer.Get<int>(OPT_IN_PREFS_KEY, (int)OptinOptions.OPTIN_UNSET);
             }
 
             set

@@ -15,12 +15,12 @@ namespace JalvoZa.Recent.Impl
     /// </summary>
     sealed class RecentFilesListManager
     {
-        private readonly OrderedDictionary<string, RecentFileData> mFiles;
+        private readonly IndexedDictionary<string, RecentFileData> mFiles;
         private readonly Action mSendChangeNotification;
         private readonly Task mInitTask;
         private bool mCanFlush = false;
 
-        public RecentFilesListManager([NotNull] OrderedDictionary<string, RecentFileData> files, [NotNull] Action sendChangeNotification)
+        public RecentFilesListManager([NotNull] IndexedDictionary<string, RecentFileData> files, [NotNull] Action sendChangeNotification)
         {
             mFiles = files;
             mSendChangeNotification = sendChangeNotification;
@@ -117,7 +117,7 @@ namespace JalvoZa.Recent.Impl
             UIThread.RequireUIThread();
 
             // Works on a copy because entries are removed from mFiles while the loop awaits.
-            var previousFiles = mFiles.ToArray();
+            var previousFiles = mFiles.Values.ToArray();
 
             var anyChange = false;
 

@@ -2,7 +2,6 @@ using System;
 using System.Threading.Tasks;
 using Windows.Storage;
 using Adobe.Utils.Files;
-using Adobe.Utils.Errors;
 using Adobe;
 using Files.Internal;
 

@@ -1,5 +1,6 @@
 using Services.Utils;
 using Services.Utils.Http;
+using OneDrive.Types;
 using System;
 using System.Linq;
 using System.Threading;
@@ -48,13 +49,7 @@ namespace OneDrive.API.REST
         {
             var httpDelete = ConfigureRequest(new HttpDelete(kLiveAPIs, id), accessToken);
 
-            var httpRequest = new HttpCall().UsingRequest(request =>
-            {
-                request.RequestUri = httpDelete.MakeURI();
-                return request;
-            });
-
-            await httpRequest.ReadResponseAsStringAsync();
+            await httpDelete.ReadResponseAsStringAsync();
         }
 
         public static Task<Windows.Storage.Streams.IInputStream> GetDownload(string accessToken, string id,

@@ -64,7 +64,7 @@ namespace OneDrive.Instance.REST
         {
             if (SignedIn)
             {
-                throw new InvalidOperationException("OneDriveInstance.SetAuthorizationCode: not signed in.");
+                throw new InvalidOperationException("OneDriveInstance.SetAuthorizationCode: already signed in.");
             }
 
             await mOneDriveSessionManager.SetAuthorizationCode(redirectUri, cancellationToken);

@@ -56,9 +56,9 @@ namespace OneDrive.Instance.REST
             progress.Report(SignInStatus.kSigningIn);
             var AuthorizationURI = oneDrive.GetAuthorizationURI(scopes);
             
-            // The page counts as finished when the browser reaches a URI starting with this
-            // prefix, and that URI is handed back as the authorization result.
-            var signInPage = new SignInScreen(webView, AuthorizationURI, (uri) => { return uri.AbsoluteUri.StartsWith("https://signin.example/path/"); }, token);
+            // The page counts as finished when the browser reaches a URI starting with the redirect
+            // address the authorization request names, and that URI is handed back as the result.
+            var signInPage = new SignInScreen(webView, AuthorizationURI, (uri) => { return uri.AbsoluteUri.StartsWith(OneDrive.Reader.ReaderOneDriveParams.kRedirectUri); }, token);
 
             await signInPage.ShowSignInScreenTask;
             // Cancellation is checked after each await, so no further progress is reported once

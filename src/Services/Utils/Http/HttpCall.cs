@@ -19,6 +19,11 @@ namespace Services.Utils.Http
     /// </summary>
     public class HttpCall : IDisposable
     {
+        public HttpCall()
+            : this(null, null, null)
+        {
+        }
+
         public HttpCall(Uri baseUri)
             : this(baseUri, null, null)
         {
@@ -43,9 +48,9 @@ namespace Services.Utils.Http
         public delegate HttpRequestMessage RequestFilterDelegate(
             HttpRequestMessage request);
         public delegate Task<IHttpContent> ResponseFilterDelegate(
-            HttpResponseMessage response);
+            HttpResponseMessage response, HttpRequestMessage request);
 
-        public sealed class Props
+        public sealed class Props : System.Collections.IEnumerable
         {
             private HttpCall mParent;
 
@@ -66,6 +71,16 @@ namespace Services.Utils.Http
                 {
                     mParent.mRequest.Properties[key] = value;
                 }
+            }
+
+            public void Add(string key, string value)
+            {
+                this[key] = value;
+            }
+
+            System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
+            {
+                return mParent.mRequest.Properties.GetEnumerator();
             }
         }
 
@@ -117,6 +132,18 @@ namespace Services.Utils.Http
                 RequestFilter = r => message,
                 GetURI = () => message.RequestUri
             };
+        }
+
+        /// <summary>
+        /// Sends the request that the given function builds from this call's request; its
+        /// RequestUri is the one sent.
+        /// </summary>
+        public HttpCall UsingRequest(Func<HttpRequestMessage, HttpRequestMessage> requestProc)
+        {
+            HttpRequestMessage built = null;
+            RequestFilter = r => built = requestProc(r);
+            GetURI = () => (built ?? mRequest).RequestUri;
+            return this;
         }
 
         public HttpRequestMessage Request
@@ -220,7 +247,7 @@ namespace Services.Utils.Http
         }
 
         private static Task<IHttpContent> DefaultResponseFilter(
-            HttpResponseMessage response)
+            HttpResponseMessage response, HttpRequestMessage request)
         {
             // Any non-2xx status becomes an HttpException that carries the response, so callers
             // can read its status code.
@@ -310,7 +337,7 @@ namespace Services.Utils.Http
             
             // Its returned content is ignored; the filter matters only for the exceptions it
             // throws.
-            await ResponseFilter(responseMsg);
+            await ResponseFilter(responseMsg, responseMsg.RequestMessage);
             
             // Cancellation is checked again because a send that finished just as the token fired
             // still counts as cancelled.

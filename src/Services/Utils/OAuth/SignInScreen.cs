@@ -68,11 +68,12 @@ namespace Services.Utils.OAuth
 		}
 
 		/// <summary>
-		/// This handler is not removed after the first load, so every later completed navigation
-		/// subscribes the listening handlers again.
+		/// The first completed load shows the sign-in screen: the handler removes itself, starts
+		/// the listening handlers once and completes ShowSignInScreenTask.
 		/// </summary>
 		void OnNavigationCompleted(WebView webView, WebViewNavigationCompletedEventArgs args)
 		{
+			webView.NavigationCompleted -= OnNavigationCompleted;
 			mAuthenticateTask.WrapCall
 			(
 				delegate
@@ -80,6 +81,7 @@ namespace Services.Utils.OAuth
 					StartListeningForAuthentication(webView);
 				}
 			);
+			mShowSignInScreenTask.TrySetResult(true);
 		}
 
 		public Task<Uri> AuthenticateTask

@@ -1,0 +1,55 @@
+using Windows.UI;
+using Windows.UI.Xaml;
+using Windows.UI.Xaml.Controls;
+using Windows.UI.Xaml.Media;
+
+namespace JalvoZa
+{
+    /// <summary>
+    /// An indeterminate progress indicator with an optional message under it, centred in the
+    /// space it is given.
+    /// </summary>
+    public sealed class InProgressPanel : Grid
+    {
+        private readonly TextBlock mText;
+
+        public InProgressPanel()
+        {
+            var stack = new StackPanel
+            {
+                HorizontalAlignment = HorizontalAlignment.Stretch,
+                VerticalAlignment = VerticalAlignment.Center
+            };
+            stack.Children.Add(new ProgressBar
+            {
+                IsIndeterminate = true,
+                HorizontalAlignment = HorizontalAlignment.Stretch,
+                Margin = new Thickness(24, 0, 24, 0)
+            });
+            mText = new TextBlock
+            {
+                HorizontalAlignment = HorizontalAlignment.Center,
+                TextAlignment = TextAlignment.Center,
+                TextWrapping = TextWrapping.Wrap,
+                Margin = new Thickness(24, 12, 24, 0),
+                Foreground = new SolidColorBrush(Colors.White),
+                Visibility = Visibility.Collapsed
+            };
+            stack.Children.Add(mText);
+            this.Children.Add(stack);
+        }
+
+        /// <summary>
+        /// The message under the indicator; an empty or null message hides it.
+        /// </summary>
+        public string Text
+        {
+            get { return mText.Text; }
+            set
+            {
+                mText.Text = value ?? "";
+                mText.Visibility = string.IsNullOrEmpty(value) ? Visibility.Collapsed : Visibility.Visible;
+            }
+        }
+    }
+}
