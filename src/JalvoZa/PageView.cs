@@ -184,6 +184,11 @@ namespace JalvoZa
                 mPDFPanel.Page = mPage;
                 Children.Add(mPDFPanel);
 
+                // The view takes the page's own size; the document view's zoom scales it, and
+                // Width over the page width is the zoom reported to the engine.
+                Width = mPage.Size.Width;
+                Height = mPage.Size.Height;
+
             }
         }
 

@@ -219,8 +219,7 @@ namespace JalvoZa.Analytics
                 {
                     OptinOptions selection = await AnalyticsOptInDialog.Display();
 
-                    // The user's selection goes straight to the tracker. This path does not write
-                    // AnalyticsSettings.OptIn.
+                    // The tracker stores the user's selection and reports it.
                     mTracker.ResetOptIn(selection, false);
 
                     // Runs whatever the user selected.

@@ -11,7 +11,6 @@ using Windows.UI.Xaml.Media.Animation;
 using Windows.UI.ViewManagement;
 using Windows.UI;
 using Windows.UI.Xaml.Shapes;
-using Windows.UI.Popups;
 using Windows.System.Display;
 
 using Adobe.Utils;

@@ -1,7 +1,5 @@
-using Windows.UI;
 using Windows.UI.Xaml;
 using Windows.UI.Xaml.Controls;
-using Windows.UI.Xaml.Media;
 
 namespace JalvoZa
 {
@@ -32,7 +30,6 @@ namespace JalvoZa
                 TextAlignment = TextAlignment.Center,
                 TextWrapping = TextWrapping.Wrap,
                 Margin = new Thickness(24, 12, 24, 0),
-                Foreground = new SolidColorBrush(Colors.White),
                 Visibility = Visibility.Collapsed
             };
             stack.Children.Add(mText);

@@ -29,9 +29,6 @@ namespace WelroFen.Files
             mSession = session;
             mCache = new AsyncValue<FileCache>(CreateCacheAsync);
             mOutBox = new AsyncValue<OutBox>(CreateOutBoxAsync);
-
-            // A new cache location takes effect for the cache and the outbox built after it.
-            CacheFolder.Instance.FolderChanged += OnCacheFolderChanged;
         }
 
         public WelroFenSession Session
@@ -59,6 +56,9 @@ namespace WelroFen.Files
         {
             var rootID = await mSession.GetWelroFenRoot(cancellationToken);
             mFileSource = new WelroFenFileSystem(WelroFenFolder.CreateRoot(this, rootID));
+
+            // A new cache location takes effect for the cache and the outbox built after it.
+            CacheFolder.Instance.FolderChanged += OnCacheFolderChanged;
         }
 
         public Task<FileCache> GetCacheAsync(CancellationToken cancellationToken = default(CancellationToken))

@@ -1,0 +1,134 @@
+using System;
+using System.Reflection;
+using System.Threading;
+using System.Threading.Tasks;
+using ARComponentDll;
+using Files;
+using JalvoZa;
+using Xunit;
+
+namespace JalvoZa.Tests.App
+{
+    public class DocLoaderTests
+    {
+        [Theory]
+        [InlineData(DocOpenResult.Cancel)]
+        [InlineData(DocOpenResult.Unknown)]
+        public void CancelledOpenIsAQuietAbort(DocOpenResult result)
+        {
+            Assert.Throws<OperationCanceledException>(() => DocLoader.CheckOpenResult(result, "ignored"));
+        }
+
+        [Fact]
+        public void FatalMessageFromTheEngineIsWhatTheUserSees()
+        {
+            var ex = Assert.ThrowsAny<Exception>(() => DocLoader.CheckOpenResult(DocOpenResult.ErrorMessageHasBeenNoticed, "The file is damaged."));
+            Assert.Equal("LocalizedException", ex.GetType().Name);
+            Assert.Equal("The file is damaged.", ex.Message);
+        }
+
+        [Fact]
+        public void OkOpens()
+        {
+            DocLoader.CheckOpenResult(DocOpenResult.Ok, null);
+        }
+    }
+
+    public class PendingDocumentsTests
+    {
+        /// <summary>A file to hand over; no member of it is used.</summary>
+        public class AnyFile : DispatchProxy
+        {
+            protected override object Invoke(MethodInfo targetMethod, object[] args)
+            {
+                throw new NotSupportedException();
+            }
+        }
+
+        [Fact]
+        public void TokenHandsTheFileOverOnce()
+        {
+            var pending = new PendingDocuments();
+            IFile file = DispatchProxy.Create<IFile, AnyFile>();
+
+            string token = pending.Add(file);
+
+            Assert.Equal(32, token.Length);
+            Assert.Same(file, pending.Remove(token));
+            Assert.Null(pending.Remove(token));
+        }
+
+        [Fact]
+        public void NewFileReplacesTheOneNotYetTaken()
+        {
+            var pending = new PendingDocuments();
+            string first = pending.Add(DispatchProxy.Create<IFile, AnyFile>());
+            IFile second = DispatchProxy.Create<IFile, AnyFile>();
+            string secondToken = pending.Add(second);
+
+            Assert.Null(pending.Remove(first));
+            Assert.Same(second, pending.Remove(secondToken));
+        }
+    }
+
+    public class ModalDialogCountTests
+    {
+        private sealed class Dialog : ModalDialog
+        {
+            public void Open() { IncrementNonDismissableCount(); }
+            public void Close() { DecrementNonDismissableCount(); }
+        }
+
+        [Fact]
+        public void FileActivationWaitsUntilEveryNonDismissableDialogIsClosed()
+        {
+            var first = new Dialog();
+            var second = new Dialog();
+            Assert.False(ModalDialog.IsNonDismissableDialogShowing);
+
+            first.Open();
+            second.Open();
+            first.Close();
+            Assert.True(ModalDialog.IsNonDismissableDialogShowing);
+
+            second.Close();
+            Assert.False(ModalDialog.IsNonDismissableDialogShowing);
+        }
+    }
+
+    public class UniqueGestureIDTests
+    {
+        [Fact]
+        public void KindInTheHighByteAndSequenceBelowIt()
+        {
+            uint first = UniqueGestureID.Get();
+            uint right = UniqueGestureID.Get(UniqueGestureID.UniqueIDModifier.kRightClick);
+
+            Assert.Equal(0u, first >> 24);
+            Assert.Equal(2u, right >> 24);
+            Assert.Equal((first & 0xFFFFFF) + 1, right & 0xFFFFFF);
+        }
+
+        [Fact]
+        public void SequenceWrapsAfter24Bits()
+        {
+            typeof(UniqueGestureID).GetField("sUniqueGestureID", BindingFlags.NonPublic | BindingFlags.Static)
+                .SetValue(null, 0xFFFFFEu);
+
+            Assert.Equal(0x03FFFFFFu, UniqueGestureID.Get(UniqueGestureID.UniqueIDModifier.kLeftClick));
+            Assert.Equal(0x01000000u, UniqueGestureID.Get(UniqueGestureID.UniqueIDModifier.kDoubleClick));
+        }
+    }
+
+    public class DocumentViewArithmeticTests
+    {
+        [Theory]
+        [InlineData(10000, 10, 3, 0.5, 400, 3300)]
+        [InlineData(10000, 10, 0, 0.0, 400, -200)]
+        [InlineData(10000, 10, 9, 1.0, 0, 10000)]
+        public void ContinuousHighlightIsCentredOnItsPage(double extent, int pages, int page, double percentY, double viewport, double expected)
+        {
+            Assert.Equal(expected, DocumentView.ContinuousHighlightOffset(extent, pages, page, percentY, viewport), 6);
+        }
+    }
+}

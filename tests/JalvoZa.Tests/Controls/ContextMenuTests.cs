@@ -1,0 +1,52 @@
+using System.Linq;
+using ARComponentDll;
+using JalvoZa.Comments;
+using Xunit;
+
+namespace JalvoZa.Tests.Controls
+{
+    public class ContextMenuTests
+    {
+        [Fact]
+        public void CommentMenuOffersOnlyTheSetBitsInFixedOrder()
+        {
+            var offered = (uint)(CommentEditProperties.Delete | CommentEditProperties.Open);
+
+            var items = CommentEditContextMenu.Instance.GetMenuItems(offered);
+
+            Assert.Equal(new[] { (uint)CommentEditProperties.Open, (uint)CommentEditProperties.Delete }, items.Select(i => i.Value));
+            Assert.Equal(new[] { "IDS_OPEN_NOTE_COMMAND_LABEL", "IDS_DELETE_COMMAND_LABEL" }, items.Select(i => i.Key));
+        }
+
+        [Theory]
+        [InlineData(0u)]
+        [InlineData((uint)CommentEditProperties.Cancel)]
+        public void CommentMenuOffersNothingForTheEmptyOrCancelPattern(uint offered)
+        {
+            Assert.Empty(CommentEditContextMenu.Instance.GetMenuItems(offered));
+        }
+
+        [Fact]
+        public void EveryCommentMenuItemIsASingleBitOfTheOfferedSet()
+        {
+            var all = ~(uint)CommentEditProperties.Cancel;
+
+            var values = CommentEditContextMenu.Instance.GetMenuItems(all).Select(i => i.Value).ToList();
+
+            Assert.Equal(9, values.Count);
+            Assert.All(values, v => Assert.True(v != 0 && (v & (v - 1)) == 0));
+            Assert.Equal(values.Count, values.Distinct().Count());
+        }
+
+        [Fact]
+        public void DocumentAndTextSelectionMenusAlwaysOfferTheirFourItems()
+        {
+            var document = DocumentEditContextMenu.Instance.GetMenuItems(0).Select(i => i.Value);
+            var text = TextSelectionContextMenu.Instance.GetMenuItems(0).Select(i => i.Value);
+
+            Assert.Equal(new uint[] { 1, 2, 4, 8 }, document);
+            Assert.Equal(new[] { (uint)TextSelectionProperties.Copy, (uint)TextSelectionProperties.Highlight,
+                (uint)TextSelectionProperties.Strikeout, (uint)TextSelectionProperties.Underline }, text);
+        }
+    }
+}
