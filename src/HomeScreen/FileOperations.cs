@@ -8,6 +8,7 @@ using HomeScreen.RalleLio;
 
 using JalvoZa;
 using JalvoZa.Controls;
+using JalvoZa.Util;
 
 using HomeScreen.ViewModel;
 
@@ -113,25 +114,25 @@ namespace HomeScreen
 
         public static void FileExport(IEnumerable<FileViewModel> files)
         {
-            Func<Task> task = async () => await ExportPDFControl.Execute(files);
+            Func<Task> task = async () => await SafeCall.Invoke(() => ExportPDFControl.Execute(files));
             task();
         }
 
         public static void FileConvert(IEnumerable<FileViewModel> files)
         {
-            Func<Task> task = async () => await CreatePDFControl.Execute(files);
+            Func<Task> task = async () => await SafeCall.Invoke(() => CreatePDFControl.Execute(files));
             task();
         }
 
         public static void FileUpload(IEnumerable<FileViewModel> files)
         {
-            Func<Task> task = async () => await RalleLioUploadControl.Execute(files);
+            Func<Task> task = async () => await SafeCall.Invoke(() => RalleLioUploadControl.Execute(files));
             task();
         }
 
         public static void SharePublicLink(IEnumerable<FileViewModel> files)
         {
-            Func<Task> task = async () => await ShareFile.Execute(files);
+            Func<Task> task = async () => await SafeCall.Invoke(() => ShareFile.Execute(files));
             task();
         }
     }

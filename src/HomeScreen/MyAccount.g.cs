@@ -9,7 +9,7 @@ namespace HomeScreen
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Windows.UI.Xaml.Build.Tasks", " 4.0.0.0")]
         private global::Windows.UI.Xaml.Controls.Button mExportPDFButton;
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Windows.UI.Xaml.Build.Tasks", " 4.0.0.0")]
-        private global::Windows.UI.Xaml.Controls.Button mAcrobatBasicButton;
+        private global::Windows.UI.Xaml.Controls.Button mPDFPackButton;
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Windows.UI.Xaml.Build.Tasks", " 4.0.0.0")]
         private global::HomeScreen.Account mAccountInfo;
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Windows.UI.Xaml.Build.Tasks", " 4.0.0.0")]
@@ -33,13 +33,13 @@ namespace HomeScreen
             this.mRoot = (global::Windows.UI.Xaml.Controls.Grid)this.FindName("mRoot");
             this.mStorageButton = (global::Windows.UI.Xaml.Controls.Button)this.FindName("mStorageButton");
             this.mExportPDFButton = (global::Windows.UI.Xaml.Controls.Button)this.FindName("mExportPDFButton");
-            this.mAcrobatBasicButton = (global::Windows.UI.Xaml.Controls.Button)this.FindName("mAcrobatBasicButton");
+            this.mPDFPackButton = (global::Windows.UI.Xaml.Controls.Button)this.FindName("mPDFPackButton");
             this.mAccountInfo = (global::HomeScreen.Account)this.Resources["mAccountInfo"];
             this.SubscribeEnabled = (global::HomeScreen.SubscribeEnabledConverter)this.Resources["SubscribeEnabled"];
 
             this.mStorageButton.Click += this.OnStorageClick;
             this.mExportPDFButton.Click += this.OnExportPDFClick;
-            this.mAcrobatBasicButton.Click += this.OnAcrobatBasicClick;
+            this.mPDFPackButton.Click += this.OnAcrobatBasicClick;
         }
     }
 }

@@ -153,7 +153,7 @@ namespace HomeScreen
           if (!webView.Source.OriginalString.Contains("app-pane.html"))
           { // from now on, link clicks are handled by the button handler
             // Any later navigation, including a rewritten link click, now completes the screen
-            // with kNone instead of leaving the page.
+            // with the choice its link gives instead of leaving the page.
             webView.NavigationStarting += OnButtonTapped;
             mProgress.Report(Status.kLive);
           }
@@ -242,22 +242,16 @@ namespace HomeScreen
     }
 
     //--------------------------------------------------------------------------
-    // The page's links are rewritten to "about:" links: "about:signin" asks for the sign-in
-    // screen, "about:subscribed" reports a finished subscription; any other link only closes.
+    // The page's "readermobile:signin" link, rewritten to "about:signin", asks for the sign-in
+    // screen; any other link only closes.
+    private const string kSignInLink = "about:signin";
+
     internal static Choice ChoiceFromUri(Uri uri)
     {
-      if (uri == null || uri.Scheme != "about")
-        return Choice.kNone;
+      if (uri != null && string.Equals(uri.OriginalString, kSignInLink, StringComparison.OrdinalIgnoreCase))
+        return Choice.kSignIn;
 
-      switch (uri.AbsolutePath.ToLowerInvariant())
-      {
-        case "signin":
-          return Choice.kSignIn;
-        case "subscribed":
-          return Choice.kSubscribed;
-        default:
-          return Choice.kNone;
-      }
+      return Choice.kNone;
     }
 
     //--------------------------------------------------------------------------

@@ -1,30 +1,17 @@
-using System.Threading;
-using System.Threading.Tasks;
-using Windows.UI.Xaml.Controls;
-using WelroFen.Instance;
-using WelroFen.Reader;
 using Services.Utils.OAuth;
-using HomeScreen.Controls;
+using WelroFen.Instance;
 
 namespace HomeScreen
 {
     /// <summary>
     /// Signs in to the cloud account in a web view, then goes back.
     /// </summary>
-    public sealed class SignInPage : ProgressPage
+    public sealed class SignInPage : AccountWebPage
     {
-        private readonly WebView mWebView = new WebView();
-
         public SignInPage()
+            : base((welroFen, webView, showProgress, cancellationToken) =>
+                welroFen.SignInAsync(webView, cancellationToken, new SignInProgressHelper(showProgress, webView)))
         {
-            Content = mWebView;
-        }
-
-        protected override async Task ShowUI(CancellationToken cancellationToken)
-        {
-            WelroFenInstance welroFen = await ReaderWelroFenInstance.GetInstanceAsync(cancellationToken);
-            await welroFen.SignInAsync(mWebView, cancellationToken, new SignInProgressHelper(SetProgressVisibility, mWebView));
-            GoBack();
         }
     }
 }

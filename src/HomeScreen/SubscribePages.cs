@@ -1,30 +1,17 @@
-using System.Threading;
-using System.Threading.Tasks;
-using Windows.UI.Xaml.Controls;
-using WelroFen.Instance;
-using WelroFen.Reader;
 using Services.Utils.OAuth;
-using HomeScreen.Controls;
+using WelroFen.Instance;
 
 namespace HomeScreen
 {
     /// <summary>
     /// Cloud storage comes with the account: the getting-started offer and sign-in, then back.
     /// </summary>
-    public sealed class SubscribeRalleLioPage : ProgressPage
+    public sealed class SubscribeRalleLioPage : AccountWebPage
     {
-        private readonly WebView mWebView = new WebView();
-
         public SubscribeRalleLioPage()
+            : base((welroFen, webView, showProgress, cancellationToken) =>
+                welroFen.ShowGettingStartedAndSignInAsync(webView, cancellationToken, new SignInProgressHelper(showProgress, webView)))
         {
-            Content = mWebView;
-        }
-
-        protected override async Task ShowUI(CancellationToken cancellationToken)
-        {
-            WelroFenInstance welroFen = await ReaderWelroFenInstance.GetInstanceAsync(cancellationToken);
-            await welroFen.ShowGettingStartedAndSignInAsync(mWebView, cancellationToken, new SignInProgressHelper(SetProgressVisibility, mWebView));
-            GoBack();
         }
     }
 
@@ -32,20 +19,12 @@ namespace HomeScreen
     /// The Export PDF offer (with sign-in when signed out), shown unless the account may already
     /// export; then back.
     /// </summary>
-    public sealed class SubscribeExportPDFPage : ProgressPage
+    public sealed class SubscribeExportPDFPage : AccountWebPage
     {
-        private readonly WebView mWebView = new WebView();
-
         public SubscribeExportPDFPage()
+            : base((welroFen, webView, showProgress, cancellationToken) =>
+                ExportPDFStartUI.ShowIfNeededAsync(welroFen, webView, showProgress, cancellationToken))
         {
-            Content = mWebView;
-        }
-
-        protected override async Task ShowUI(CancellationToken cancellationToken)
-        {
-            WelroFenInstance welroFen = await ReaderWelroFenInstance.GetInstanceAsync(cancellationToken);
-            await ExportPDFStartUI.ShowIfNeededAsync(welroFen, mWebView, SetProgressVisibility, cancellationToken);
-            GoBack();
         }
     }
 
@@ -53,20 +32,12 @@ namespace HomeScreen
     /// The PDF Pack (create PDF) offer, shown unless the account may already create PDFs; then
     /// back.
     /// </summary>
-    public sealed class SubscribePDFPackPage : ProgressPage
+    public sealed class SubscribePDFPackPage : AccountWebPage
     {
-        private readonly WebView mWebView = new WebView();
-
         public SubscribePDFPackPage()
+            : base((welroFen, webView, showProgress, cancellationToken) =>
+                CreatePDFStartUI.ShowIfNeededAsync(welroFen, webView, showProgress, cancellationToken))
         {
-            Content = mWebView;
-        }
-
-        protected override async Task ShowUI(CancellationToken cancellationToken)
-        {
-            WelroFenInstance welroFen = await ReaderWelroFenInstance.GetInstanceAsync(cancellationToken);
-            await CreatePDFStartUI.ShowIfNeededAsync(welroFen, mWebView, SetProgressVisibility, cancellationToken);
-            GoBack();
         }
     }
 }

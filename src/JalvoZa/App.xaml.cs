@@ -227,6 +227,7 @@ namespace JalvoZa
                 if (mRootFrame == null)
                 {
                     mRootFrame = CreateRootFrame();
+                    SuspensionManager.RegisterFrame(mRootFrame, "AppFrame");
                     // A new frame has no restored state, so the start page is put under the
                     // document page that OpenFileAsync opens.
                     mRootFrame.Navigate(StartPageType);

@@ -364,41 +364,17 @@ namespace ARComponentDll
         {
             get { return null; }
         }
-
-        /// <summary>The surface the page is drawn on; the stand-in renders nothing, so null.</summary>
-        public ImageSource Surface
-        {
-            get { return null; }
-        }
-    }
-
-    /// <summary>A XAML object the engine's bindable types derive from. Type is the object's own type.</summary>
-    public class BindableBase : DependencyObject
-    {
-        internal BindableBase()
-        {
-        }
-
-        public Type Type
-        {
-            get { return GetType(); }
-        }
     }
 
     /// <summary>A fixed list that XAML lists can show.</summary>
     [Bindable]
-    public class BindableList : BindableBase, IList
+    public class BindableList : IList
     {
         private readonly List<object> mItems;
 
         internal BindableList(IEnumerable<object> items)
         {
             mItems = new List<object>(items);
-        }
-
-        public uint NumItems
-        {
-            get { return (uint)mItems.Count; }
         }
 
         public object this[int index]

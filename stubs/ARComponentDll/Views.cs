@@ -15,7 +15,6 @@ namespace ARComponentDll
     {
         public ViewDestination(DestinationSubtype subtype, int pageNum, Rect rect, double zoomLevel)
         {
-            Subtype = subtype;
             PageNum = pageNum;
             Rect = rect;
             ZoomLevel = zoomLevel;
@@ -25,18 +24,9 @@ namespace ARComponentDll
             DestinationXYType xyType, Rect rect, double zoomLevel)
             : this(subtype, pageNum, rect, zoomLevel)
         {
-            Type = type;
-            XYType = xyType;
         }
 
-        public DestinationSubtype Subtype { get; }
         public int PageNum { get; }
-
-        /// <summary>Null when the destination was made without one.</summary>
-        public DestinationType? Type { get; }
-
-        /// <summary>Null when the destination was made without one.</summary>
-        public DestinationXYType? XYType { get; }
 
         public Rect Rect { get; }
         public double ZoomLevel { get; }
@@ -48,17 +38,10 @@ namespace ARComponentDll
         public ViewState(int pageNum, Point offset, float pageSpacing, double zoomLevel, PDFViewMode viewMode)
         {
             PageNum = pageNum;
-            Offset = offset;
-            PageSpacing = pageSpacing;
-            ZoomLevel = zoomLevel;
-            ViewMode = viewMode;
         }
 
+        /// <summary>The page the view starts on; the rest of the view is the engine's drawing.</summary>
         public int PageNum { get; }
-        public Point Offset { get; }
-        public float PageSpacing { get; }
-        public double ZoomLevel { get; }
-        public PDFViewMode ViewMode { get; }
     }
 
     /// <summary>The visible part of one page, in page space scaled by Zoom.</summary>

@@ -42,7 +42,7 @@ namespace Adobe.Utils
 
         /// <summary>
         /// The text to show the user: the message of a LocalizedException in the exception,
-        /// else the fallback, else the exception's own message.
+        /// else the fallback, else the generic error text.
         /// </summary>
         public static string GetDisplayMessage(this Exception ex, string fallback = null)
         {
@@ -51,7 +51,7 @@ namespace Adobe.Utils
             {
                 return localized.Message;
             }
-            return fallback ?? ex.Message;
+            return fallback ?? JalvoZa.LocalizedStrings.IDS_ERR_GENERIC_ERROR;
         }
     }
 }

@@ -1,7 +1,5 @@
-using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using Windows.UI.Xaml.Navigation;
 using JalvoZa;
 using WelroFen.Files;
 using WelroFen.Instance;
@@ -15,22 +13,13 @@ namespace HomeScreen.RalleLio
     /// Browser of the cloud folders: cloud files merged with the queued and finished conversions
     /// whose results go to the folder shown.
     /// </summary>
-    public sealed class RalleLioPage : FolderViewPage
+    public sealed class RalleLioPage : SignedInFolderViewPage
     {
         public RalleLioPage()
+            : base(typeof(RalleLioIntroPage))
         {
             Title = LocalizedStrings.IDS_DOCUMENT_CLOUD_SHORT_LABEL;
             Icon = ThemedIcons.CloudDocIcon;
-        }
-
-        protected override void OnNavigatedTo(NavigationEventArgs e)
-        {
-            base.OnNavigatedTo(e);
-
-            // The intro page only signs in; back from here returns to where it was opened from.
-            var backStack = Frame.BackStack;
-            if (backStack.Count > 0 && backStack.Last().SourcePageType == typeof(RalleLioIntroPage))
-                backStack.RemoveAt(backStack.Count - 1);
         }
 
         protected override async Task<IFileSource> NewFileSource(CancellationToken cancellationToken)

@@ -7,14 +7,13 @@ namespace HomeScreen.RalleLio
 {
     /// <summary>
     /// Runs a workflow control full screen: the back button cancels it, and the screen closes when
-    /// the workflow ends. Errors other than cancellation are reported here, so callers that start
-    /// a workflow without awaiting it lose nothing and callers that await it see no exception.
+    /// the workflow ends. Cancellation ends it quietly; any other error is passed on to the caller
+    /// once the screen is closed.
     /// </summary>
     public static class WorkFlow
     {
         public static async Task Execute(WorkFlowControl control)
         {
-            Exception error = null;
             using (var tokenSource = new CancellationTokenSource())
             {
                 var dialog = new ModalDialog<bool>()
@@ -35,10 +34,6 @@ namespace HomeScreen.RalleLio
                 catch (OperationCanceledException)
                 {
                 }
-                catch (Exception ex)
-                {
-                    error = ex;
-                }
                 finally
                 {
                     dialog.Done(true);
@@ -52,9 +47,6 @@ namespace HomeScreen.RalleLio
                 {
                 }
             }
-
-            if (error != null)
-                await Utils.ShowExceptionMessageDialogAsync(error, null);
         }
     }
 }

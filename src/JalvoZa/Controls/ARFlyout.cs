@@ -157,7 +157,6 @@ namespace JalvoZa.Controls
 			this.DefaultStyleKey = typeof(ARFlyout);
 			mHostPopup = new Popup { Child = this };
 			this.Loaded += OnLoaded;
-			this.Unloaded += OnUnloaded;
 		}
 
 		/// <summary>
@@ -187,21 +186,9 @@ namespace JalvoZa.Controls
 			edgeGesture.Completed += EdgeGesture_Completed;
 
 			var popup = mHostPopup;
-			popup.Closed -= HostPopup_Closed;
 			popup.Closed += HostPopup_Closed;
 
 			UpdateSize();
-		}
-
-		/// <summary>
-		/// Undoes OnLoaded, so that the next open does not subscribe the handlers twice. The popup's
-		/// Closed stays subscribed, since it is raised after the flyout has left the tree.
-		/// </summary>
-		private void OnUnloaded(object sender, RoutedEventArgs e)
-		{
-			Window.Current.Activated -= CurrentWindow_Activated;
-			Window.Current.SizeChanged -= CurrentWindow_SizeChanged;
-			EdgeGesture.GetForCurrentView().Completed -= EdgeGesture_Completed;
 		}
 
 		private Popup mHostPopup;

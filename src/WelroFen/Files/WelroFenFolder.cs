@@ -33,8 +33,11 @@ namespace WelroFen.Files
         // -- Private data --
         private readonly WelroFenState mWelroFen;
         /// <summary>
-        /// The folder's own full path; the root's is empty.
+        /// The path of the parent folder, null for the root; as for WelroFenFile, the folder's
+        /// own full path is this path and its name.
         /// </summary>
+        private readonly string[] mParentPath;
+        private readonly string mName;
         private readonly string[] mFolderPath;
         private readonly string mAssetID;
         private readonly List<IFolder> mFolders = new List<IFolder>();
@@ -46,13 +49,15 @@ namespace WelroFen.Files
         // -- Construction --
         internal static WelroFenFolder CreateRoot(WelroFenState welroFen, string rootID)
         {
-            return new WelroFenFolder(welroFen, new string[0], rootID, null);
+            return new WelroFenFolder(welroFen, null, "", rootID, null);
         }
 
-        private WelroFenFolder(WelroFenState welroFen, string[] folderPath, string assetID, FolderDeletedDelegate deletedProc)
+        private WelroFenFolder(WelroFenState welroFen, string[] parentPath, string name, string assetID, FolderDeletedDelegate deletedProc)
         {
             mWelroFen = welroFen;
-            mFolderPath = (string[])folderPath.Clone();
+            mParentPath = parentPath;
+            mName = name;
+            mFolderPath = parentPath == null ? new string[0] : parentPath.Concat(new[] { name }).ToArray();
             mAssetID = assetID;
             mDeletedProc = deletedProc;
         }
@@ -68,23 +73,14 @@ namespace WelroFen.Files
         /// </summary>
         public string[] FolderPath
         {
-            get
-            {
-                if (mFolderPath.Length > 0)
-                {
-                    var parentPath = new string[mFolderPath.Length - 1];
-                    Array.Copy(mFolderPath, parentPath, parentPath.Length);
-                    return parentPath;
-                }
-
-                return null;
-            }
+            // A copy, so callers cannot edit the path the children share.
+            get { return mParentPath == null ? null : (string[])mParentPath.Clone(); }
         }
 
         // -- IFolderItem members --
         string IFolderItem.FileName
         {
-            get { return mFolderPath.Length > 0 ? mFolderPath[mFolderPath.Length - 1] : ""; }
+            get { return mName; }
         }
 
         DateTime? IFolderItem.Modified
@@ -160,7 +156,7 @@ namespace WelroFen.Files
             return mFolders.SynchronizeWith(childFolders,
                 (iFolder, folderMetaData) => ((WelroFenFolder)iFolder).mAssetID == folderMetaData.ID,
                 (folderMetaData, token) => Task.FromResult((IFolder)new WelroFenFolder(mWelroFen,
-                    mFolderPath.Concat(new[] { folderMetaData.Name }).ToArray(), folderMetaData.ID, OnFolderDelete)),
+                    mFolderPath, folderMetaData.Name, folderMetaData.ID, OnFolderDelete)),
                 cancellationToken);
         }
 

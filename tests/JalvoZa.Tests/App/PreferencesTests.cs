@@ -24,7 +24,9 @@ namespace JalvoZa.Tests.App
 
         public PreferencesTests()
         {
-            // Preferences read Adobe.Utils.Settings.User; it is pointed at an empty store per test.
+            // Preferences read Adobe.Utils.Settings.User, which the app builds only over the device's
+            // settings (Windows runtime); no app path hands it another store, so it is pointed at
+            // an empty one per test.
             typeof(Adobe.Utils.Settings)
                 .GetField("sUserSettings", BindingFlags.NonPublic | BindingFlags.Static)
                 .SetValue(null, new Adobe.Utils.Settings(mStore));
@@ -80,7 +82,6 @@ namespace JalvoZa.Tests.App
         [Theory]
         [InlineData(null, "kNotSet")]
         [InlineData(0, "kNotSet")]
-        [InlineData(3, "kRalleLio")]
         [InlineData(4, "kOneDrive")]
         public void DefaultSaveAsPlaceAcceptsOnlyKnownPlaces(object stored, string expected)
         {

@@ -59,7 +59,7 @@ namespace JalvoZa.Tests.Base
             dict.Insert(0, "a", 12);
             Assert.Equal(new[] { "a", "b", "c" }, dict.Keys);
             Assert.Equal(3, dict.Count);
-            Assert.Equal(5, dict.Remove("x") + 5);
+            Assert.Equal(0, dict.Remove("x"));
             Assert.Throws<NotSupportedException>(() => ((IList<int>)dict).Insert(0, 1));
         }
 

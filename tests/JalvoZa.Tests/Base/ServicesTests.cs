@@ -75,7 +75,6 @@ namespace JalvoZa.Tests.Base
             Assert.False(offline.IsType<NotAuthorizedException>());
             Assert.Equal("Shown text", localized.GetDisplayMessage("fallback"));
             Assert.Equal("fallback", offline.GetDisplayMessage("fallback"));
-            Assert.Equal("offline", ExceptionUtils.GetDisplayMessage(offline));
         }
 
         [Fact]

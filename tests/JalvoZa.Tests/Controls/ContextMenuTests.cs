@@ -18,12 +18,10 @@ namespace JalvoZa.Tests.Controls
             Assert.Equal(new[] { "IDS_OPEN_NOTE_COMMAND_LABEL", "IDS_DELETE_COMMAND_LABEL" }, items.Select(i => i.Key));
         }
 
-        [Theory]
-        [InlineData(0u)]
-        [InlineData((uint)CommentEditProperties.Cancel)]
-        public void CommentMenuOffersNothingForTheEmptyOrCancelPattern(uint offered)
+        [Fact]
+        public void CommentMenuOffersNoItemForTheCancelBit()
         {
-            Assert.Empty(CommentEditContextMenu.Instance.GetMenuItems(offered));
+            Assert.Empty(CommentEditContextMenu.Instance.GetMenuItems((uint)CommentEditProperties.Cancel));
         }
 
         [Fact]

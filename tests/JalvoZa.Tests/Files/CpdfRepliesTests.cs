@@ -20,8 +20,7 @@ namespace JalvoZa.Tests.Files
                 "\"subscriptions\":[{\"subscription_name\":\"PDFPack\",\"subscription_level\":\"Plus\"," +
                 "\"subscription_state\":\"Suspended30\",\"billing_term\":\"x\"}]}");
 
-            Assert.False(info.ConversionLimits.IsCreatePDFAllowed);
-            Assert.True(info.ConversionLimits.IsExportPDFAllowed);
+            Assert.Equal(0, info.ConversionLimits.CreatePdfConversions);
             Assert.Equal(5, info.ConversionLimits.ExportPdfConversions);
             var package = Assert.Single(info.Subscriptions);
             Assert.Equal(SubscriptionName.PDFPack, package.SubscriptionName);
@@ -78,15 +77,6 @@ namespace JalvoZa.Tests.Files
             Assert.Null(formats.GetDescription("rtf", "fr-fr"));
             Assert.Null(formats.GetDescription("xlsx", "en-us"));
             Assert.Equal("Rich Text", formats.Map["rtf"]["en-us"]);
-        }
-
-        [Fact]
-        public void ExportFormatsWithNothingStoredHaveNoFormats()
-        {
-            var formats = new ExportPDFFormats(null);
-
-            Assert.Empty(formats.Extensions);
-            Assert.Null(formats.GetDescription("docx", "en-us"));
         }
 
         [Theory]

@@ -6,8 +6,8 @@ using Xunit;
 namespace JalvoZa.Tests.Files
 {
     /// <summary>
-    /// The identity rule that decides whether two listings name the same place (used when a
-    /// conversion reserves a name in its destination folder).
+    /// The identity rule that decides whether two listings name the same place (a conversion
+    /// reserves its result name only in the folder that is the same item as its destination).
     /// </summary>
     public class FolderItemRulesTests
     {
@@ -27,15 +27,17 @@ namespace JalvoZa.Tests.Files
             public OtherItem(string source, string path) : base(source, path) { }
         }
 
-        [Fact]
-        public void SameSourcePathAndKindIsOneItemInHashSets()
+        [Theory]
+        [InlineData("InternalStorage", "/d/a", false, true)]
+        [InlineData("SDCardStorage", "/d/a", false, false)]
+        [InlineData("InternalStorage", "/d/b", false, false)]
+        [InlineData("InternalStorage", "/d/a", true, false)]
+        public void SameItemNeedsSourcePathAndKind(string source, string path, bool otherKind, bool same)
         {
-            var set = new FolderItemHashSet { new Item("InternalStorage", "/d/a.pdf") };
+            var first = new Item("InternalStorage", "/d/a");
+            var second = otherKind ? new OtherItem(source, path) : new Item(source, path);
 
-            Assert.Contains(new Item("InternalStorage", "/d/a.pdf"), set);
-            Assert.DoesNotContain(new Item("SDCardStorage", "/d/a.pdf"), set);
-            Assert.DoesNotContain(new Item("InternalStorage", "/d/b.pdf"), set);
-            Assert.DoesNotContain(new OtherItem("InternalStorage", "/d/a.pdf"), set);
+            Assert.Equal(same, first.SameItem(second));
         }
 
         [Fact]

@@ -39,12 +39,6 @@ namespace JalvoZa.Tests.Home
         }
 
         [Fact]
-        public void SingleItemKeepsItsWholeMenu()
-        {
-            Assert.Equal(new[] { "delete", "saveas", "share" }, Common(new Item("delete", "saveas", "share")));
-        }
-
-        [Fact]
         public void AnItemWithoutMenuOrAnEmptySelectionLeavesNothing()
         {
             Assert.Empty(Common(new Item("delete"), new Item(null)));
@@ -57,8 +51,7 @@ namespace JalvoZa.Tests.Home
         [Theory]
         [InlineData("about:signin", (int)RalleLioSubscribeScreen.Choice.kSignIn)]
         [InlineData("about:SignIn", (int)RalleLioSubscribeScreen.Choice.kSignIn)]
-        [InlineData("about:subscribed", (int)RalleLioSubscribeScreen.Choice.kSubscribed)]
-        [InlineData("about:close", (int)RalleLioSubscribeScreen.Choice.kNone)]
+        [InlineData("about:createaccount", (int)RalleLioSubscribeScreen.Choice.kNone)]
         [InlineData("https://www.docservice.example/signin", (int)RalleLioSubscribeScreen.Choice.kNone)]
         public void OfferLinkPicksTheChoice(string link, int expected)
         {

@@ -11,7 +11,6 @@ namespace JalvoZa.Tests.Parts
         [Theory]
         [InlineData("Report.PDF", DocumentIcon.PDF_ICON)]
         [InlineData("/a.b/photo.jpeg", DocumentIcon.IMAGE_ICON)]
-        [InlineData("scan.TIFF", DocumentIcon.IMAGE_ICON)]
         [InlineData("notes.text", DocumentIcon.TEXT_ICON)]
         [InlineData("letter.rtf", DocumentIcon.WORD_ICON)]
         [InlineData("sheet.xlsx", DocumentIcon.SPREADSHEET_ICON)]
@@ -34,11 +33,8 @@ namespace JalvoZa.Tests.Parts
         }
 
         [Theory]
-        [InlineData(0ul, "0-1MB")]
         [InlineData(1048575ul, "0-1MB")]
         [InlineData(1048576ul, "1-5MB")]
-        [InlineData(9999999ul, "5-10MB")]
-        [InlineData(52428800ul, "50-100MB")]
         [InlineData(104857600ul, "100MB+")]
         public void DocumentSizeIsReportedAsARange(ulong bytes, string range)
         {

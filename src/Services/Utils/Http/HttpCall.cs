@@ -19,11 +19,6 @@ namespace Services.Utils.Http
     /// </summary>
     public class HttpCall : IDisposable
     {
-        public HttpCall()
-            : this(null, null, null)
-        {
-        }
-
         public HttpCall(Uri baseUri)
             : this(baseUri, null, null)
         {
@@ -132,18 +127,6 @@ namespace Services.Utils.Http
                 RequestFilter = r => message,
                 GetURI = () => message.RequestUri
             };
-        }
-
-        /// <summary>
-        /// Sends the request that the given function builds from this call's request; its
-        /// RequestUri is the one sent.
-        /// </summary>
-        public HttpCall UsingRequest(Func<HttpRequestMessage, HttpRequestMessage> requestProc)
-        {
-            HttpRequestMessage built = null;
-            RequestFilter = r => built = requestProc(r);
-            GetURI = () => (built ?? mRequest).RequestUri;
-            return this;
         }
 
         public HttpRequestMessage Request
