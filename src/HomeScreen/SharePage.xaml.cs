@@ -106,7 +106,7 @@ namespace HomeScreen
 
                         // The shared file is wrapped as an IFile so the PDF-creation step can take
                         // it like any other file.
-                        IFile fileObject = await ExternalLocalFileSource.Instance.FromStorageFile(file, System.Threading.CancellationToken.None);
+                        IFile fileObject = await ExternalLocalFileSource.Instance.FromStorageFile(file);
                      
                         await HomeScreen.RalleLio.CreatePDFControl.Execute(fileObject);
                     }

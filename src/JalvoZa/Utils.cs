@@ -13,7 +13,7 @@ using Windows.UI.Xaml.Controls;
 namespace JalvoZa
 {
     /// <summary>
-    /// Helpers of the app's pages: dialogs and toasts, the keyboard state, the page's app bar and
+    /// Shared code of the app's pages: dialogs and toasts, the keyboard state, the page's app bar and
     /// the geometry of the document view. (The other members of this class sit in its other part.)
     /// </summary>
     public static partial class Utils
@@ -117,9 +117,7 @@ namespace JalvoZa
         /// </summary>
         public static Visibility? ChangeAppBarVisibility(Visibility? visibility)
         {
-            var frame = Window.Current.Content as Frame;
-            var page = (frame != null) ? frame.Content as Page : null;
-            var appBar = (page != null) ? page.BottomAppBar : null;
+            var appBar = GetAppBar();
             if (appBar == null)
             {
                 return null;

@@ -10,6 +10,7 @@ namespace ADMS.Measurement
         private static readonly ADMS_Measurement sInstance = new ADMS_Measurement();
         private readonly List<IDictionary<string, object>> mHits = new List<IDictionary<string, object>>();
         private bool mSessionRunning;
+        private string mTrackingServer;
 
         public static ADMS_Measurement Instance
         {
@@ -24,7 +25,6 @@ namespace ADMS.Measurement
         public string reportSuiteIDs { get; set; }
         public bool ssl { get; set; }
         public string visitorID { get; set; }
-        public string trackingServer { get; private set; }
 
         public void ClearVars()
         {
@@ -35,7 +35,7 @@ namespace ADMS.Measurement
         public void ConfigureMeasurement(string rsids, string server)
         {
             reportSuiteIDs = rsids;
-            trackingServer = server;
+            mTrackingServer = server;
         }
 
         public void Track(IDictionary<string, object> contextData)

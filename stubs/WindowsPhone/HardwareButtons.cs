@@ -1,4 +1,4 @@
-// Plain stand-in for the Windows Phone-only hardware buttons of Windows.Phone.UI.Input, which the
+// Plain stand-in for the phone-only hardware buttons of Windows.Phone.UI.Input, which the
 // UWP reference lacks (a device: not rebuilt). Nothing raises BackPressed here.
 using System;
 

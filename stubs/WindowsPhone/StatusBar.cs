@@ -1,4 +1,4 @@
-// Plain stand-in for the Windows Phone-only Windows.UI.ViewManagement.StatusBar, which the UWP
+// Plain stand-in for the phone-only Windows.UI.ViewManagement.StatusBar, which the UWP
 // reference lacks (a device's system tray: not rebuilt). It keeps the colours and the visibility
 // that the app sets; nothing is drawn.
 using System;

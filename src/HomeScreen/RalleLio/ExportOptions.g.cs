@@ -78,7 +78,9 @@ namespace HomeScreen.RalleLio
             if (mOCRLocaleList.Items.Count > 0)
             {
                 var localeCodes = mOCRLocaleList.Items.Select(item => ((OCRLocale)item).Name).ToList();
-                OCRLocale target = GetLocaleItem(ChooseLocale(localeCodes, JalvoZa.Preferences.ExportOcrLanguage, localeName));
+                string localeCode = ChooseLocale(localeCodes, JalvoZa.Preferences.ExportOcrLanguage, localeName);
+                // the first listed is taken as it stands; any other is looked up in lower case.
+                OCRLocale target = localeCode == localeCodes[0] ? mOCRLocaleList.Items[0] as OCRLocale : GetLocaleItem(localeCode);
                 // select target language now.
                 if (target != null)
                 {

@@ -93,15 +93,6 @@ namespace JalvoZa.Common
         /// </summary>
         public static void RegisterFrame(Frame frame, string sessionStateKey)
         {
-            if (frame.GetValue(FrameSessionStateKeyProperty) != null)
-            {
-                throw new InvalidOperationException("Frames can only be registered to one session state key");
-            }
-            if (frame.GetValue(FrameSessionStateProperty) != null)
-            {
-                throw new InvalidOperationException("Frames must be registered before their session state is used");
-            }
-
             frame.SetValue(FrameSessionStateKeyProperty, sessionStateKey);
             sRegisteredFrames.Add(new WeakReference<Frame>(frame));
             RestoreFrameNavigationState(frame);

@@ -9,7 +9,7 @@ using Windows.UI.Xaml.Controls;
 namespace JalvoZa
 {
     /// <summary>
-    /// Helpers shared by the home screen, the controls and analytics: yes/no and error dialogs,
+    /// Shared by the home screen, the controls and analytics: yes/no and error dialogs,
     /// the current page's app bar, element bounds, dates and file size ranges. (The other members
     /// of this class sit in its other part.)
     /// </summary>

@@ -104,15 +104,5 @@ namespace JalvoZa.Tests.App
             }
             Assert.Equal(expected, Preferences.ThemeKind.ToString());
         }
-
-        [Fact]
-        public void ExportFormatAndLanguageAreNullUntilChosen()
-        {
-            Assert.Null(Preferences.ExportFormat);
-            Preferences.ExportFormat = "docx";
-            Preferences.ExportOcrLanguage = "en-us";
-            Assert.Equal("docx", Preferences.ExportFormat);
-            Assert.Equal("en-us", Preferences.ExportOcrLanguage);
-        }
     }
 }

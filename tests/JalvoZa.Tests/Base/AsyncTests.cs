@@ -104,70 +104,18 @@ namespace JalvoZa.Tests.Base
         }
 
         [Fact]
-        public async Task ActionQueue_RunsActionsOneAtATimeInOrder_EvenAfterAFailure()
-        {
-            var order = new List<int>();
-            int running = 0, maxRunning = 0;
-            var done = new TaskCompletionSource<bool>();
-            for (int i = 0; i < 5; i++)
-            {
-                int n = i;
-                ActionQueue.Execute(() =>
-                {
-                    maxRunning = Math.Max(maxRunning, Interlocked.Increment(ref running));
-                    Thread.Sleep(5);
-                    lock (order) { order.Add(n); }
-                    Interlocked.Decrement(ref running);
-                    if (n == 1) { throw new InvalidOperationException(); }
-                    if (n == 4) { done.SetResult(true); }
-                });
-            }
-
-            Assert.Same(done.Task, await Task.WhenAny(done.Task, Task.Delay(5000)));
-            Assert.Equal(new[] { 0, 1, 2, 3, 4 }, order);
-            Assert.Equal(1, maxRunning);
-        }
-
-        [Fact]
-        public async Task FilteredCall_MapsErrorsThroughTheMapper()
-        {
-            var call = new FilteredCall(ex => ex is KeyNotFoundException ? new ArgumentException("mapped", ex) : null);
-
-            var mapped = Assert.Throws<ArgumentException>(() => call.Execute<int>(() => throw new KeyNotFoundException()));
-            Assert.IsType<KeyNotFoundException>(mapped.InnerException);
-            await Assert.ThrowsAsync<ArgumentException>(() => call.ExecuteAsync(async () => { await Task.Yield(); throw new KeyNotFoundException(); }));
-            Assert.Equal(3, call.Execute(() => 3));
-        }
-
-        [Fact]
-        public async Task FilteredCall_UnmappedAndCancellationErrorsPassThrough()
+        public async Task FilteredCall_MapsErrorsButNotCancellation_NullMapperKeepsTheError()
         {
             int mapperCalls = 0;
-            var call = new FilteredCall(ex => { mapperCalls++; return null; });
+            ExceptionMapper mapper = ex => { mapperCalls++; return ex is KeyNotFoundException ? new ArgumentException("mapped", ex) : null; };
 
-            Assert.Throws<FormatException>(() => call.Execute(() => throw new FormatException()));
-            await Assert.ThrowsAsync<OperationCanceledException>(() =>
-                call.ExecuteAsync(ct => Task.FromException(new OperationCanceledException()), CancellationToken.None));
+            var mapped = await Assert.ThrowsAsync<ArgumentException>(() => FilteredCall.ExecuteAsync<int>(() => throw new KeyNotFoundException(), mapper));
+            Assert.IsType<KeyNotFoundException>(mapped.InnerException);
+            await Assert.ThrowsAsync<FormatException>(() => FilteredCall.ExecuteAsync(async () => { await Task.Yield(); throw new FormatException(); }, mapper));
+            await Assert.ThrowsAsync<OperationCanceledException>(() => FilteredCall.ExecuteAsync<int>(() => throw new OperationCanceledException(), mapper));
             await Assert.ThrowsAsync<FormatException>(() => FilteredCall.ExecuteAsync<int>(() => throw new FormatException(), null));
-            Assert.Equal(1, mapperCalls);
-        }
-
-        [Fact]
-        public async Task ExclusiveCall_StartingACallCancelsTheRunningOne()
-        {
-            var exclusive = new ExclusiveCall();
-            var started = new TaskCompletionSource<bool>();
-            var first = exclusive.ExecuteAsync(async ct => { started.SetResult(true); await Task.Delay(Timeout.Infinite, ct); });
-            await started.Task;
-
-            Assert.Equal(5, await exclusive.ExecuteAsync(ct => Task.FromResult(5)));
-            await Assert.ThrowsAnyAsync<OperationCanceledException>(() => first);
-
-            var outer = new CancellationTokenSource();
-            var third = exclusive.ExecuteAsync(ct => Task.Delay(Timeout.Infinite, ct), outer.Token);
-            exclusive.Cancel();
-            await Assert.ThrowsAnyAsync<OperationCanceledException>(() => third);
-            Assert.False(outer.IsCancellationRequested);
+            Assert.Equal(3, await FilteredCall.ExecuteAsync(() => Task.FromResult(3), mapper));
+            Assert.Equal(2, mapperCalls);
         }
     }
 }

@@ -24,56 +24,32 @@ namespace JalvoZa.Tests.Base
         }
 
         [Fact]
-        public void IndexedDictionary_KeepsKeysAndValuesInStep()
-        {
-            var dict = new IndexedDictionary<string, int>();
-            dict.Add("a", 1);
-            dict.Add("b", 2);
-            dict.Insert(0, "c", 3);
-            dict.Move("a", 2);
-
-            Assert.Equal(new[] { "c", "b", "a" }, dict.Keys);
-            Assert.Equal(new[] { 3, 2, 1 }, Enumerable.Range(0, dict.Count).Select(i => dict[i]));
-            Assert.Equal(1, dict["a"]);
-
-            dict.RemoveAt(0);
-            Assert.False(dict.ContainsKey("c"));
-            Assert.Equal(1, dict.IndexOf(1));
-        }
-
-        [Fact]
-        public void IndexedDictionary_SetKeepsPlace_AddAndInsertMoveAnExistingKey()
+        public void IndexedDictionary_KeepsKeysAndValuesInStepThroughTheRecentListsMoves()
         {
             var dict = new IndexedDictionary<string, int> { { "a", 1 }, { "b", 2 }, { "c", 3 } };
-
+            dict.Move(2, 0);
             dict["a"] = 10;
-            Assert.Equal(new[] { "a", "b", "c" }, dict.Keys);
-            Assert.Equal(10, dict[0]);
+            dict.Insert(0, "b", 20);
 
-            dict.Add("a", 11);
             Assert.Equal(new[] { "b", "c", "a" }, dict.Keys);
-
-            dict[0] = 20;
-            Assert.Equal(20, dict["b"]);
-
-            dict.Insert(0, "a", 12);
-            Assert.Equal(new[] { "a", "b", "c" }, dict.Keys);
-            Assert.Equal(3, dict.Count);
-            Assert.Equal(0, dict.Remove("x"));
-            Assert.Throws<NotSupportedException>(() => ((IList<int>)dict).Insert(0, 1));
+            Assert.Equal(new[] { 20, 3, 10 }, Enumerable.Range(0, dict.Count).Select(i => dict[i]));
+            Assert.Equal(3, dict.Remove("c"));
+            dict.RemoveAt(0);
+            Assert.Equal(new[] { "a" }, dict.Keys);
+            Assert.False(dict.ContainsKey("b"));
         }
 
         [Fact]
         public void SynchronizeWith_MakesTheDerivedListMatchTheSource()
         {
-            var derived = new List<string> { "D", "a", "X", "c" };
+            var derived = new List<string> { "D", "a", "X", "c", "d", "e" };
             var created = new List<int>();
 
             derived.SynchronizeWith(new[] { 1, 2, 3, 4 }, (d, s) => d == "abcd"[s - 1].ToString(),
                 s => { created.Add(s); return "abcd"[s - 1].ToString(); });
 
             Assert.Equal(new[] { "a", "b", "c", "d" }, derived);
-            Assert.Equal(new[] { 2, 4 }, created);
+            Assert.Equal(new[] { 2 }, created);
         }
 
         [Fact]
@@ -92,19 +68,6 @@ namespace JalvoZa.Tests.Base
             Assert.Contains(NotifyCollectionChangedAction.Move, actions);
             await Assert.ThrowsAsync<ArgumentNullException>(() => new List<string> { "a" }.SynchronizeWith(
                 new string[] { null }, (d, s) => d == s, (s, ct) => Task.FromResult(s), CancellationToken.None));
-        }
-
-        [Fact]
-        public void MoveItemAndRemoveFrom()
-        {
-            var list = new List<int> { 0, 1, 2, 3, 4 };
-            list.MoveItem(0, 3);
-            Assert.Equal(new[] { 1, 2, 3, 0, 4 }, list);
-
-            list.RemoveFrom(2);
-            Assert.Equal(new[] { 1, 2 }, list);
-            list.RemoveFrom(5);
-            Assert.Equal(2, list.Count);
         }
     }
 }

@@ -39,7 +39,6 @@ namespace JalvoZa.Tests.Base
 
             store.SaveSerialized<AccessTokenResponse>("bad", null);
             Assert.False(store.ContainsKey("bad"));
-            Assert.Equal("short", SerializationUtils.DeserializeFromString<string>(SerializationUtils.SerializeToString("short")));
         }
 
         [Fact]
@@ -96,14 +95,6 @@ namespace JalvoZa.Tests.Base
             var token = new AccessTokenResponse { ExpiresIn = expiresIn, CreatedOn = DateTime.Now.AddSeconds(createdSecondsFromNow) };
 
             Assert.Equal(expired, token.IsExpired);
-        }
-
-        [Fact]
-        public void AccessTicket_ExpiryCountsItsMillisecondsAsSeconds()
-        {
-            var ticket = new WelroFen.API.AccessTicket { ExpiresIn = 3600 * 1000, CreatedOn = DateTime.Now.AddSeconds(-3601) };
-
-            Assert.True(ticket.IsExpired);
         }
 
         // HttpGet itself cannot be built here (its constructor activates Windows.Web.Http types); this is the

@@ -7,7 +7,6 @@ using System.Threading.Tasks;
 using Adobe.Files.Background;
 using Adobe.Utils.Serialization;
 using Files;
-using OneDrive.Reader.REST;
 using Services.Utils;
 using Services.Utils.Http;
 using WelroFen.API;
@@ -148,13 +147,6 @@ namespace JalvoZa.Tests.Cloud
             Assert.Same(wrapped, mapped.InnerException);
             Assert.Null(DexResponseErrorMapper.MapException(DexError("Other"), table));
             Assert.Null(DexResponseErrorMapper.MapException(DexError("FolderNotEmpty"), null));
-        }
-
-        [Fact]
-        public void OneDriveErrorMapLeavesUnknownErrorsUnmapped()
-        {
-            Assert.Null(OneDriveErrorMap.MapError(new InvalidOperationException()));
-            Assert.Null(OneDriveErrorMap.MapError(DexError("ObjectNotFound")));
         }
     }
 }

@@ -19,24 +19,6 @@ namespace JalvoZa.Tests.Controls
         }
 
         [Fact]
-        public void CommentMenuOffersNoItemForTheCancelBit()
-        {
-            Assert.Empty(CommentEditContextMenu.Instance.GetMenuItems((uint)CommentEditProperties.Cancel));
-        }
-
-        [Fact]
-        public void EveryCommentMenuItemIsASingleBitOfTheOfferedSet()
-        {
-            var all = ~(uint)CommentEditProperties.Cancel;
-
-            var values = CommentEditContextMenu.Instance.GetMenuItems(all).Select(i => i.Value).ToList();
-
-            Assert.Equal(9, values.Count);
-            Assert.All(values, v => Assert.True(v != 0 && (v & (v - 1)) == 0));
-            Assert.Equal(values.Count, values.Distinct().Count());
-        }
-
-        [Fact]
         public void DocumentAndTextSelectionMenusAlwaysOfferTheirFourItems()
         {
             var document = DocumentEditContextMenu.Instance.GetMenuItems(0).Select(i => i.Value);

@@ -124,30 +124,20 @@ namespace JalvoZa.Tests.Home
 
     public class CreatePDFTests
     {
-        [Fact]
-        public void OneUnsupportedExtensionStopsTheWholeSelectionBeforeQueueing()
+        [Theory]
+        [InlineData("tool.exe", false)]
+        [InlineData("notes.TXT", true)]
+        public void OnlyAFullySupportedSelectionGoesOnToTheQueue(string secondFile, bool queued)
         {
             var formats = new CreatePDFFormats { Extensions = new List<string> { "doc", "txt" } };
-            var files = new[]
-            {
-                new ConversionFile("letter.doc", null, null, "letter.pdf"),
-                new ConversionFile("tool.exe", null, null, "tool.pdf"),
-            };
+            var files = new[] { new ConversionFile("letter.doc", null, null, "letter.pdf"), new ConversionFile(secondFile, null, null, "b.pdf") };
 
-            // No cloud instance is given: reaching the queue would fail with a NullReferenceException.
+            // No cloud instance is given: reaching the queue fails with a NullReferenceException,
+            // an unsupported file stops the selection before it with the user's message.
             var ex = Record.Exception(() => CreatePDFControl.QueueConversions(files, null, formats));
 
+            Assert.Equal(queued, ex is NullReferenceException);
             Assert.NotNull(ex);
-            Assert.IsNotType<NullReferenceException>(ex);
-        }
-
-        [Fact]
-        public void SupportedExtensionsGoOnToTheQueue()
-        {
-            var formats = new CreatePDFFormats { Extensions = new List<string> { "doc", "txt" } };
-            var files = new[] { new ConversionFile("letter.DOC", null, null, "letter.pdf"), new ConversionFile("notes.txt", null, null, "notes.pdf") };
-
-            Assert.Throws<NullReferenceException>(() => CreatePDFControl.QueueConversions(files, null, formats));
         }
     }
 }

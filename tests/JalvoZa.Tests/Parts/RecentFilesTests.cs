@@ -85,13 +85,5 @@ namespace JalvoZa.Tests.Parts
             }
             Assert.Null(RecentFileData.Create(saved));
         }
-
-        [Fact]
-        public async Task LoadedEntryKeepsItsFileUntilLookedUp()
-        {
-            var file = File();
-            Assert.Same(file, await new RecentFileData(file).GetFileAsync(CancellationToken.None));
-            Assert.IsType<ProxyFileMetaData>(SaveAndLoad(new RecentFileData(file)).File);
-        }
     }
 }

@@ -4,8 +4,7 @@ using System.Collections.Generic;
 namespace JalvoZa.Analytics.Impl
 {
     /// <summary>
-    /// ITracker that takes every setting and does nothing on every call, so nothing is sent while
-    /// ADMSMeasurement uses it.
+    /// ITracker that takes every setting and does nothing on every call, so nothing is sent.
     /// </summary>
     class DebugTracker : ITracker
     {
