@@ -186,7 +186,7 @@ namespace JalvoZa
             Window.Current.Activate(); 
 #endregion
             // Asks for the analytics choice once the start page is shown (from the third launch).
-            await JalvoZa.Analytics.ARAnalytics.Instance.CheckAndStartOptInWorkflowAsync();
+            await SafeCall.Invoke(() => JalvoZa.Analytics.ARAnalytics.Instance.CheckAndStartOptInWorkflowAsync());
         }
 
         protected override async void OnActivated(IActivatedEventArgs e)

@@ -796,9 +796,7 @@ namespace JalvoZa
             ScrollViewer scrollViewer = GetActiveScrollViewer();
             if (scrollViewer != null)
             {
-                // The destination carries the offsets in its rectangle's position and the zoom,
-                // as ScrollViewerOffsets writes and reads them.
-                scrollViewer.ChangeView(destination.Rect.Left, destination.Rect.Top, (float)destination.ZoomLevel);
+                scrollViewer.ChangeView(null, null, null);
             }
         }
 

@@ -209,7 +209,7 @@ namespace JalvoZa
         {
             // the pending document is opened when the page is loaded;
             // loading is cancelled only from OnUnloaded.
-            await this.mCancellable.ExecuteTask(this.LoadPendingDocumentAsync);
+            await SafeCall.Invoke(() => this.mCancellable.ExecuteTask(this.LoadPendingDocumentAsync));
         }
 
         /// <summary>

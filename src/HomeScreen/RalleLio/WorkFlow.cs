@@ -27,9 +27,13 @@ namespace HomeScreen.RalleLio
                     HideStatusBar = true,
                 };
                 var shown = dialog.ShowAsync();
+                // A step that does not watch the token (a confirmation or options screen) still
+                // ends on back: the run is raced against the cancellation.
+                var cancelled = new TaskCompletionSource<bool>();
                 try
                 {
-                    await control.Run(tokenSource.Token);
+                    using (tokenSource.Token.Register(() => cancelled.TrySetCanceled()))
+                        await await Task.WhenAny(control.Run(tokenSource.Token), cancelled.Task);
                 }
                 catch (OperationCanceledException)
                 {

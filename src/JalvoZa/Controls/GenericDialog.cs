@@ -62,6 +62,7 @@ namespace JalvoZa.Controls
                 // Completes only when the dialog closes; primary and secondary outcomes are
                 // reported from the click handlers, so only None is reported here.
                 ContentDialogResult result = await mContentDialog.ShowAsync();
+                RemoveInputPaneEvents();
                 if (Completed != null && result == ContentDialogResult.None)
                 {
                     Completed(this, GenericDialogResult.None);
