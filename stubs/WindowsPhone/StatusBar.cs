@@ -1,6 +1,7 @@
 // Plain stand-in for the phone-only Windows.UI.ViewManagement.StatusBar, which the UWP
 // reference lacks (a device's system tray: not rebuilt). It keeps the colours and the visibility
-// that the app sets; nothing is drawn.
+// that the app sets, and while shown it occludes a strip of the phone's status bar height across
+// the window's top; nothing is drawn.
 using System;
 using System.Threading.Tasks;
 using Windows.Foundation;
@@ -10,6 +11,7 @@ namespace Windows.UI.ViewManagement
 {
     public sealed class StatusBar
     {
+        private const double Height = 26.67;
         private static readonly StatusBar sCurrent = new StatusBar();
         private bool mVisible = true;
 
@@ -20,7 +22,7 @@ namespace Windows.UI.ViewManagement
 
         public Rect OccludedRect
         {
-            get { return mVisible ? new Rect(0, 0, 0, 0) : Rect.Empty; }
+            get { return mVisible ? new Rect(0, 0, Windows.UI.Xaml.Window.Current.Bounds.Width, Height) : Rect.Empty; }
         }
 
         public Color? BackgroundColor { get; set; }
