@@ -556,6 +556,7 @@ namespace JalvoZa
 
         public void EnforceDefaultView()
         {
+            this.ResetToDefaultZoomState();
         }
 
         public void FocusPageView()
@@ -602,7 +603,7 @@ namespace JalvoZa
             ScrollViewer scrollViewer = GetActiveScrollViewer();
             if (scrollViewer != null)
             {
-                // The requested factor is below the continuous viewer's minimum of 1. The viewer
+                // The requested factor is below the minimum of 1 that both viewers set. The viewer
                 // keeps its zoom within its own limits.
                 scrollViewer.ChangeView(null, null, MIN_ZOOM_FACTOR, true);
             }

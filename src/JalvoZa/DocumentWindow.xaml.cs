@@ -389,6 +389,17 @@ namespace JalvoZa
             }
             this.ClearHighlight();
 
+            // GoBack closes a visible find panel or command bar instead of going back, so they are
+            // collapsed here: leaving after the close then goes back at once.
+            this.FindPanel.Visibility = Visibility.Collapsed;
+            foreach (var bar in new[] { this.mFindCommandBar, this.mCommentCommandBar, this.mCommandBar })
+            {
+                if (bar != null)
+                {
+                    bar.Visibility = Visibility.Collapsed;
+                }
+            }
+
             if (this.mDocViewManager != null)
             {
                 this.mDocViewManager.ActiveToolReset = null;
@@ -1525,6 +1536,7 @@ namespace JalvoZa
             // Also shows the page number again and ends any search progress.
             this.HideSearchProgress();
 
+            this.ConfigureLockedCommentsButton();
             this.BottomAppBar = this.mCommandBar;
             this.BottomAppBar.Visibility = Visibility.Visible;
         }
@@ -1623,7 +1635,21 @@ namespace JalvoZa
         {
             if (await this.PromptForSaveBeforeUploadAsync(isShare))
             {
-                await action(this.mFile);
+                // Share link raises DataRequested on this view too: the page's own share of the
+                // document stays out until the workflow ends.
+                var dataTransferManager = DataTransferManager.GetForCurrentView();
+                dataTransferManager.DataRequested -= OnShareSourceDataRequested;
+                try
+                {
+                    await action(this.mFile);
+                }
+                finally
+                {
+                    if (this.mDocument != null)
+                    {
+                        dataTransferManager.DataRequested += OnShareSourceDataRequested;
+                    }
+                }
             }
         }
 

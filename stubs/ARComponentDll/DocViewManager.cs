@@ -161,8 +161,8 @@ namespace ARComponentDll
 
     /// <summary>
     /// Text search in a document. Reading a page's text is the engine's parsing work, which the
-    /// stand-in does not do: a search ends at once with FindStatus.Cancelled, which says that no
-    /// text was looked at.
+    /// stand-in does not do: it finds no text, so a search ends at once with
+    /// FindStatus.CompleteNoMatch.
     /// </summary>
     public sealed class TextFinder
     {
@@ -181,7 +181,7 @@ namespace ARComponentDll
         {
             if (mClient != null)
             {
-                mClient.OnSearchComplete(FindStatus.Cancelled);
+                mClient.OnSearchComplete(FindStatus.CompleteNoMatch);
             }
         }
     }

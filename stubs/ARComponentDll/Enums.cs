@@ -133,9 +133,6 @@ namespace ARComponentDll
     {
         CompleteMatchFound = 0,
         CompleteNoMatch = 1,
-        // The search ended without looking through the text: the stand-in reads no page text.
-        // Neither a match nor a proof that there is none.
-        Cancelled = 2,
     }
 
     public enum DocOpenResult

@@ -36,14 +36,22 @@ namespace JalvoZa.Controls
         }
 
         /// <summary>
-        /// Shows the question. Allow answers ACCEPTED; the other button, or closing the dialog
-        /// without a button, answers DECLINED.
+        /// Shows the question. Allow answers ACCEPTED and the other button DECLINED; closing the
+        /// dialog without a button leaves the choice UNSET, so the question comes back.
         /// </summary>
         public static async Task<OptinOptions> Display()
         {
             var dialog = new GenericDialog();
             var result = await dialog.ShowAsync(new AnalyticsOptInDialog(), LocalizedStrings.IDS_ALLOW_STR, LocalizedStrings.IDS_DONT_ALLOW_STR);
-            return result == GenericDialogResult.Primary ? OptinOptions.OPTIN_ACCEPTED : OptinOptions.OPTIN_DECLINED;
+            switch (result)
+            {
+                case GenericDialogResult.Primary:
+                    return OptinOptions.OPTIN_ACCEPTED;
+                case GenericDialogResult.Secondary:
+                    return OptinOptions.OPTIN_DECLINED;
+                default:
+                    return OptinOptions.OPTIN_UNSET;
+            }
         }
     }
 }

@@ -36,17 +36,24 @@ namespace JalvoZa
             this.Children.Add(stack);
         }
 
+        public static readonly DependencyProperty TextProperty = DependencyProperty.Register(
+            "Text", typeof(string), typeof(InProgressPanel), new PropertyMetadata(null, OnTextChanged));
+
         /// <summary>
-        /// The message under the indicator; an empty or null message hides it.
+        /// The message under the indicator; an empty or null message hides it. It can be bound.
         /// </summary>
         public string Text
         {
-            get { return mText.Text; }
-            set
-            {
-                mText.Text = value ?? "";
-                mText.Visibility = string.IsNullOrEmpty(value) ? Visibility.Collapsed : Visibility.Visible;
-            }
+            get { return (string)GetValue(TextProperty); }
+            set { SetValue(TextProperty, value); }
+        }
+
+        private static void OnTextChanged(DependencyObject sender, DependencyPropertyChangedEventArgs e)
+        {
+            var panel = (InProgressPanel)sender;
+            var text = (string)e.NewValue;
+            panel.mText.Text = text ?? "";
+            panel.mText.Visibility = string.IsNullOrEmpty(text) ? Visibility.Collapsed : Visibility.Visible;
         }
     }
 }

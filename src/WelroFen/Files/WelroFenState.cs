@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
 using Adobe.Files.Background;
@@ -23,6 +24,8 @@ namespace WelroFen.Files
         private BackgroundFileOpList mConversions = new BackgroundFileOpList();
         private AsyncValue<FileCache> mCache;
         private AsyncValue<OutBox> mOutBox;
+        // The caches at earlier locations, kept for the uploads still running against them.
+        private readonly List<AsyncValue<FileCache>> mOldCaches = new List<AsyncValue<FileCache>>();
 
         public WelroFenState(WelroFenSession session)
         {
@@ -95,14 +98,16 @@ namespace WelroFen.Files
         }
 
         /// <summary>
-        /// The files cached at the old location stay there, so uploads still running against the
-        /// old cache finish; the next request builds the cache and the outbox at the new location.
+        /// The files cached at the old location stay there until sign-out, so uploads still running
+        /// against the old cache finish; the next request builds the cache and the outbox at the
+        /// new location.
         /// </summary>
         private void OnCacheFolderChanged(object sender, CacheFolder.Location location)
         {
             if (mCache == null)
                 return;
 
+            mOldCaches.Add(mCache);
             mCache = new AsyncValue<FileCache>(CreateCacheAsync);
             mOutBox = new AsyncValue<OutBox>(CreateOutBoxAsync);
         }
@@ -141,6 +146,14 @@ namespace WelroFen.Files
                 await cache.Value.DeleteAndDisposeAsync();
             else
                 await (await CacheFolder.Instance.GetCacheStorage()).DeleteFilesAsync();
+
+            // So are the caches at the locations used before a change of location.
+            foreach (var oldCache in mOldCaches)
+            {
+                if (oldCache.HasValue)
+                    await oldCache.Value.DeleteAndDisposeAsync();
+            }
+            mOldCaches.Clear();
         }
     }
 }

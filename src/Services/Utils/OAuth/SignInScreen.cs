@@ -42,8 +42,9 @@ namespace Services.Utils.OAuth
 
 		void ShutDownAuthenticationTask(WebView webView)
 		{
-			// Kept in a local because the field is cleared before the task is cancelled.
+			// Kept in locals because the fields are cleared before the tasks are cancelled.
 			TaskCompletionSource<bool> someShowSignInScreenTask = mShowSignInScreenTask;
+			TaskCompletionSource<Uri> someAuthenticateTask = mAuthenticateTask;
 
 			mRedirectUriListener = null;
 			mToken = null;
@@ -59,6 +60,10 @@ namespace Services.Utils.OAuth
 			if (someShowSignInScreenTask != null)
 			{
 				someShowSignInScreenTask.TrySetCanceled();
+			}
+			if (someAuthenticateTask != null)
+			{
+				someAuthenticateTask.TrySetCanceled();
 			}
 		}
 
