@@ -117,7 +117,7 @@ namespace CPDF
                 {
                     Source = srcAssetID,
                 },
-                DoOCR = !string.IsNullOrEmpty(ocrLanguage),
+                DoOCR = false,
                 OCRLang = ocrLanguage,
             };
             return Convert(baseURIs, accessToken, apiClientIdHeader, FEATURE_EXPORT_PDF, content, destFolderID,

@@ -121,15 +121,6 @@ namespace JalvoZa
                 }
             }
 
-            CheckOpenResult(result, mLocalizedMessage);
-        }
-
-        /// <summary>
-        /// Turns the engine's open result into the exception the caller sees; Ok returns.
-        /// fatalMessage is the fatal message the engine reported during the open, if any.
-        /// </summary>
-        internal static void CheckOpenResult(ARComponentDll.DocOpenResult result, string fatalMessage)
-        {
             // Cancel and Unknown become OperationCanceledException so callers treat them as a
             // quiet abort, not an error message.
             switch (result)
@@ -142,9 +133,9 @@ namespace JalvoZa
                 // Uses the fatal message captured from native code if one arrived, otherwise the
                 // generic can't-open text.
                 case ARComponentDll.DocOpenResult.ErrorMessageHasBeenNoticed:
-                    if (fatalMessage != null)
+                    if (mLocalizedMessage != null)
                     {
-                        throw Adobe.Utils.LocalizedException.FromLocalizedString(fatalMessage);
+                        throw Adobe.Utils.LocalizedException.FromLocalizedString(mLocalizedMessage);
                     }
                     else
                     {

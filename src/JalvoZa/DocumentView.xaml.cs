@@ -801,17 +801,6 @@ namespace JalvoZa
             }
         }
 
-        /// <summary>
-        /// In continuous mode the extent holds all pages one under another, taken as equally tall:
-        /// a point percentY down page pageNum sits at (pageNum + percentY) page heights, and the
-        /// viewport is centred on it. For example, 10 pages in a 10000 extent, page 3 at 0.5 with
-        /// a 400 viewport gives 3500 - 200 = 3300.
-        /// </summary>
-        internal static double ContinuousHighlightOffset(double extentHeight, int numPages, int pageNum, double percentY, double viewportHeight)
-        {
-            return (extentHeight / numPages) * (pageNum + percentY) - (viewportHeight / 2);
-        }
-
         private void NavigateToHighlight(int pageNum, Rect highlightRect)
         {
             if (mDocument == null)
@@ -854,7 +843,7 @@ namespace JalvoZa
 
                 if (ViewMode == PDFViewMode.PDFViewModeContinuous)
                 {
-                    offsetY = ContinuousHighlightOffset(scrollViewer.ExtentHeight, mDocument.NumPages, pageNum, percentY, scrollViewer.ViewportHeight);
+                    offsetY = scrollViewer.ExtentHeight / mDocument.NumPages * (pageNum + percentY) - (scrollViewer.ViewportHeight / 2);
                 }
                 scrollViewer.ChangeView(offsetX, offsetY, null, true);
             }

@@ -99,7 +99,7 @@ namespace HomeScreen.RalleLio
 			QueueConversions(new ConversionFile[] { ConversionFileMaker.NewConversionFile(file, welroFen, ".pdf") }, welroFen, formats);
 		}
 
-		internal static void QueueConversions(IEnumerable<ConversionFile> files, WelroFenInstance welroFen, CreatePDFFormats formats)
+		private static void QueueConversions(IEnumerable<ConversionFile> files, WelroFenInstance welroFen, CreatePDFFormats formats)
 		{
 			// Every file is checked before any is queued, so one unsupported extension queues
 			// nothing for the whole selection.

@@ -46,18 +46,34 @@ namespace HomeScreen.RalleLio
             var localeName = System.Globalization.CultureInfo.CurrentCulture.Name;
             foreach (var formatName in formats.Extensions)
             {
-                string description = DescribeFormat(formats, formatName, localeName);
+                string description = formats.GetDescription(formatName, localeName);
                 if (description == null)
                 {
-                    continue;
+                    description = formats.GetDescription(formatName, kAltLocale);
+                    if (description == null)
+                    {
+                        continue;
+                    }
                 }
 
                 mTargetFormatList.Items.Add(new Format { Extension = formatName, Description = description });
             }
             if (mTargetFormatList.Items.Count > 0)
             {
-                var extensions = mTargetFormatList.Items.Select(item => ((Format)item).Extension).ToList();
-                Format target = GetFormatItem(ChooseFormat(extensions, JalvoZa.Preferences.ExportFormat));
+                Format target = null;
+                var preferredFormat = JalvoZa.Preferences.ExportFormat;
+                if (preferredFormat != null)
+                {
+                    target = GetFormatItem(preferredFormat);
+                }
+                if (target == null)
+                {
+                    target = GetFormatItem(kAltFormat);
+                    if (target == null)
+                    {
+                        target = mTargetFormatList.Items[0] as Format;
+                    }
+                }
                 // select target format now.
                 if (target != null)
                 {
@@ -77,10 +93,24 @@ namespace HomeScreen.RalleLio
 
             if (mOCRLocaleList.Items.Count > 0)
             {
-                var localeCodes = mOCRLocaleList.Items.Select(item => ((OCRLocale)item).Name).ToList();
-                string localeCode = ChooseLocale(localeCodes, JalvoZa.Preferences.ExportOcrLanguage, localeName);
-                // the first listed is taken as it stands; any other is looked up in lower case.
-                OCRLocale target = localeCode == localeCodes[0] ? mOCRLocaleList.Items[0] as OCRLocale : GetLocaleItem(localeCode);
+                OCRLocale target = null;
+                var preferredLocale = JalvoZa.Preferences.ExportOcrLanguage;
+                if (preferredLocale != null)
+                {
+                    target = GetLocaleItem(preferredLocale);
+                }
+                if (target == null)
+                {
+                    target = GetLocaleItem(localeName);
+                    if (target == null)
+                    {
+                        target = GetLocaleItem(kAltLocale);
+                        if (target == null)
+                        {
+                            target = mOCRLocaleList.Items[0] as OCRLocale;
+                        }
+                    }
+                }
                 // select target language now.
                 if (target != null)
                 {
@@ -90,44 +120,6 @@ namespace HomeScreen.RalleLio
 
             mExportButton.Click += OnExportButtonClick;
             mCancelButton.Click += OnCancelButtonClick;
-        }
-
-        /// <summary>
-        /// The format's description in the user's language, else in the fallback language; null
-        /// leaves the format out of the list.
-        /// </summary>
-        internal static string DescribeFormat(global::CPDF.ExportPDFFormats formats, string formatName, string localeName)
-        {
-            return formats.GetDescription(formatName, localeName) ?? formats.GetDescription(formatName, kAltLocale);
-        }
-
-        /// <summary>
-        /// The format selected at first: the last one used, else the fallback format, else the
-        /// first listed.
-        /// </summary>
-        internal static string ChooseFormat(System.Collections.Generic.IList<string> extensions, string preferredFormat)
-        {
-            if (preferredFormat != null && extensions.Contains(preferredFormat))
-            {
-                return preferredFormat;
-            }
-            return extensions.Contains(kAltFormat) ? kAltFormat : extensions.FirstOrDefault();
-        }
-
-        /// <summary>
-        /// The OCR language selected at first: the last one used, else the user's language, else
-        /// the fallback language, else the first listed. Codes are compared in lower case.
-        /// </summary>
-        internal static string ChooseLocale(System.Collections.Generic.IList<string> localeCodes, string preferredLocale, string localeName)
-        {
-            foreach (var name in new[] { preferredLocale, localeName, kAltLocale })
-            {
-                if (name != null && localeCodes.Contains(name.ToLower()))
-                {
-                    return name.ToLower();
-                }
-            }
-            return localeCodes.FirstOrDefault();
         }
 
         private Format GetFormatItem(string formatName)

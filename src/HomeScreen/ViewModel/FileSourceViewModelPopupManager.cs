@@ -42,13 +42,14 @@ namespace HomeScreen.ViewModel
         }
 
         /// <summary>
-        /// The commands of the items' context menus that every item offers, in the order first
-        /// met.
+        /// Dismisses any popup still open, so only one menu is ever shown at a time.
         /// </summary>
-        internal static IEnumerable<ContextMenuItem> CommonCommands(IEnumerable<IFolderItemViewModel> folderItems)
+        private async Task<Action> ShowPopupAsync(IEnumerable<IFolderItemViewModel> folderItems, Rect rect)
         {
+            Cancel();
+
             int count = 0;
-            var menuItemCounts = new System.Collections.Generic.OrderedDictionary<ContextMenuItem, int>();
+            var menuItemCounts = new OrderedDictionary<ContextMenuItem, int>();
             foreach (var folderItem in folderItems)
             {
                 count++;
@@ -67,19 +68,12 @@ namespace HomeScreen.ViewModel
             // Keeps only the commands that every item offered: with three items selected, a
             // command counted 3 times stays and one counted 2 is dropped. An empty selection gives
             // a count of 0, so nothing is shown.
-            return menuItemCounts.Where(pair => pair.Value == count).Select(pair => pair.Key).ToList();
-        }
-
-        /// <summary>
-        /// Dismisses any popup still open, so only one menu is ever shown at a time.
-        /// </summary>
-        private async Task<Action> ShowPopupAsync(IEnumerable<IFolderItemViewModel> folderItems, Rect rect)
-        {
-            Cancel();
+            var intersectingMenuItems = menuItemCounts.Where(pair => pair.Value == count);
 
             var popupMenu = new PopupMenu();
-            foreach (var menuItem in CommonCommands(folderItems))
+            foreach (var pair in intersectingMenuItems)
             {
+                var menuItem = pair.Key;   
                 var label = menuItem.Label;
                 // The chosen action is stored as the command Id and runs later against the whole
                 // selection, not one item.

@@ -235,13 +235,13 @@ namespace JalvoZa.Analytics
         /// </summary>
         public async Task UpdateOptInFromSettings(OptinOptions optIn)
         {
+            AnalyticsSettings.OptIn = optIn;
+
             if (optIn == OptinOptions.OPTIN_ACCEPTED)
             {
                 this.mTracker.ResetOptIn(OptinOptions.OPTIN_ACCEPTED, true);
                 await this.TrackSystemInfo();
             }
-
-            AnalyticsSettings.OptIn = optIn;
         }
 
 

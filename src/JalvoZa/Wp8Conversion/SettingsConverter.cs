@@ -55,13 +55,6 @@ namespace JalvoZa.Wp8Conversion
 
         static async Task<Dictionary<string, string>> ReadIsolatedStorageSettings(StorageFile file)
         {
-            using(var stream = await file.OpenSequentialReadAsync())
-            using(var reader = new StreamReader(stream.AsStreamForRead()))
-                return ReadIsolatedStorageSettings(reader);
-        }
-
-        internal static Dictionary<string, string> ReadIsolatedStorageSettings(TextReader reader)
-        {
             const string ArraysNamespaceRef = "http://schemas.microsoft.com/2003/10/Serialization/Arrays";
             const string SystemUINamespaceRef = "http://schemas.datacontract.org/2004/07/Windows.UI";
 
@@ -72,6 +65,8 @@ namespace JalvoZa.Wp8Conversion
             XName ColorGName = XName.Get("G", SystemUINamespaceRef);
             XName ColorBName = XName.Get("B", SystemUINamespaceRef);
 
+            using(var stream = await file.OpenSequentialReadAsync())
+            using(var reader = new StreamReader(stream.AsStreamForRead()))
             {
                 // The first line is skipped; the key/value XML is expected whole on the second
                 // line.

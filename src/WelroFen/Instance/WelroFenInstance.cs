@@ -599,12 +599,12 @@ namespace WelroFen.Instance
         WelroFenSession SessionInternal => State?.Session;
 
         /// <summary>
-        /// Signs out if connected, then sets the new app environment.
+        /// Signs out if signed in, then sets the new app environment.
         /// </summary>
         internal async Task Reset(IRalleLioParams appEnvironment)
         {
-            // reset session; a connected state also holds base URIs of the old environment
-            if (mFileState != null)
+            // reset session
+            if (SignedIn)
                 await SignOut();
 
             // The new environment is used only by later connects. SignOut runs first, so no

@@ -33,8 +33,7 @@ namespace WelroFen.Reader
 
                 Func<WelroFen.API.IImsUris, IAccessTokenProvider> deviceTokenProviderConstructor = (WelroFen.API.IImsUris imsUrisObj) =>
                 {
-                    // Read from the instance, so providers made after Reset use the new environment.
-                    return new DeviceTokenProvider(imsUrisObj, DeviceID.Value, settings, sInstance.AppEnvironment);
+                    return new DeviceTokenProvider(imsUrisObj, DeviceID.Value, settings, appEnvironment);
                 };
 
 				sInstance = new WelroFenInstance(appEnvironment, settings, deviceTokenProviderConstructor, WelroFenErrorMap.MapError);

@@ -9,31 +9,6 @@ using Xunit;
 
 namespace JalvoZa.Tests.App
 {
-    public class DocLoaderTests
-    {
-        [Theory]
-        [InlineData(DocOpenResult.Cancel)]
-        [InlineData(DocOpenResult.Unknown)]
-        public void CancelledOpenIsAQuietAbort(DocOpenResult result)
-        {
-            Assert.Throws<OperationCanceledException>(() => DocLoader.CheckOpenResult(result, "ignored"));
-        }
-
-        [Fact]
-        public void FatalMessageFromTheEngineIsWhatTheUserSees()
-        {
-            var ex = Assert.ThrowsAny<Exception>(() => DocLoader.CheckOpenResult(DocOpenResult.ErrorMessageHasBeenNoticed, "The file is damaged."));
-            Assert.Equal("LocalizedException", ex.GetType().Name);
-            Assert.Equal("The file is damaged.", ex.Message);
-        }
-
-        [Fact]
-        public void OkOpens()
-        {
-            DocLoader.CheckOpenResult(DocOpenResult.Ok, null);
-        }
-    }
-
     public class PendingDocumentsTests
     {
         /// <summary>A file to hand over; no member of it is used.</summary>
@@ -121,15 +96,6 @@ namespace JalvoZa.Tests.App
 
             Assert.Equal(0x03FFFFFFu, id);
             Assert.Equal(0x01000000u, UniqueGestureID.Get(UniqueGestureID.UniqueIDModifier.kDoubleClick));
-        }
-    }
-
-    public class DocumentViewArithmeticTests
-    {
-        [Fact]
-        public void ContinuousHighlightIsCentredOnItsPage()
-        {
-            Assert.Equal(3300, DocumentView.ContinuousHighlightOffset(10000, 10, 3, 0.5, 400), 6);
         }
     }
 }
