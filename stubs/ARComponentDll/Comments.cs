@@ -82,9 +82,6 @@ namespace ARComponentDll
 
         public string Content { get; set; }
 
-        /// <summary>True once Delete has run.</summary>
-        internal bool IsDeleted { get; private set; }
-
         /// <summary>Shows the note dialog for this comment through App.EditNoteAsync.</summary>
         public IAsyncOperation<PopupResponse> ShowPopupNote()
         {
@@ -122,7 +119,6 @@ namespace ARComponentDll
 
         public void Delete()
         {
-            IsDeleted = true;
             Visible = false;
         }
 

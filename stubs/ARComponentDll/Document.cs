@@ -366,16 +366,19 @@ namespace ARComponentDll
         }
     }
 
-    /// <summary>A fixed list that XAML lists can show.</summary>
+    /// <summary>The pages of a document, each a Page, in order: a fixed list that XAML lists can show.</summary>
     [Bindable]
-    public class BindableList : IList
+    public sealed class PageList : IList
     {
         private readonly List<object> mItems;
 
-        internal BindableList(IEnumerable<object> items)
+        internal PageList(IEnumerable<object> pages)
         {
-            mItems = new List<object>(items);
+            mItems = new List<object>(pages);
         }
+
+        /// <summary>The size thumbnails are drawn at. The stand-in draws none; the value is kept.</summary>
+        public Size ThumbnailSize { get; set; }
 
         public object this[int index]
         {
@@ -452,16 +455,5 @@ namespace ARComponentDll
         {
             throw new NotSupportedException("The list is fixed.");
         }
-    }
-
-    /// <summary>The pages of a document, each a Page, in order.</summary>
-    public sealed class PageList : BindableList
-    {
-        internal PageList(IEnumerable<object> pages) : base(pages)
-        {
-        }
-
-        /// <summary>The size thumbnails are drawn at. The stand-in draws none; the value is kept.</summary>
-        public Size ThumbnailSize { get; set; }
     }
 }

@@ -16,13 +16,6 @@ namespace ARComponentDll
         kSinglePage = 1,
         PDFViewModeDocAtZoom = kSinglePage,
         SinglePage = kSinglePage,
-
-        kReflowText = 2,
-
-        kTwoUp = 3,
-        ContinuesTwoPages = kTwoUp,
-
-        kInvalidViewMode = 4,
     }
 
     public enum CommentType

@@ -47,61 +47,36 @@ namespace ARComponentDll
 
         public static Color HighlightColor
         {
-            get { return ReadColor(HighlightColorKey); }
             set { WriteColor(HighlightColorKey, value); }
         }
 
         public static Color StrikeOutColor
         {
-            get { return ReadColor(StrikeOutColorKey); }
             set { WriteColor(StrikeOutColorKey, value); }
         }
 
         public static Color UnderlineColor
         {
-            get { return ReadColor(UnderlineColorKey); }
             set { WriteColor(UnderlineColorKey, value); }
         }
 
-        /// <summary>Opacity from 0 to 1; fully opaque until one is set.</summary>
+        /// <summary>Opacity from 0 to 1.</summary>
         public static float HighlightOpacity
         {
-            get { return ReadOpacity(HighlightOpacityKey); }
             set { Write(HighlightOpacityKey, value); }
         }
 
         public static float StrikeOutOpacity
         {
-            get { return ReadOpacity(StrikeOutOpacityKey); }
             set { Write(StrikeOutOpacityKey, value); }
         }
 
         public static float UnderlineOpacity
         {
-            get { return ReadOpacity(UnderlineOpacityKey); }
             set { Write(UnderlineOpacityKey, value); }
         }
 
-        private static float ReadOpacity(string key)
-        {
-            object value = Read(key);
-            return value is float ? (float)value : 1.0f;
-        }
-
-        /// <summary>A colour is stored as one uint, 0xAARRGGBB; an unset colour reads as all zero.</summary>
-        private static Color ReadColor(string key)
-        {
-            object value = Read(key);
-            uint argb = value is uint ? (uint)value : 0u;
-            return new Color
-            {
-                A = (byte)(argb >> 24),
-                R = (byte)(argb >> 16),
-                G = (byte)(argb >> 8),
-                B = (byte)argb,
-            };
-        }
-
+        /// <summary>A colour is stored as one uint, 0xAARRGGBB.</summary>
         private static void WriteColor(string key, Color color)
         {
             uint argb = ((uint)color.A << 24) | ((uint)color.R << 16) | ((uint)color.G << 8) | color.B;

@@ -72,29 +72,11 @@ namespace ARComponentDll
     [Bindable]
     public sealed class PDFPanel : Panel
     {
-        private static DependencyProperty sPageProperty;
-
         public PDFPanel()
         {
         }
 
-        public static DependencyProperty PageProperty
-        {
-            get
-            {
-                if (sPageProperty == null)
-                {
-                    sPageProperty = DependencyProperty.Register("Page", typeof(Page), typeof(PDFPanel), new PropertyMetadata(null));
-                }
-                return sPageProperty;
-            }
-        }
-
-        public Page Page
-        {
-            get { return (Page)GetValue(PageProperty); }
-            set { SetValue(PageProperty, value); }
-        }
+        public Page Page { get; set; }
     }
 
     /// <summary>

@@ -33,11 +33,11 @@ namespace Adobe.Utils
         /// <summary>
         /// Throws when called from the UI thread.
         /// </summary>
-        public static void RequireNonUIThread(string caller = null)
+        public static void RequireNonUIThread()
         {
             if (IsUIThread)
             {
-                throw new InvalidOperationException((caller ?? "This call") + " must not be made on the UI thread");
+                throw new InvalidOperationException("This call must not be made on the UI thread");
             }
         }
 

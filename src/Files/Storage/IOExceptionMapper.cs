@@ -9,13 +9,10 @@ namespace Files.Storage
     /// </summary>
     internal static class IOExceptionMapper
     {
-        private const int E_ACCESSDENIED = unchecked((int)0x80070005);
         private const int ERROR_HANDLE_DISK_FULL = unchecked((int)0x80070027);
-        private const int ERROR_FILE_EXISTS = unchecked((int)0x80070050);
         private const int ERROR_DISK_FULL = unchecked((int)0x80070070);
         private const int ERROR_INVALID_NAME = unchecked((int)0x8007007B);
         private const int ERROR_BAD_PATHNAME = unchecked((int)0x800700A1);
-        private const int ERROR_ALREADY_EXISTS = unchecked((int)0x800700B7);
 
         public static Exception MapException(Exception ex)
         {
@@ -25,14 +22,9 @@ namespace Files.Storage
             }
             switch (ex.HResult)
             {
-                case ERROR_FILE_EXISTS:
-                case ERROR_ALREADY_EXISTS:
-                    return LocalizedException.FromLocalizedString(JalvoZa.LocalizedStrings.IDS_DUPLICATE_NAME_ALERT_MESSAGE, ex);
                 case ERROR_INVALID_NAME:
                 case ERROR_BAD_PATHNAME:
                     return LocalizedException.FromLocalizedString(JalvoZa.LocalizedStrings.IDS_INVALID_INPUT_NAME_ALERT_MESSAGE, ex);
-                case E_ACCESSDENIED:
-                    return LocalizedException.FromLocalizedString(JalvoZa.LocalizedStrings.IDS_ERR_CANT_SAVE, ex);
                 case ERROR_DISK_FULL:
                 case ERROR_HANDLE_DISK_FULL:
                     return LocalizedException.FromLocalizedString(JalvoZa.LocalizedStrings.IDS_ERR_FILE_SAVE_ERROR, ex);

@@ -30,7 +30,6 @@ namespace JalvoZa.OneDrive.REST
             if (!instance.SignedIn)
                 throw new InvalidOperationException();
 
-            Preferences.IsSignedInToOneDrive = true;
             if (Frame != null)
                 Frame.Navigate(typeof(OneDrivePage));
         }

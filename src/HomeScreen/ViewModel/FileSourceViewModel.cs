@@ -70,11 +70,6 @@ namespace HomeScreen.ViewModel
 
         public event FolderChangedHandler FolderChanged;
 
-        public IFolderViewModel CurrentFolder
-        {
-            get { return mFolder; }
-        }
-
         public ObservableCollection<IFolderItemViewModel> Items
         {
             get { return mFolder != null ? mFolder.Items : sNoItems; }
@@ -296,7 +291,6 @@ namespace HomeScreen.ViewModel
             if (folder != null)
                 folder.Activate();
 
-            OnPropertyChanged("CurrentFolder");
             OnPropertyChanged("Items");
             OnPropertyChanged("CanGoUp");
 

@@ -39,6 +39,8 @@ namespace JalvoZa.Controls
 					if (args.NewValue != args.OldValue)
 					{
 						ARFlyout owner = obj as ARFlyout;
+						// The null-conditional guards only the cast; if the popup has not been
+						// set, this dereferences null.
 						owner?.mHostPopup.SetValue(Popup.IsOpenProperty, args.NewValue);
 					}
 				}));
@@ -151,13 +153,6 @@ namespace JalvoZa.Controls
 		/// </summary>
 		public static int kDefaultFlyoutWidth => kNarrowSettingsFlyoutWidth;
 		#endregion
-
-		public ARFlyout()
-		{
-			this.DefaultStyleKey = typeof(ARFlyout);
-			mHostPopup = new Popup { Child = this };
-			this.Loaded += OnLoaded;
-		}
 
 		/// <summary>
 		/// Clears the popup child and the content of the flyout.

@@ -26,22 +26,8 @@ namespace JalvoZa
         /// </summary>
         public static async Task ShowExceptionMessageDialogAsync(this Exception ex, string title = null)
         {
-            string message = GetLocalizedMessage(ex) ?? LocalizedStrings.IDS_ERR_GENERIC_ERROR;
+            string message = Adobe.Utils.ExceptionUtils.GetDisplayMessage(ex);
             await ShowMessageDialogAsync(title ?? LocalizedStrings.IDS_ERROR_TITLE_STR, message);
-        }
-
-        private static string GetLocalizedMessage(Exception ex)
-        {
-            while (ex != null)
-            {
-                if (ex is Adobe.Utils.LocalizedException)
-                {
-                    return ex.Message;
-                }
-                var aggregate = ex as AggregateException;
-                ex = (aggregate != null && aggregate.InnerExceptions.Count > 0) ? aggregate.InnerExceptions[0] : ex.InnerException;
-            }
-            return null;
         }
 
         /// <summary>

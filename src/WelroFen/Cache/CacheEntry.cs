@@ -14,15 +14,12 @@ namespace WelroFen.Cache
         public CacheID cacheID;
 
         [DataMember(Order = 2)]
-        public string fileName;
-
-        [DataMember(Order = 3)]
         public string fileSystemPath;
 
-        [DataMember(Order = 4)]
+        [DataMember(Order = 3)]
         public ulong fileLength;
 
-        [DataMember(Order = 5)]
+        [DataMember(Order = 4)]
         public string eTag;
     }
 }

@@ -41,7 +41,7 @@ namespace WelroFen.Cache
                 entries = (List<CacheEntry>)serializer.ReadObject(ms);
             }
 
-            if (entries == null || entries.Any(e => e == null || e.cacheID == null || e.fileSystemPath == null))
+            if (entries == null || entries.Any(e => e.cacheID == null || e.fileSystemPath == null))
                 throw new InvalidDataException("CacheManifest.FromFile()");
 
             return new CacheManifest(file, entries);
@@ -63,14 +63,11 @@ namespace WelroFen.Cache
         public async Task Flush()
         {
             string text;
-            lock (mEntries)
+            var serializer = new DataContractSerializer(typeof(List<CacheEntry>));
+            using (var ms = new MemoryStream())
             {
-                var serializer = new DataContractSerializer(typeof(List<CacheEntry>));
-                using (var ms = new MemoryStream())
-                {
-                    serializer.WriteObject(ms, mEntries);
-                    text = Encoding.UTF8.GetString(ms.ToArray());
-                }
+                serializer.WriteObject(ms, mEntries);
+                text = Encoding.UTF8.GetString(ms.ToArray());
             }
 
             await mFlushLock.WaitAsync();
@@ -89,20 +86,17 @@ namespace WelroFen.Cache
         /// </summary>
         public CacheEntry GetCacheEntry(CacheID cacheID, bool markUsed)
         {
-            lock (mEntries)
-            {
-                int index = mEntries.FindIndex(e => e.cacheID == cacheID);
-                if (index < 0)
-                    return null;
+            int index = mEntries.FindIndex(e => e.cacheID == cacheID);
+            if (index < 0)
+                return null;
 
-                var entry = mEntries[index];
-                if (markUsed && index > 0)
-                {
-                    mEntries.RemoveAt(index);
-                    mEntries.Insert(0, entry);
-                }
-                return entry;
+            var entry = mEntries[index];
+            if (markUsed && index > 0)
+            {
+                mEntries.RemoveAt(index);
+                mEntries.Insert(0, entry);
             }
+            return entry;
         }
 
         public string GetETag(CacheID cacheID)
@@ -116,18 +110,14 @@ namespace WelroFen.Cache
         /// </summary>
         public void SetCacheEntry(CacheID cacheID, string fileName, string path, ulong length, string eTag)
         {
-            lock (mEntries)
+            mEntries.RemoveAll(e => e.cacheID == cacheID);
+            mEntries.Insert(0, new CacheEntry
             {
-                mEntries.RemoveAll(e => e.cacheID == cacheID);
-                mEntries.Insert(0, new CacheEntry
-                {
-                    cacheID = cacheID,
-                    fileName = fileName,
-                    fileSystemPath = path,
-                    fileLength = length,
-                    eTag = eTag
-                });
-            }
+                cacheID = cacheID,
+                fileSystemPath = path,
+                fileLength = length,
+                eTag = eTag
+            });
         }
 
         public void RefreshProperties(CacheID cacheID, string eTag, ulong size)
@@ -151,10 +141,7 @@ namespace WelroFen.Cache
 
         public void Remove(CacheID cacheID)
         {
-            lock (mEntries)
-            {
-                mEntries.RemoveAll(e => e.cacheID == cacheID);
-            }
+            mEntries.RemoveAll(e => e.cacheID == cacheID);
         }
 
         /// <summary>
@@ -162,32 +149,23 @@ namespace WelroFen.Cache
         /// </summary>
         public bool IsCacheFile(string path)
         {
-            lock (mEntries)
-            {
-                if (mEntries.Any(e => string.Equals(e.fileSystemPath, path, StringComparison.OrdinalIgnoreCase)))
-                    return true;
-            }
+            if (mEntries.Any(e => string.Equals(e.fileSystemPath, path, StringComparison.OrdinalIgnoreCase)))
+                return true;
 
             return string.Equals(mFile.Path, path, StringComparison.OrdinalIgnoreCase);
         }
 
         public ulong GetCacheSize()
         {
-            lock (mEntries)
-            {
-                ulong size = 0;
-                foreach (var entry in mEntries)
-                    size += entry.fileLength;
-                return size;
-            }
+            ulong size = 0;
+            foreach (var entry in mEntries)
+                size += entry.fileLength;
+            return size;
         }
 
         public void Clear()
         {
-            lock (mEntries)
-            {
-                mEntries.Clear();
-            }
+            mEntries.Clear();
         }
 
         /// <summary>
@@ -195,10 +173,7 @@ namespace WelroFen.Cache
         /// </summary>
         public IEnumerator<CacheEntry> GetEnumerator()
         {
-            lock (mEntries)
-            {
-                return mEntries.ToList().GetEnumerator();
-            }
+            return mEntries.ToList().GetEnumerator();
         }
 
         IEnumerator IEnumerable.GetEnumerator()

@@ -38,7 +38,7 @@ namespace WelroFen.Cache
         ulong? ICacheStorage.MaxCacheBytes => null;
 
 		/// <summary>
-		/// The single instance of this <see cref="NoneCache"/>.
+		/// The instance for the cloud's cache, in the temporary folder's Cache folder.
 		/// </summary>
 		public static NoneCache Instance => sInstance;
 

@@ -2,7 +2,7 @@ using System.Threading.Tasks;
 using Windows.Security.ExchangeActiveSyncProvisioning;
 using Windows.System.Profile;
 
-namespace JalvoZa.Analytics.Impl
+namespace Adobe.Utils
 {
     /// <summary>
     /// Device details for the device-info report: model and maker from the device information,
