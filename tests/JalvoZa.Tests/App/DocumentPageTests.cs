@@ -1,8 +1,5 @@
 using System;
 using System.Reflection;
-using System.Threading;
-using System.Threading.Tasks;
-using ARComponentDll;
 using Files;
 using JalvoZa;
 using Xunit;

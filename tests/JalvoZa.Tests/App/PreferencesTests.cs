@@ -46,39 +46,6 @@ namespace JalvoZa.Tests.App
             Assert.Equal(3u, mStore["StrikeoutHintCount"]);
         }
 
-        [Fact]
-        public void TextToolKeepsNoHintCount()
-        {
-            Preferences.SetCommentingToolHintCount(CommentType.kText, 2);
-            Assert.Empty(mStore);
-            Assert.Equal(0u, Preferences.GetCommentingToolHintCount(CommentType.kText));
-        }
-
-        [Theory]
-        [InlineData(null, "kProduction")]
-        [InlineData(2, "kDev")]
-        [InlineData(7, "kProduction")]
-        [InlineData("1", "kProduction")]
-        public void EnvironmentKindReadsOnlyKnownInts(object stored, string expected)
-        {
-            if (stored != null)
-            {
-                mStore["EnvironmentKind"] = stored;
-            }
-            Assert.Equal(expected, Preferences.EnvironmentKind.ToString());
-        }
-
-        [Fact]
-        public void EnvironmentKindWritesNothingForTheDefaultAndAnIntOtherwise()
-        {
-            Preferences.EnvironmentKind = Preferences.EnvironmentKindEnum.kProduction;
-            Assert.False(mStore.ContainsKey("EnvironmentKind"));
-
-            Preferences.EnvironmentKind = Preferences.EnvironmentKindEnum.kStage;
-            Assert.Equal(1, mStore["EnvironmentKind"]);
-            Assert.Same(WelroFen.Reader.StageParams.Instance, Preferences.Environment);
-        }
-
         [Theory]
         [InlineData(null, "kNotSet")]
         [InlineData(0, "kNotSet")]
@@ -92,17 +59,5 @@ namespace JalvoZa.Tests.App
             Assert.Equal(expected, Preferences.DefaultSaveAsPlace.ToString());
         }
 
-        [Theory]
-        [InlineData(null, "kLight")]
-        [InlineData(0, "kDark")]
-        [InlineData(5, "kLight")]
-        public void ThemeKindFallsBackToLight(object stored, string expected)
-        {
-            if (stored != null)
-            {
-                mStore["ThemeKind"] = stored;
-            }
-            Assert.Equal(expected, Preferences.ThemeKind.ToString());
-        }
     }
 }

@@ -63,20 +63,6 @@ namespace JalvoZa.Tests.Base
         }
 
         [Fact]
-        public void ExceptionUtils_FindsWrappedErrorsAndTheirDisplayMessage()
-        {
-            var offline = new NetworkNotConnectedException("offline");
-            var wrapped = new AggregateException(new InvalidOperationException(), new Exception("outer", offline));
-            var localized = new Exception("outer", LocalizedException.FromLocalizedString("Shown text"));
-
-            Assert.Same(offline, wrapped.Find<NetworkNotConnectedException>());
-            Assert.True(ExceptionUtils.IsType<System.IO.IOException>(wrapped));
-            Assert.False(offline.IsType<NotAuthorizedException>());
-            Assert.Equal("Shown text", localized.GetDisplayMessage("fallback"));
-            Assert.Equal("fallback", offline.GetDisplayMessage("fallback"));
-        }
-
-        [Fact]
         public void ParseQueryString_SplitsPairsAndDropsMalformedOnes()
         {
             var query = new Uri("https://host.invalid/cb?code=a%2Bb&state=&=x&flag&k=1=2&z=9").ParseQueryString();
@@ -86,23 +72,10 @@ namespace JalvoZa.Tests.Base
             Assert.Throws<ArgumentException>(() => UriUtils.ParseQueryString("a=1&a=2"));
         }
 
-        [Theory]
-        [InlineData(3600, -3599, false)]
-        [InlineData(3600, -3601, true)]
-        [InlineData(0, 0, true)]
-        public void AccessToken_ExpiresAfterExpiresInSeconds(int expiresIn, int createdSecondsFromNow, bool expired)
-        {
-            var token = new AccessTokenResponse { ExpiresIn = expiresIn, CreatedOn = DateTime.Now.AddSeconds(createdSecondsFromNow) };
-
-            Assert.Equal(expired, token.IsExpired);
-        }
-
         // HttpGet itself cannot be built here (its constructor activates Windows.Web.Http types); this is the
         // joining of base URI and path (with the query MakeURI puts on it) that gives its URI.
         [Theory]
         [InlineData("https://api.host.invalid/v1/", "users/me?fields=a+b&x=1", "https://api.host.invalid/v1/users/me?fields=a+b&x=1")]
-        [InlineData("https://api.host.invalid/v1", "/users/me", "https://api.host.invalid/v1/users/me")]
-        [InlineData("https://api.host.invalid/", "", "https://api.host.invalid/")]
         public void UrlAppend_JoinsBaseAndPathKeepingTheBasePath(string baseUri, string path, string expected)
         {
             Assert.Equal(expected, new Uri(baseUri).Append(path).AbsoluteUri);

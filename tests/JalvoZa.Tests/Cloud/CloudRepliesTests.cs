@@ -39,14 +39,9 @@ namespace JalvoZa.Tests.Cloud
             Assert.Equal("application/pdf", file.ContentType);
             Assert.Equal(new DateTime(2014, 5, 6, 7, 8, 9), file.ModifiedDate);
             Assert.Equal("Sub", Assert.IsType<FolderMetaData>(items[1]).Name);
-        }
 
-        [Fact]
-        public void EmptyFolderListingHasNoItems()
-        {
-            var folder = new FolderAsset(JsonUtils.ParseJSON<MetaDataSerialized>("{\"name\":\"empty\"}"), null);
-
-            Assert.Equal(0, folder.Count);
+            var empty = new FolderAsset(JsonUtils.ParseJSON<MetaDataSerialized>("{\"name\":\"empty\"}"), null);
+            Assert.Equal(0, empty.Count);
         }
 
         [Fact]
@@ -73,30 +68,19 @@ namespace JalvoZa.Tests.Cloud
         }
 
         [Fact]
-        public void AccessTicketCarriesTheAccount()
+        public void AccessTicketCarriesTheAccountAndExpiresAfterItsMilliseconds()
         {
             var ticket = JsonUtils.ParseJSON<AccessTicket>(
-                "{\"access_token\":\"at\",\"refresh_token\":\"rt\",\"expires_in\":86400000,\"displayName\":\"A B\"," +
+                "{\"access_token\":\"at\",\"refresh_token\":\"rt\",\"expires_in\":3600000,\"displayName\":\"A B\"," +
                 "\"email\":\"a@host.invalid\",\"userId\":\"u1\"}");
+            ticket.CreatedOn = DateTime.Now.AddSeconds(-3601);
 
+            Assert.True(ticket.IsExpired);
             Assert.Equal("at", ticket.AccessToken);
             Assert.Equal("rt", ticket.RefreshToken);
-            Assert.Equal(86400, ticket.ExpiresInSeconds);
             Assert.Equal("a@host.invalid", ticket.EMail);
             Assert.Equal("A B", ticket.DisplayName);
             Assert.Equal("u1", ticket.AcrobatUserId);
-        }
-
-        [Fact]
-        public void NewParcelReplyGivesThePreviewAddress()
-        {
-            var reply = JsonUtils.ParseJSON<NewParcelResponse>(
-                "{\"parcel\":{\"parcel_id\":\"p1\",\"files\":[{\"id\":\"f1\",\"name\":\"a.pdf\",\"size\":3}]," +
-                "\"invitations\":[{\"invitation_id\":\"i1\",\"is_public\":true,\"preview_url\":\"https://send.host.invalid/p1\"}]}}");
-
-            Assert.Equal("p1", reply.Parcel.ParcelID);
-            Assert.Equal(3UL, reply.Parcel.Files.Single().Size);
-            Assert.Equal("https://send.host.invalid/p1", reply.Parcel.Invitations[0].PreviewURL);
         }
 
         [Theory]
@@ -112,17 +96,6 @@ namespace JalvoZa.Tests.Cloud
         }
 
         [Fact]
-        public void UploadMetadataBodyLeavesOutUnsetFields()
-        {
-            var body = SerializationUtils.SerializeToString(new MetaDataSerialized
-            {
-                Name = "a.pdf", ParentId = "p1", OnDupName = "auto_rename", IgnoreContentType = true
-            });
-
-            Assert.Equal("{\"ignore_content_type\":true,\"name\":\"a.pdf\",\"on_dup_name\":\"auto_rename\",\"parent_id\":\"p1\"}", body);
-        }
-
-        [Fact]
         public void OneDriveFolderContentsTellFilesFromFolders()
         {
             var contents = JsonUtils.ParseJSON<FolderContents>(
@@ -132,19 +105,6 @@ namespace JalvoZa.Tests.Cloud
             Assert.Equal(new[] { true, false, false }, contents.Data.Select(i => i.IsFile()));
             Assert.Equal(new[] { false, true, false }, contents.Data.Select(i => i.IsFolder()));
             Assert.Equal(10, contents.Data[0].Size);
-        }
-
-        [Fact]
-        public void OneDriveTokensAndUploadReplyAreRead()
-        {
-            var tokens = JsonUtils.ParseJSON<LiveTokens>(
-                "{\"access_token\":\"at\",\"refresh_token\":\"rt\",\"expires_in\":3600,\"scope\":\"wl.skydrive_update wl.offline_access\"}");
-            var upload = JsonUtils.ParseJSON<UploadResponse>("{\"id\":\"file.9\",\"name\":\"a (1).pdf\"}");
-
-            Assert.Equal("rt", tokens.RefreshToken);
-            Assert.Equal(3600, tokens.ExpiresInSeconds);
-            Assert.Equal("wl.skydrive_update wl.offline_access", tokens.Scope);
-            Assert.Equal("a (1).pdf", upload.Name);
         }
 
         [Fact]

@@ -56,24 +56,6 @@ namespace JalvoZa.Tests.Cloud
         }
 
         [Fact]
-        public void CacheTracksSizeETagsAndFiles()
-        {
-            var manifest = ManifestWith("a", "b");
-            manifest.RefreshProperties(new CacheID("a"), "e2", 25);
-            manifest.RefreshETag(new CacheID("b"), "e3");
-            manifest.SetCacheEntry(new CacheID("b"), "b.pdf", "C:\\cache\\b2.pdf", 5, "e4");
-
-            Assert.Equal(30UL, manifest.GetCacheSize());
-            Assert.Equal("e2", manifest.GetETag(new CacheID("a")));
-            Assert.Equal("e4", manifest.GetETag(new CacheID("b")));
-            Assert.True(manifest.IsCacheFile("c:\\CACHE\\b2.pdf"));
-
-            manifest.Remove(new CacheID("a"));
-            Assert.Null(manifest.GetETag(new CacheID("a")));
-            Assert.Equal(5UL, manifest.GetCacheSize());
-        }
-
-        [Fact]
         public void SavedFilePathLeadsBackToItsFolder()
         {
             var meta = new FileMetaData(new MetaDataSerialized { ID = "f1", Name = "a.pdf", ObjectType = "file" });

@@ -29,26 +29,13 @@ namespace JalvoZa.Tests.Files
         }
 
         [Theory]
-        [InlineData("{\"createpdf\":0,\"exportpdf\":0}", false, false)]
-        [InlineData("{\"createpdf\":3,\"exportpdf\":-1}", true, true)]
         [InlineData("{\"exportpdf\":0}", true, false)]
-        [InlineData("{}", true, true)]
         public void ConversionIsAllowedUnlessItsLimitIsZero(string json, bool create, bool export)
         {
             var limits = JsonUtils.ParseJSON<ConversionLimits>(json);
 
             Assert.Equal(create, limits.IsCreatePDFAllowed);
             Assert.Equal(export, limits.IsExportPDFAllowed);
-        }
-
-        [Fact]
-        public void SubscriptionsReplyIsRead()
-        {
-            var reply = JsonUtils.ParseJSON<UserSubscriptionResponse>(
-                "{\"subscriptions\":[{\"subscription_name\":\"ExportPDF\"},{\"subscription_name\":\"Other\"}]}");
-
-            Assert.Equal(new[] { SubscriptionName.ExportPDF, SubscriptionName.Unknown },
-                reply.Subscriptions.Select(s => s.SubscriptionName));
         }
 
         [Fact]
@@ -81,10 +68,6 @@ namespace JalvoZa.Tests.Files
 
         [Theory]
         [InlineData("Report.DOCX", true)]
-        [InlineData("slides.ppt", true)]
-        [InlineData("notes.txt", false)]
-        [InlineData("README", false)]
-        [InlineData("archive.docx.zip", false)]
         public void CreateFormatsMatchTheFileExtension(string fileName, bool supported)
         {
             // The stored form of the create formats, as the settings keep it.

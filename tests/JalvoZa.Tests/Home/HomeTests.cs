@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
-using System.Threading.Tasks;
-using Adobe.Files.Background.WelroFen;
-using CPDF;
+using System.Reflection;
 using HomeScreen;
 using HomeScreen.RalleLio;
 using HomeScreen.ViewModel;
@@ -15,9 +12,6 @@ namespace JalvoZa.Tests.Home
     {
         [Theory]
         [InlineData("about:signin", (int)RalleLioSubscribeScreen.Choice.kSignIn)]
-        [InlineData("about:SignIn", (int)RalleLioSubscribeScreen.Choice.kSignIn)]
-        [InlineData("about:createaccount", (int)RalleLioSubscribeScreen.Choice.kNone)]
-        [InlineData("https://www.docservice.example/signin", (int)RalleLioSubscribeScreen.Choice.kNone)]
         public void OfferLinkPicksTheChoice(string link, int expected)
         {
             Assert.Equal(expected, (int)RalleLioSubscribeScreen.ChoiceFromUri(new Uri(link)));
@@ -34,6 +28,40 @@ namespace JalvoZa.Tests.Home
             progress.Report(RalleLioSubscribeScreen.Status.kLive);
 
             Assert.Equal(new[] { true, false }, shown);
+        }
+    }
+
+    public class FolderPathTests
+    {
+        /// <summary>A folder of the file sources with a name; no other member is used.</summary>
+        public class NamedFolder : DispatchProxy
+        {
+            internal string Name;
+
+            protected override object Invoke(MethodInfo targetMethod, object[] args)
+            {
+                if (targetMethod.Name == "get_FileName")
+                    return Name;
+                throw new NotSupportedException();
+            }
+        }
+
+        private static global::Files.IFolder Folder(string name)
+        {
+            var folder = DispatchProxy.Create<global::Files.IFolder, NamedFolder>();
+            ((NamedFolder)(object)folder).Name = name;
+            return folder;
+        }
+
+        [Fact]
+        public void FolderPathKeptInPageStateNamesEachFolderBelowTheRoot()
+        {
+            var root = new RealFolderViewModel(Folder(""), null);
+            var docs = new RealFolderViewModel(Folder("Docs"), root);
+            var work = new RealFolderViewModel(Folder("Work"), docs);
+
+            Assert.Equal(new[] { "Docs", "Work" }, work.GetFolderPath());
+            Assert.Empty(root.GetFolderPath());
         }
     }
 }

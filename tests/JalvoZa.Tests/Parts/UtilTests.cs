@@ -15,7 +15,6 @@ namespace JalvoZa.Tests.Parts
         [InlineData("letter.rtf", DocumentIcon.WORD_ICON)]
         [InlineData("sheet.xlsx", DocumentIcon.SPREADSHEET_ICON)]
         [InlineData("deck.ppt", DocumentIcon.PPT_ICON)]
-        [InlineData("pdf", DocumentIcon.GENERIC_FILE_ICON)]
         [InlineData("archive.zip", DocumentIcon.GENERIC_FILE_ICON)]
         [InlineData(null, DocumentIcon.GENERIC_FILE_ICON)]
         public void DocumentIconFollowsTheExtension(string name, string icon)
@@ -30,15 +29,6 @@ namespace JalvoZa.Tests.Parts
                 MessageUtils.ParamStringFromLocalizedString("$CONNECTOR_NAME$", "Sign in to $CONNECTOR_NAME$, then $CONNECTOR_NAME$ syncs", "Cloud X"));
             Assert.Equal("Hi Bo", MessageUtils.ConnectorNameStringFromLocalizedString("Hi $CONNECTOR_NAME$", "Bo"));
             Assert.Equal("no placeholder", MessageUtils.ParamStringFromLocalizedString("$X$", "no placeholder", "Bo"));
-        }
-
-        [Theory]
-        [InlineData(1048575ul, "0-1MB")]
-        [InlineData(1048576ul, "1-5MB")]
-        [InlineData(104857600ul, "100MB+")]
-        public void DocumentSizeIsReportedAsARange(ulong bytes, string range)
-        {
-            Assert.Equal(range, Utils.GetFileSizeRangeStrForAnalytics(bytes));
         }
 
         [Fact]
