@@ -19,6 +19,7 @@ namespace Adobe.Utils.Files
             using (IRandomAccessStream destStream = await destFile.OpenAsync(FileAccessMode.ReadWrite))
             using (IOutputStream destOutStream = destStream.GetOutputStreamAt(0))
             {
+                destStream.Size = 0;
                 // The buffer size was selected by the MSDN article: http://msdn.microsoft.com/en-us/library/windows/apps/jj570940.aspx
                 byte[] buffer = new byte[BUFFER_SIZE];
                 // The loop stops when a read returns zero bytes, which marks the end of the source
