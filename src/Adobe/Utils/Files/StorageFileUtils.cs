@@ -18,11 +18,14 @@ namespace Adobe.Utils.Files
                 return;
             }
 
-            // The destination is opened for writing and overwritten from the start; bytes past the
-            // new length are not truncated here.
+            // The destination is opened for writing and emptied before it is overwritten, so no
+            // bytes past the new length remain.
             using (IInputStream sourceStream = await srcFile.OpenSequentialReadAsync())
             using (IRandomAccessStream destStream = await destFile.OpenAsync(FileAccessMode.ReadWrite))
+            {
+                destStream.Size = 0;
                 await RandomAccessStream.CopyAsync(sourceStream, destStream);
+            }
         }
 
         /// <summary>
