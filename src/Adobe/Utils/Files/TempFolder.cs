@@ -70,19 +70,36 @@ namespace Adobe.Utils.Files
                 priorCts.Cancel();
             }
 
+            // The entry is registered before the copy so a later call with the same id can
+            // cancel this one while it is still copying.
+            var cts = new MultiCancellationTokenSource(cancellationToken);
+            this.mTasks[fileID] = cts;
+
             // Create outbox file
-            StorageFile outboxFile = await MakeOutboxCopy(file);
+            StorageFile outboxFile;
             try
             {
-                // and process/wait.  Note that the task may mutate these.
-                cancellationToken.ThrowIfCancellationRequested();
-                // The entry is registered only after the copy succeeds; if copying throws, no
-                // entry is left behind.
-                var cts = new MultiCancellationTokenSource(cancellationToken);
-                this.mTasks[fileID] = cts;
+                outboxFile = await MakeOutboxCopy(file);
+            }
+            catch
+            {
+                // If copying throws, no entry is left behind.
+                if (this.mTasks != null && this.mTasks.ContainsValue(cts))
+                {
+                    this.mTasks.Remove(fileID);
+                    cts.Dispose();
+                }
+
+                throw;
+            }
+
+            try
+            {
                 T result;
                 try
                 {
+                    // and process/wait.  Note that the task may mutate these.
+                    cancellationToken.ThrowIfCancellationRequested();
                     result = await proc(outboxFile, cts.Token);
                 }
                 finally
