@@ -22,11 +22,10 @@ namespace Adobe.Utils
         /// <param name="create">Factory that creates derived items for the given source items.</param>
         public static void SynchronizeWith<TDerived, TSource>(this IList<TDerived> derivedList, IReadOnlyList<TSource> sourceList, Func<TDerived, TSource, bool> compare, Func<TSource, TDerived> create)
         {
-            // The returned task is not awaited, so this returns once the first create or the whole
-            // pass if every create completes synchronously; with the Task.FromResult wrapper used
-            // here, all work finishes before returning.
+            // The returned task is waited on, so any exception it holds is rethrown here; with the
+            // Task.FromResult wrapper used here, all work finishes before returning.
             derivedList.SynchronizeWithAsync(
-                sourceList, compare, (source, cancellationToken) => Task.FromResult(create(source)), System.Threading.CancellationToken.None);
+                sourceList, compare, (source, cancellationToken) => Task.FromResult(create(source)), System.Threading.CancellationToken.None).GetAwaiter().GetResult();
         }
 
         public static async Task SynchronizeWith<TDerived, TSource>(

@@ -50,6 +50,8 @@ namespace JalvoZa.Tests.Base
 
             Assert.Equal(new[] { "a", "b", "c", "d" }, derived);
             Assert.Equal(new[] { 2 }, created);
+            Assert.Throws<ArgumentNullException>(() => new List<string> { "a" }.SynchronizeWith(
+                new string[] { null }, (d, s) => d == s, s => s));
         }
 
         [Fact]
