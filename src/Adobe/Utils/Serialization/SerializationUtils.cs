@@ -146,12 +146,21 @@ namespace Adobe.Utils.Serialization
         private static List<T> _ListFromComposite<T>(ApplicationDataCompositeValue serialized, Func<ApplicationDataCompositeValue, string, T> proc) where T : class
         {
             var list = new List<T>();
-            // Assumes keys run without gaps from "0" to Count - 1; a composite with other keys
-            // does not read back as written.
-            for (var i = 0; i < serialized.Count; i++)
+            // Reads index keys from "0" up to the highest one present; a missing index key (an
+            // item that was not stored) reads back as null.
+            var last = -1;
+            foreach (var k in serialized.Keys)
+            {
+                int index;
+                if (int.TryParse(k, out index) && index > last)
+                {
+                    last = index;
+                }
+            }
+            for (var i = 0; i <= last; i++)
             {
                 var key = i.ToString();
-                var item = proc(serialized, key);
+                var item = serialized.ContainsKey(key) ? proc(serialized, key) : null;
                 list.Add(item);
             }
             return list;
