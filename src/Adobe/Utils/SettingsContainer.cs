@@ -65,7 +65,7 @@ namespace Adobe.Utils
                 // The format is always the same so I can make this assumption
 
                 // Become cultural insensitive
-                var format = new System.Runtime.Serialization.DateTimeFormat("yyyy-MM-dd'T'HH:mm:ss");
+                var format = new System.Runtime.Serialization.DateTimeFormat("yyyy-MM-dd'T'HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
                 // The date is parsed through the format provider of this fixed pattern, so the
                 // device culture does not change how it reads.
                 return DateTime.Parse(oldValue, format.FormatProvider);
