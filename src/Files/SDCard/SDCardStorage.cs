@@ -90,6 +90,10 @@ namespace Files.SDCard
             }
 
             var cachingFolder = await ((IUserFilesContainer)this).GetRootFolderAsync(cancellationToken);
+            if (cachingFolder == null)
+            {
+                return null;
+            }
             // The path is taken relative to the root folder, which must be a StorageFolderImpl for
             // this cast to hold.
             var path = ((StorageFolderImpl) cachingFolder).Folder.GetFolderPath(storageItem);
