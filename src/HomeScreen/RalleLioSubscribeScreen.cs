@@ -46,7 +46,9 @@ namespace HomeScreen
 		for (var i=0; i<links.length; ++i)
 		{
 			var link = links[i];
-			var href = link.getAttribute('href').toString();
+			var attr = link.getAttribute('href');
+			if (attr === null) continue;
+			var href = attr.toString();
 			var newHref = href.replace('readermobile','about');
 			link.setAttribute('href', newHref);
 
