@@ -87,11 +87,13 @@ namespace HomeScreen.ViewModel
                 {
                     // In the two rotated landscape orientations the selection rect is moved to a
                     // fixed vertical position before the menu is shown.
-                    if (SimpleOrientation.Rotated270DegreesCounterclockwise == SimpleOrientationSensor.GetDefault().GetCurrentOrientation())
+                    var orientationSensor = SimpleOrientationSensor.GetDefault();
+                    var orientation = orientationSensor != null ? orientationSensor.GetCurrentOrientation() : SimpleOrientation.NotRotated;
+                    if (SimpleOrientation.Rotated270DegreesCounterclockwise == orientation)
                     { 
                         rect.Y = 500;
                     }
-                    else if (SimpleOrientation.Rotated90DegreesCounterclockwise == SimpleOrientationSensor.GetDefault().GetCurrentOrientation())
+                    else if (SimpleOrientation.Rotated90DegreesCounterclockwise == orientation)
                     {
                         rect.Y = 0;
                     }
