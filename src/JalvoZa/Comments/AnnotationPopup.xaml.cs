@@ -80,10 +80,12 @@ namespace JalvoZa.Comments {
             bool allowEditing, bool allowDelete, bool allowCopy, bool creatingAnnot) {
             this.InitializeComponent();
             if (!allowCopy) {
-                DisableTextSelection(this.AnnotationTextBox);
+                DisableTextSelection(this.contentNoReplies);
+                DisableTextSelection(this.content);
             }
             // If content field becomes empty, the save button should be disabled.
-            HandleEmptyComment(this.AnnotationTextBox);
+            HandleEmptyComment(this.contentNoReplies);
+            HandleEmptyComment(this.content);
             this.mCreatingAnnot = creatingAnnot;
             // Setup author and date
             SetText(this.author, strAuthor);
@@ -147,8 +149,8 @@ namespace JalvoZa.Comments {
                 this.mDelete.IsEnabled = allowDelete;
             }
 
-            // Focusing the no-replies box switches the buttons to Save and Cancel.
-            contentNoReplies.GotFocus += (sender, e) => {
+            // Focusing the note's content box switches the buttons to Save and Cancel.
+            AnnotationTextBox.GotFocus += (sender, e) => {
                 ShowEditMode();
             };
         }
