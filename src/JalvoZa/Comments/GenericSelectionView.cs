@@ -122,7 +122,7 @@ namespace JalvoZa.Comments
             // Top-left corner of the bordered view in window coordinates.
             Point pos = mContent.TransformToVisual(Windows.UI.Xaml.Window.Current.Content).TransformPoint(new Point(0.0, 0.0));
 
-            retRect = new Rect(pos.X, pos.Y, mContent.Width, mContent.Height);
+            retRect = new Rect(pos.X, pos.Y, mContent.ActualWidth, mContent.ActualHeight);
 
             return retRect;
         }
