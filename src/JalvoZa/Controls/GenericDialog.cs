@@ -63,13 +63,17 @@ namespace JalvoZa.Controls
                 // reported from the click handlers, so only None is reported here.
                 ContentDialogResult result = await mContentDialog.ShowAsync();
                 RemoveInputPaneEvents();
-                if (Completed != null && result == ContentDialogResult.None)
+                if (Completed != null && result == ContentDialogResult.None && !mInitiatedClose)
                 {
                     Completed(this, GenericDialogResult.None);
                 }
             }
             catch
             {
+                if (Completed != null)
+                {
+                    Completed(this, GenericDialogResult.None);
+                }
             }
         }
 
