@@ -493,12 +493,12 @@ namespace JalvoZa
             // below. Otherwise it catches them.
             if ((mPointerEventsPassthrough) && (mBackgroundBrightness == 1.0))
             {
-                if (mFullScreen.Children[0] == mDimmedBackground)
+                if ((mFullScreen.Children.Count > 0) && (mFullScreen.Children[0] == mDimmedBackground))
                 {
                     mFullScreen.Children.RemoveAt(0);
                 }
             }
-            else if (mFullScreen.Children[0] != mDimmedBackground)
+            else if ((mFullScreen.Children.Count == 0) || (mFullScreen.Children[0] != mDimmedBackground))
             {
                 mFullScreen.Children.Insert(0, mDimmedBackground);
             }
