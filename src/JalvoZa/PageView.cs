@@ -225,8 +225,12 @@ namespace JalvoZa
                 var rc = new Windows.Foundation.Rect(0, 0, finalSize.Width, finalSize.Height);
                 mPDFPanel.Arrange(rc);
 
-                for (int i = 1; i < Children.Count; i++)
+                for (int i = 0; i < Children.Count; i++)
                 {
+                    if (Children[i] == mPDFPanel)
+                    {
+                        continue;
+                    }
                     // A failing child is left unarranged, and the loop still arranges the rest.
                     try
                     {
