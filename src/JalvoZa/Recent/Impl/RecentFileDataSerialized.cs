@@ -121,12 +121,19 @@ namespace JalvoZa.Recent.Impl
                     {
                         mIFile = new Adobe.Utils.Async.AsyncValue<IFile>((token) => retrieveProxyFile(token));
                     }
-                    IFile file = await mIFile.GetValueAsync(cancellationToken);
-                    // The cached retrieval is dropped after every await, so a failed or null
-                    // result is retried on the next call instead of being returned from the cache
-                    // forever; callers awaiting concurrently still share the one in-flight
-                    // retrieval.
-                    mIFile = null;
+                    IFile file;
+                    try
+                    {
+                        file = await mIFile.GetValueAsync(cancellationToken);
+                    }
+                    finally
+                    {
+                        // The cached retrieval is dropped after every await, so a failed or null
+                        // result is retried on the next call instead of being returned from the cache
+                        // forever; callers awaiting concurrently still share the one in-flight
+                        // retrieval.
+                        mIFile = null;
+                    }
                     // Only a retrieved file replaces the proxy; on null the entry stays a proxy so
                     // a later call can try again.
                     if (file != null)
