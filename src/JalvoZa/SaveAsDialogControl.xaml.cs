@@ -167,6 +167,13 @@ namespace JalvoZa
             {
                 await HandleSaveAs(cancellationToken);
             }
+            catch
+            {
+                // A failed save gives the buttons and the primary click's deferral back, so the
+                // dialog can be used again once the error is shown.
+                ResetSaveDialogPostError();
+                throw;
+            }
             finally
             {
                 mProgress.Visibility = Visibility.Collapsed;
@@ -242,8 +249,8 @@ namespace JalvoZa
 
             if (destinationFolder == null)
             {
-                // This throw is not caught here; only the progress panel is reset by the caller's
-                // finally block.
+                // This throw is not caught here; the caller resets the dialog and the progress
+                // panel.
                 throw new InvalidOperationException();
             }
 
