@@ -27,6 +27,7 @@ namespace JalvoZa.Wp8Conversion
 
         private static async Task _Convert(CancellationToken cancellationToken)
         {
+            CancellationTokenSource source = sCancellationTokenSource;
             try
             {
                 try
@@ -55,11 +56,10 @@ namespace JalvoZa.Wp8Conversion
             }
             finally
             {
-                // Cancel may already have disposed and nulled the source, so it is checked again
-                // here before disposing.
-                if (sCancellationTokenSource != null)
+                // Only this run's own source is disposed and cleared, so a later run is left intact.
+                source.Dispose();
+                if (sCancellationTokenSource == source)
                 {
-                    sCancellationTokenSource.Dispose();
                     sCancellationTokenSource = null;
                 }
             }
@@ -71,11 +71,9 @@ namespace JalvoZa.Wp8Conversion
             {
                 // worst case, both execute and it Cancel's twice, not a problem.
                 sCancellationTokenSource.Cancel();
-                sCancellationTokenSource.Dispose(); // remove this reference to it, so it gets gced
-                sCancellationTokenSource = null;
             }
-            // Cancel nulls the source first, so IsConverting is false and this Join returns at
-            // once instead of waiting for the run to end.
+            // The run's finally disposes and clears the source, so this Join waits for the run
+            // to end.
             await Join(CancellationToken.None);
         }
 
