@@ -28,7 +28,7 @@ namespace Services.Utils
                 if (exDex != null)
                 {
                     string code = exDex.DexCode;
-                    if (errTable.ContainsKey(code))
+                    if (code != null && errTable.ContainsKey(code))
                     {
                         string resID = errTable[code];
                         return LocalizedException.FromLocalizedString(resID, ex);
@@ -137,7 +137,9 @@ namespace Services.Utils
                 catch (Exception)
                 {
                     AltErrorResponse errorResponse = JsonUtils.ParseJSON<AltErrorResponse>(responseString);
-                    exception = new DexResponseException(errorResponse.Error, errorResponse.ErrorDescription, response);
+                    exception = (errorResponse != null && errorResponse.Error != null)
+                        ? new DexResponseException(errorResponse.Error, errorResponse.ErrorDescription, response)
+                        : new Services.Utils.Http.HttpException(response);
                 }
             }
             catch (Exception)

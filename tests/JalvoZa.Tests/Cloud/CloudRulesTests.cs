@@ -128,6 +128,7 @@ namespace JalvoZa.Tests.Cloud
             Assert.Equal("Folder is not empty", mapped.Message);
             Assert.Same(wrapped, mapped.InnerException);
             Assert.Null(DexResponseErrorMapper.MapException(DexError("Other"), table));
+            Assert.Null(DexResponseErrorMapper.MapException(DexError(null), table));
             Assert.Null(DexResponseErrorMapper.MapException(DexError("FolderNotEmpty"), null));
         }
     }
