@@ -169,11 +169,15 @@ namespace WelroFen.Cache
 
         async Task<bool> HasAssetETagChangedAsync(AssetID assetID, string cachedETag, bool assumeValidOnError, CancellationToken cancellationToken)
         {
-            // Both values are required; a cached file with no stored ETag makes this throw instead
-            // of being re-validated.
-            if (assetID == null || cachedETag == null)
+            // An asset ID is required; a cached file with no stored ETag counts as changed, so it
+            // is downloaded again.
+            if (assetID == null)
             {
                 throw new ArgumentNullException("HasAssetETagChangedAsync");
+            }
+            if (cachedETag == null)
+            {
+                return true;
             }
 
             try
