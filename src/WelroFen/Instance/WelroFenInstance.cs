@@ -387,6 +387,8 @@ namespace WelroFen.Instance
             }
             catch (Exception)
             {
+                if (mPersistentState != null)
+                    mPersistentState.ClearSettings();
             }
         }
 
@@ -443,7 +445,7 @@ namespace WelroFen.Instance
                 mCPDFSession = new AsyncValue<CPDF.CPDFSession>(async (cancellationToken2) =>
                 {
                     var CPDFBaseURIs = await CPDF.CPDFAPI.GetBaseURIs(mAppEnvironment.CPDFMasterURI, mAppEnvironment.ApiClientIdHeader,
-                        cancellationToken);
+                        cancellationToken2);
                     
                     // The invoker takes whichever access token provider is current when the load
                     // runs, and calls AuthorizationRevoked, which signs out, when authorization is
