@@ -24,6 +24,7 @@ namespace Adobe.Inma
 				original[i] = link.toString();
 
 				var href = link.getAttribute('href');
+				if (href === null) continue;
 				href = href.replace('readermobile:', 'about:');
 				link.setAttribute('href', href);
 				modified[i] = link.getAttribute('href');
