@@ -101,7 +101,10 @@ namespace JalvoZa
 
         private async void OnLoaded(object sender, RoutedEventArgs e)
         {
-            mOrientationSensor.OrientationChanged += mOrientationSensor_OrientationChanged;
+            if (mOrientationSensor != null)
+            {
+                mOrientationSensor.OrientationChanged += mOrientationSensor_OrientationChanged;
+            }
             await mCancellableAsyncPattern.ExecuteTask(SetupFilePicker);
         }
 
