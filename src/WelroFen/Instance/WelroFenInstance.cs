@@ -352,10 +352,10 @@ namespace WelroFen.Instance
                 // The current objects are copied into locals, then the fields are nulled before
                 // any await. From that point the instance reads as disconnected and signed out,
                 // and a second SignOut finds nothing left to sign out.
-                var financialSV = mFileState;
+                var fileState = mFileState;
                 var accessTokenProvider = mAccessTokenProvider;
                 var networkCallInvoker = mNetworkCallInvoker;
-                var financialCPDFSV = mCPDFSession;
+                var CPDFSessionValue = mCPDFSession;
                 var CPDFCallInvoker = mCPDFNetworkCallInvoker;
 
                 mFileState = null;
@@ -366,13 +366,13 @@ namespace WelroFen.Instance
 
                 // Only a state that finished creating is signed out. A creation still in progress
                 // has no Value yet.
-                if (financialSV != null && financialSV.Value != null)
-                    await financialSV.Value.SignOut();
+                if (fileState != null && fileState.Value != null)
+                    await fileState.Value.SignOut();
 
                 // HasValue is checked so that a CPDF session that never finished loading is not
                 // waited on or started.
-                if (financialCPDFSV != null && financialCPDFSV.HasValue)
-                    financialCPDFSV.Value.SignOut();
+                if (CPDFSessionValue != null && CPDFSessionValue.HasValue)
+                    CPDFSessionValue.Value.SignOut();
 
                 if (accessTokenProvider != null)
                     await accessTokenProvider.InvalidateToken();
@@ -383,7 +383,7 @@ namespace WelroFen.Instance
 
 
                 accessTokenProvider = null;
-                financialCPDFSV = null;
+                CPDFSessionValue = null;
             }
             catch (Exception)
             {
