@@ -216,7 +216,7 @@ namespace Services.Utils
         {
             var settings = new System.Runtime.Serialization.Json.DataContractJsonSerializerSettings();
             // dateTime format for a format yyyy-MM-ddTHH:mm:ss
-            settings.DateTimeFormat = new System.Runtime.Serialization.DateTimeFormat("yyyy-MM-dd'T'HH:mm:ss");
+            settings.DateTimeFormat = new System.Runtime.Serialization.DateTimeFormat("yyyy-MM-dd'T'HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
 
             var ser = new System.Runtime.Serialization.Json.DataContractJsonSerializer(typeof(T), settings);
             return ser;

@@ -42,6 +42,18 @@ namespace JalvoZa.Tests.Cloud
 
             var empty = new FolderAsset(JsonUtils.ParseJSON<MetaDataSerialized>("{\"name\":\"empty\"}"), null);
             Assert.Equal(0, empty.Count);
+
+            // A reply's dates read the same on a device whose calendar is not the Gregorian one.
+            var culture = System.Globalization.CultureInfo.CurrentCulture;
+            System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("th-TH");
+            try
+            {
+                Assert.Equal(new DateTime(2014, 5, 6, 7, 8, 9), JsonUtils.ParseJSON<MetaDataSerialized>("{\"modified\":\"2014-05-06T07:08:09\"}").Modified);
+            }
+            finally
+            {
+                System.Globalization.CultureInfo.CurrentCulture = culture;
+            }
         }
 
         [Fact]
