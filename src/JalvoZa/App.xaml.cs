@@ -453,13 +453,13 @@ namespace JalvoZa
                 windowLocation).AsAsyncOperation<object>();
         }
 
-        private IAsyncOperation<float> SelectOpacityAsync(float objHintDefaultOpacity, object objHintDefaultColor, Windows.Foundation.Point screenPoint)
+        private IAsyncOperation<float> SelectOpacityAsync(float hintOpacity, object objHintDefaultColor, Windows.Foundation.Point screenPoint)
         {
             // As in SelectColorAsync, a box without a Color becomes null.
             Color? hintDefaultColor = objHintDefaultColor as Color?;
 
             return JalvoZa.Comments.AROpacityPicker.Instance.DisplayAsync(
-                objHintDefaultOpacity, 
+                hintOpacity, 
                 hintDefaultColor,
                 screenPoint).AsAsyncOperation();
         }

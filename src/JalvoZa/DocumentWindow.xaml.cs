@@ -730,10 +730,10 @@ namespace JalvoZa
             return await this._PromptForSaveAsync(async () =>
             {
                 var shouldLeave = false;
-                var save = App.LocalizedResource.GetString("IDS_SAVE_DIALOG_TITLE");
+                var title = App.LocalizedResource.GetString("IDS_SAVE_DIALOG_TITLE");
                 var dlgStr = App.LocalizedResource.GetString("IDS_SAVE_DIALOG_STR");
                 dlgStr = dlgStr.Replace("$FILENAME$", this.mDocument.GetTitle());
-                var cmd = await Utils.ShowSaveDialogAsync(save, dlgStr);
+                var cmd = await Utils.ShowSaveDialogAsync(title, dlgStr);
                 if (cmd != null)
                 {
                     switch ((int)cmd.Id)

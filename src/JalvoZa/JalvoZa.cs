@@ -353,7 +353,7 @@ namespace JalvoZa
 			e.Handled = true;
 		}
 
-		void OnPointerPressed(object grippy, PointerRoutedEventArgs args)
+		void OnPointerPressed(object sender, PointerRoutedEventArgs args)
 		{
 			// Without capture the drag is ignored, so moves that leave the small handle still
 			// reach it.
@@ -386,7 +386,7 @@ namespace JalvoZa
 			}
 		}
 
-		void OnPointerMoved(object grippy, PointerRoutedEventArgs args)
+		void OnPointerMoved(object sender, PointerRoutedEventArgs args)
 		{
 			if (!mIsPressed)
 			{
@@ -417,7 +417,7 @@ namespace JalvoZa
 		/// <summary>
 		/// Only clears state and releases capture for a drag this handle actually started.
 		/// </summary>
-		void OnPointerDone(object grippy, PointerRoutedEventArgs args)
+		void OnPointerDone(object sender, PointerRoutedEventArgs args)
 		{
 			if (mIsPressed)
 			{
@@ -429,7 +429,7 @@ namespace JalvoZa
 			}
 		}
 
-		void OnTapped(object grippy, Windows.UI.Xaml.Input.TappedRoutedEventArgs args)
+		void OnTapped(object sender, Windows.UI.Xaml.Input.TappedRoutedEventArgs args)
 		{
 			args.Handled = true;
 		}

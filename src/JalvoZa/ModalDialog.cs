@@ -565,7 +565,7 @@ namespace JalvoZa
                 mParent.mPopup.IsOpen = false;
             }
 
-            private void HandleEdgeGesture(Windows.UI.Input.EdgeGesture o1, Windows.UI.Input.EdgeGestureEventArgs o2)
+            private void HandleEdgeGesture(Windows.UI.Input.EdgeGesture sender, Windows.UI.Input.EdgeGestureEventArgs e)
             {
                 mParent.mPopup.IsOpen = false;
             }
@@ -575,7 +575,7 @@ namespace JalvoZa
             /// dismiss. LightDismiss is non-null here because this behavior exists only when one
             /// was set.
             /// </summary>
-            private void HandleClosed(object o1, Object o2)
+            private void HandleClosed(object sender, Object e)
             {
                 mParent.mPopup.Closed -= HandleClosed;
                 mParent.LightDismiss();
@@ -633,7 +633,7 @@ namespace JalvoZa
                 e.Handled = true;
             }
 
-            private void HandleEdgeGesture(Windows.UI.Input.EdgeGesture o1, Windows.UI.Input.EdgeGestureEventArgs o2)
+            private void HandleEdgeGesture(Windows.UI.Input.EdgeGesture sender, Windows.UI.Input.EdgeGestureEventArgs e)
             {
                 if (mParent.EdgeGestureHandler != null)
                 {

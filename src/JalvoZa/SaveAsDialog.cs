@@ -125,21 +125,21 @@ namespace JalvoZa
             {
                 CancellationToken cancellationToken = CancellationToken.None;
 
-                var switchToUpdatedDoc = sender as SaveAsDialogControl;
+                var dialogControl = sender as SaveAsDialogControl;
 
                 // update mSource, in case an updated document was sent
-                if (!this.mSource.Equals(switchToUpdatedDoc.Source))
+                if (!this.mSource.Equals(dialogControl.Source))
                 {
-                    this.mSource = switchToUpdatedDoc.Source;
+                    this.mSource = dialogControl.Source;
                 }
 
-                StorageFile destination;
+                StorageFile sourceFile;
                 try
                 {
                     // With mUseLocalFile set, the local copy of the source is used as the content
                     // to copy; otherwise the source file itself is used.
-                    destination = this.mUseLocalFile ? await this.mSource.GetLocalFileAsync(cancellationToken) : await this.mSource.GetFileAsync(cancellationToken);
-                    if (destination == null)
+                    sourceFile = this.mUseLocalFile ? await this.mSource.GetLocalFileAsync(cancellationToken) : await this.mSource.GetFileAsync(cancellationToken);
+                    if (sourceFile == null)
                     {
                         // A null file is treated as a failure so the dialog resets through the
                         // same path as a thrown error.
@@ -148,7 +148,7 @@ namespace JalvoZa
                 }
                 catch
                 {
-                    switchToUpdatedDoc.ResetSaveDialogPostError();
+                    dialogControl.ResetSaveDialogPostError();
                     throw;
                 }
 
@@ -159,7 +159,7 @@ namespace JalvoZa
                 try
                 {
                     // A clashing name gets a unique name rather than overwriting an existing file.
-                    var destinationFile = await destinationFolder.NewFile(destinationFileName, destination, CollisionOptions.kCreateUniqueName, CancellationToken.None);
+                    var destinationFile = await destinationFolder.NewFile(destinationFileName, sourceFile, CollisionOptions.kCreateUniqueName, CancellationToken.None);
                     // TrySetResult is used because a back press or a cancel may already have
                     // completed the task; the first result wins.
                     this.mSaveComplete.TrySetResult(destinationFile.Item1);
@@ -167,9 +167,9 @@ namespace JalvoZa
                 }
                 catch
                 {
-                    if (switchToUpdatedDoc != null)
+                    if (dialogControl != null)
                     {
-                        switchToUpdatedDoc.ResetSaveDialogPostError();
+                        dialogControl.ResetSaveDialogPostError();
                         // After a failed copy, closing the dialog reports cancellation so the
                         // caller does not wait forever.
                         mSaveAsDialog.BackPressed += this.HandleCancelSelection;
@@ -178,9 +178,9 @@ namespace JalvoZa
                 }
                 finally
                 {
-                    switchToUpdatedDoc = null;
+                    dialogControl = null;
                     cancellationToken = default(CancellationToken);
-                    destination = null;
+                    sourceFile = null;
                 }
             }
             else

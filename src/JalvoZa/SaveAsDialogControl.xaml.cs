@@ -241,13 +241,12 @@ namespace JalvoZa
                 return;
             }
 
-            var saveTask = await destination.GetUserFilesContainerAsync(cancellationToken);
-            IUserFilesContainer resolvedSaveTask = saveTask;
+            IUserFilesContainer container = await destination.GetUserFilesContainerAsync(cancellationToken);
 
-            var resolvedPath = await resolvedSaveTask.GetFolderPathAsync(this.mSource, cancellationToken);
+            var resolvedPath = await container.GetFolderPathAsync(this.mSource, cancellationToken);
             // A null folder path is treated as the container's root.
             var resolvedArray = resolvedPath ?? new string[0];
-            var rootFolder = await resolvedSaveTask.GetRootFolderAsync(cancellationToken);
+            var rootFolder = await container.GetRootFolderAsync(cancellationToken);
             var destinationFolder = await rootFolder.AssureFolder(resolvedArray, cancellationToken);
 
             if (destinationFolder == null)
@@ -320,7 +319,7 @@ namespace JalvoZa
                 }
             }
 
-            await HandleSelectionAsync((Files.IFolder)destinationFolder, destinationFileName);
+            await HandleSelectionAsync(destinationFolder, destinationFileName);
         }
 
         /// <summary>
@@ -475,23 +474,23 @@ namespace JalvoZa
             // can be shown at a time.
             Flyout.SetAttachedFlyout(this, alertFlyout);
 
-            var gdX = new Grid();
+            var outerGrid = new Grid();
 
             if (DisplayInformation.GetForCurrentView().CurrentOrientation == DisplayOrientations.Landscape || DisplayInformation.GetForCurrentView().CurrentOrientation == DisplayOrientations.LandscapeFlipped)
-                gdX.Width = Window.Current.Bounds.Width - 150.0;  // File Dropdown in Landscape Mode WIN-6744
+                outerGrid.Width = Window.Current.Bounds.Width - 150.0;  // File Dropdown in Landscape Mode
             else
-                gdX.Width = Window.Current.Bounds.Width;
+                outerGrid.Width = Window.Current.Bounds.Width;
 
-            Grid gd = new Grid();
-            gd.HorizontalAlignment = HorizontalAlignment.Stretch;
-            gd.Margin = new Thickness(15.0, 0.0, 15.0, 15.0);
-            gd.ColumnDefinitions.Add(new ColumnDefinition());
-            gd.ColumnDefinitions.Add(new ColumnDefinition());
-            gd.RowDefinitions.Add(new RowDefinition { Height = GridLength.Auto });
-            gd.RowDefinitions.Add(new RowDefinition { Height = GridLength.Auto });
-            gd.RowDefinitions.Add(new RowDefinition { Height = GridLength.Auto });
+            Grid layoutGrid = new Grid();
+            layoutGrid.HorizontalAlignment = HorizontalAlignment.Stretch;
+            layoutGrid.Margin = new Thickness(15.0, 0.0, 15.0, 15.0);
+            layoutGrid.ColumnDefinitions.Add(new ColumnDefinition());
+            layoutGrid.ColumnDefinitions.Add(new ColumnDefinition());
+            layoutGrid.RowDefinitions.Add(new RowDefinition { Height = GridLength.Auto });
+            layoutGrid.RowDefinitions.Add(new RowDefinition { Height = GridLength.Auto });
+            layoutGrid.RowDefinitions.Add(new RowDefinition { Height = GridLength.Auto });
 
-            gdX.Children.Add(gd);
+            outerGrid.Children.Add(layoutGrid);
 
             var alertTitle = new TextBlock();
             var alertMessage = new TextBlock();
@@ -565,18 +564,18 @@ namespace JalvoZa
                 noAlert.SetValue(Grid.ColumnProperty, 1);
             }
 
-            gd.Children.Add(alertTitle);
-            gd.Children.Add(alertMessage);
-            gd.Children.Add(closeAlert);
+            layoutGrid.Children.Add(alertTitle);
+            layoutGrid.Children.Add(alertMessage);
+            layoutGrid.Children.Add(closeAlert);
 
             if (isYesNo)
             {
                 closeAlert.Margin = new Thickness(0.0, 0.0, 10.0, 0.0);
                 noAlert.Margin = new Thickness(10.0, 0.0, 0.0, 0.0);
-                gd.Children.Add(noAlert);
+                layoutGrid.Children.Add(noAlert);
             }
 
-            alertFlyout.Content = gdX;
+            alertFlyout.Content = outerGrid;
             alertFlyout.Content.Transitions = new TransitionCollection();
             alertFlyout.Content.Transitions.Add(new PaneThemeTransition() { Edge = Windows.UI.Xaml.Controls.Primitives.EdgeTransitionLocation.Bottom });
 

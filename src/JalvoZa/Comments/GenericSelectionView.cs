@@ -37,15 +37,15 @@ namespace JalvoZa.Comments
         {
             mCloseHandler = closeHandler;
 
-            Rect size = Window.Current.Bounds;
+            Rect bounds = Window.Current.Bounds;
 
             // outermost popup; this will accept input
             mPopup = new Popup();
 
             // inner canvas, contains light-dismiss and the content UI
             mRoot = new Canvas();
-            mRoot.Width = size.Width;
-            mRoot.Height = size.Height;
+            mRoot.Width = bounds.Width;
+            mRoot.Height = bounds.Height;
             mPopup.Child = mRoot;
 
             //
@@ -56,8 +56,8 @@ namespace JalvoZa.Comments
             // reach BackgroundPointerPressed while nothing is drawn.
             lightDismissArea.Background = new Windows.UI.Xaml.Media.SolidColorBrush(Colors.Black);
             lightDismissArea.Opacity = 0;
-            lightDismissArea.Width = size.Width;
-            lightDismissArea.Height = size.Height;
+            lightDismissArea.Width = bounds.Width;
+            lightDismissArea.Height = bounds.Height;
             lightDismissArea.PointerPressed += BackgroundPointerPressed;
             // Added before the content so it sits underneath it; taps on the highlighted item do
             // not land here.
@@ -109,9 +109,9 @@ namespace JalvoZa.Comments
         {
             // Border thickness plus padding, 2 + 2 = 4, so MoveTo(100, 50) puts the border at (96,
             // 46) and the content itself at (100, 50).
-            int circleWidth = kHighlightThickness + kHighlightOffset;
-            Canvas.SetLeft(mContent, newX - circleWidth);
-            Canvas.SetTop(mContent, newY - circleWidth);
+            int frameInset = kHighlightThickness + kHighlightOffset;
+            Canvas.SetLeft(mContent, newX - frameInset);
+            Canvas.SetTop(mContent, newY - frameInset);
         }
 
         // Get the screen coordinates of the popup view
@@ -140,7 +140,7 @@ namespace JalvoZa.Comments
             }
         }
 
-        void HandleLightDismiss(Object o1, Object o2)
+        void HandleLightDismiss(Object sender, Object e)
         {
             // Receives null if the popup closed before any background tap was recorded.
             mCloseHandler(mDismissalEvent);

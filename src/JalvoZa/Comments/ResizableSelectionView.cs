@@ -102,7 +102,7 @@ namespace JalvoZa.Comments
             (mSrcContentView.Parent as FrameworkElement).Height = h;
         }
 
-        private void startDrag(object v1, ManipulationStartedRoutedEventArgs args)
+        private void startDrag(object sender, ManipulationStartedRoutedEventArgs args)
         {
             startDrag();
             // Marked handled so the page view underneath does not also start panning.

@@ -195,7 +195,7 @@ namespace JalvoZa.Comments
         /// </summary>
         private void SelectionViewPressed(object sender, PointerRoutedEventArgs args)
         {
-            // InvalidOperationException thrown when the user grabs hold of a page's context menu (MUSIC-7401).
+            // InvalidOperationException thrown when the user grabs hold of a page's context menu.
             this.mExceptionHandler.Execute(new SyncAction(() =>
             {
                 this.mPointerEventHandler.Pressed(args.GetCurrentPoint(null).Position);
@@ -566,7 +566,7 @@ namespace JalvoZa.Comments
                     }
 
                     // Calculate document position using pixel window rect (of the selected annot) as origin point for mouse click
-                    Rect currentDocRect = mParent.DocumentToWindow(this.mParent.mSelectedComment.Rect);
+                    Rect currentWindowRect = mParent.DocumentToWindow(this.mParent.mSelectedComment.Rect);
                     var dX = (windowHitPoint.X - this.mWindowStartPointerPoint.X);
                     var dY = (windowHitPoint.Y - this.mWindowStartPointerPoint.Y);
                     double windowAnnotX = this.mWindowStartAnnotOrigin.X + dX;
@@ -575,7 +575,7 @@ namespace JalvoZa.Comments
                     // Both corners are converted from window to document coordinates because the Y
                     // axis can flip between the two spaces. Taking the minimum on each axis gives
                     // the corner that MoveTo expects.
-                    Point docRectInitBottomRight = mParent.WindowToDocument(new Point(windowAnnotX + currentDocRect.Width, windowAnnotY + currentDocRect.Height));
+                    Point docRectInitBottomRight = mParent.WindowToDocument(new Point(windowAnnotX + currentWindowRect.Width, windowAnnotY + currentWindowRect.Height));
 
                     double docX = Math.Min(docRectInitOrigin.X, docRectInitBottomRight.X);
                     double docY = Math.Min(docRectInitOrigin.Y, docRectInitBottomRight.Y);

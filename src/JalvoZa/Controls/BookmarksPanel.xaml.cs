@@ -78,13 +78,13 @@ namespace JalvoZa.Controls
         {
             exitingView.HighlightBookmark(null);
 
-            var height = this.mHostPopup.Width;
+            var width = this.mHostPopup.Width;
             exitingView.Visibility = Visibility.Visible;
             enteringView.Visibility = Visibility.Visible;
             enteringView.Bookmarks = bookmarks;
             exitingAnimation.From = 0;
-            exitingAnimation.To = height * direction;
-            enteringAnimation.From = height * direction * -1;
+            exitingAnimation.To = width * direction;
+            enteringAnimation.From = width * direction * -1;
             enteringAnimation.To = 0;
             this.mStoryboard.Begin();
         }
@@ -146,15 +146,15 @@ namespace JalvoZa.Controls
 
             // The active list sits at 0 and the inactive one is parked one panel width to the
             // right.
-            var y0 = 0.0;
-            var y1 = width;
+            var list1X = 0.0;
+            var list2X = width;
             if (!this.mIsView1Active)
             {
-                y0 = width;
-                y1 = 0;
+                list1X = width;
+                list2X = 0;
             }
-            (this.BookmarksList1.RenderTransform as TranslateTransform).X = y0;
-            (this.BookmarksList2.RenderTransform as TranslateTransform).X = y1;
+            (this.BookmarksList1.RenderTransform as TranslateTransform).X = list1X;
+            (this.BookmarksList2.RenderTransform as TranslateTransform).X = list2X;
         }
 
         private void OnSizeChanged(object sender, SizeChangedEventArgs e)

@@ -15,8 +15,8 @@ namespace JalvoZa.Controls
 	{
 		public static async Task<StorageFile> DownloadIfNeededAsync(this FileProgressView fileProgressView, Files.IFile file, CancellationToken cancellationToken)
 		{
-			var multipleRenditions = await file.GetValidatedLocalFileAsync(cancellationToken, true);
-			if (multipleRenditions == null)
+			var localFile = await file.GetValidatedLocalFileAsync(cancellationToken, true);
+			if (localFile == null)
 			{
 				if (!Services.Utils.Network.IsAvailable)
 				{
@@ -33,7 +33,7 @@ namespace JalvoZa.Controls
 				{
 					fileProgressView.DataContext = pm;
 					fileProgressView.Visibility = Windows.UI.Xaml.Visibility.Visible;
-					multipleRenditions = await file.GetFileAsync(cancellationToken, new Progress(pm));
+					localFile = await file.GetFileAsync(cancellationToken, new Progress(pm));
 				}
 				finally
 				{
@@ -43,7 +43,7 @@ namespace JalvoZa.Controls
 					fileProgressView.Visibility = backup;
 				}
 			}
-			return multipleRenditions;
+			return localFile;
 		}
 	}
 }

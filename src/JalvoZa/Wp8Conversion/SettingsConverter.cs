@@ -91,13 +91,13 @@ namespace JalvoZa.Wp8Conversion
                             var valueXml = setting.Element(ValueName);
                             // The xsi:type value carries a namespace prefix, for example
                             // "b:Color", which is stripped below to leave "Color".
-                            var itemTypes = (string)valueXml.Attribute(TypeName).Value;
-                            int firstCharToSearch = itemTypes.IndexOf(':');
-                            if(firstCharToSearch != -1)
-                                itemTypes = itemTypes.Substring(firstCharToSearch + 1);
+                            var typeName = valueXml.Attribute(TypeName).Value;
+                            int colonIndex = typeName.IndexOf(':');
+                            if(colonIndex != -1)
+                                typeName = typeName.Substring(colonIndex + 1);
 
                             string value;
-                            if(itemTypes == "Color")
+                            if(typeName == "Color")
                             {
                                 byte r = byte.Parse(valueXml.Element(ColorRName).Value);
                                 byte g = byte.Parse(valueXml.Element(ColorGName).Value);
@@ -127,13 +127,13 @@ namespace JalvoZa.Wp8Conversion
         /// </summary>
         static void CopySettings(Adobe.Utils.SettingsContainer oldSettings)
         {
-            var intEnum = oldSettings.GetEnumValue<Analytics.OptinOptions>("trackingOptin");
-            if(intEnum != null)
-                Analytics.Impl.AnalyticsSettings.OptIn = intEnum.Value;
+            var optIn = oldSettings.GetEnumValue<Analytics.OptinOptions>("trackingOptin");
+            if(optIn != null)
+                Analytics.Impl.AnalyticsSettings.OptIn = optIn.Value;
 
-            var uInt = oldSettings.GetIntValue("analyticsLaunchTriesNum");
-            if(uInt != null)
-                Analytics.Impl.AnalyticsSettings.LaunchCount = uInt.Value;
+            var launchCount = oldSettings.GetIntValue("analyticsLaunchTriesNum");
+            if(launchCount != null)
+                Analytics.Impl.AnalyticsSettings.LaunchCount = launchCount.Value;
 
             var str = oldSettings.GetStringValue("TrackingVersions");
             if(str != null)

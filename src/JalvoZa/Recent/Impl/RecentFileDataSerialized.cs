@@ -186,16 +186,16 @@ namespace JalvoZa.Recent.Impl
         /// </summary>
         internal RecentFileDataSerialized(RecentFileData data)
         {
-            var proxyFile = data.File;
+            var fileMetaData = data.File;
             this.Token = data.Token; // data member attribute
             this.FileMetaData = new ProxyFileMetaData
             {
-                FileName = proxyFile.FileName,
-                Modified = proxyFile.Modified,
-                Size = proxyFile.Size,
-                MimeType = proxyFile.MimeType,
-                FileSourceID = proxyFile.FileSourceID,
-                Path = proxyFile.Path
+                FileName = fileMetaData.FileName,
+                Modified = fileMetaData.Modified,
+                Size = fileMetaData.Size,
+                MimeType = fileMetaData.MimeType,
+                FileSourceID = fileMetaData.FileSourceID,
+                Path = fileMetaData.Path
             };
             // A missing view serializes as null so restore produces an entry without a remembered
             // view.

@@ -142,9 +142,9 @@ namespace JalvoZa.Wp8Conversion.Impl
 
         static async Task DeleteOneFolder(StorageFolder folder, string name)
         {
-            var file = await folder.SafeGetFolderAsync(name);
-            if (file != null)
-                await file.SafeDeleteAsync();
+            var subfolder = await folder.SafeGetFolderAsync(name);
+            if (subfolder != null)
+                await subfolder.SafeDeleteAsync();
         }
     }
 }
