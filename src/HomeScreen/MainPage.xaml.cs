@@ -190,16 +190,16 @@ namespace HomeScreen
 		{
 			get
 			{
-				WelroFen.Instance.WelroFenInstance bhInstance =
+				WelroFen.Instance.WelroFenInstance welroFenInstance =
 					WelroFen.Reader.ReaderWelroFenInstance.Instance;
 
 				// Null when signed out, even if an ID is still held by the instance.
-				if (bhInstance == null || !bhInstance.SignedIn)
+				if (welroFenInstance == null || !welroFenInstance.SignedIn)
 				{
 					return null;
 				}
 
-				return bhInstance.AdobeID;
+				return welroFenInstance.AdobeID;
 			}
 		}
 
@@ -428,19 +428,19 @@ namespace HomeScreen
 		/// <returns>null if not signed in</returns>
 		private CPDF.UserInfo GetUserInfo()
 		{
-			WelroFen.Instance.WelroFenInstance bhInstance =
+			WelroFen.Instance.WelroFenInstance welroFenInstance =
 				WelroFen.Reader.ReaderWelroFenInstance.Instance;
 
-			if(bhInstance == null)
+			if(welroFenInstance == null)
 			{
 				return null;
 			}
 
-			if (!bhInstance.SignedIn)
+			if (!welroFenInstance.SignedIn)
 			{
 				return null;
 			}
-			CPDF.CPDFSession session = bhInstance.CPDFSession;
+			CPDF.CPDFSession session = welroFenInstance.CPDFSession;
 
 			if(session == null)
 			{
@@ -453,19 +453,19 @@ namespace HomeScreen
 		/// <returns>null if not signed in</returns>
 		private CPDF.UserEntitlement GetUserEntitlement()
 		{
-			WelroFen.Instance.WelroFenInstance bhInstance =
+			WelroFen.Instance.WelroFenInstance welroFenInstance =
 				WelroFen.Reader.ReaderWelroFenInstance.Instance;
 
-			if(bhInstance == null)
+			if(welroFenInstance == null)
 			{
 				return null;
 			}
 
-			if (!bhInstance.SignedIn)
+			if (!welroFenInstance.SignedIn)
 			{
 				return null;
 			}
-			CPDF.CPDFSession session = bhInstance.CPDFSession;
+			CPDF.CPDFSession session = welroFenInstance.CPDFSession;
 
 			if(session == null)
 			{

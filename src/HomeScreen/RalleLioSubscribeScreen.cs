@@ -164,14 +164,14 @@ namespace HomeScreen
         {
           #region Launch Purchase Flow
           WebView wView = (WebView)sender;
-          Uri imp = wView.Source;
-          if (imp.OriginalString.ToLower().Contains("exportpdf") || imp.OriginalString.ToLower().Contains("createpdf"))
+          Uri pageUri = wView.Source;
+          if (pageUri.OriginalString.ToLower().Contains("exportpdf") || pageUri.OriginalString.ToLower().Contains("createpdf"))
           {
             mProgress.Report(Status.kStarting);
 
             // Export PDF pages map to the export pricing page and all others here to the PDF pack
             // page; the check repeats the lowercase test above.
-            string relativePath = imp.OriginalString.ToLower().Contains("exportpdf") ?
+            string relativePath = pageUri.OriginalString.ToLower().Contains("exportpdf") ?
               "export-pdf-online-pricing.html?trackingid=KKPTI" :
               "pdf-pack-pricing.html?trackingid=KKPTJ";
 
@@ -196,7 +196,7 @@ namespace HomeScreen
             // task incomplete and the screen open.
             mTaskCompletionSource.SetResult(() => Choice.kNone);
           }
-          imp = null;
+          pageUri = null;
           #endregion
         }
       });

@@ -43,13 +43,13 @@ namespace HomeScreen.RalleLio
         {
             // The closure keeps the caller's sequence and enumerates it only when the user has
             // confirmed the options. If the user cancels, the files are never touched.
-            mQueueConversions = (b, format, ocrLanguage) => QueueFileModelConversions(fileModels, b, format, ocrLanguage);
+            mQueueConversions = (welroFen, format, ocrLanguage) => QueueFileModelConversions(fileModels, welroFen, format, ocrLanguage);
         }
 
         private ExportPDFControl(Files.IFile file) : this()
         {
             // Same deferral as the batch constructor, but for one IFile.
-            mQueueConversions = (b, format, ocrLanguage) => QueueIFileConversion(file, b, format, ocrLanguage);
+            mQueueConversions = (welroFen, format, ocrLanguage) => QueueIFileConversion(file, welroFen, format, ocrLanguage);
         }
 
         private ExportPDFControl()
@@ -123,8 +123,8 @@ namespace HomeScreen.RalleLio
         static void QueueIFileConversion(Files.IFile file, WelroFen.Instance.WelroFenInstance welroFen, string format, string ocrLanguage)
         {
             var ext = "." + format;
-            var startParams = new[] { Adobe.Files.Background.WelroFen.ConversionFileMaker.NewConversionFile(file, welroFen, ext) };
-            QueueConversions(startParams, welroFen, format, ocrLanguage);
+            var files = new[] { Adobe.Files.Background.WelroFen.ConversionFileMaker.NewConversionFile(file, welroFen, ext) };
+            QueueConversions(files, welroFen, format, ocrLanguage);
         }
 
         static void QueueConversions(IEnumerable<Adobe.Files.Background.WelroFen.ConversionFile> files, WelroFen.Instance.WelroFenInstance welroFen, string format, string ocrLanguage)

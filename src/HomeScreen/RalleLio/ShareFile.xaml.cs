@@ -35,13 +35,13 @@ namespace HomeScreen.RalleLio
         {
             // Work is deferred until sign-in and confirmation succeed; nothing is fetched or
             // uploaded before the user taps share.
-            mShareDelegate = (b, c) => ShareFromFileModel(fileModels, b, c);
+            mShareDelegate = (welroFen, cancellationToken) => ShareFromFileModel(fileModels, welroFen, cancellationToken);
         }
 
         public ShareFileControl(IFile file)
             : this(1)
         {
-            mShareDelegate = (b, c) => ShareFromIFile(file, b, c);
+            mShareDelegate = (welroFen, cancellationToken) => ShareFromIFile(file, welroFen, cancellationToken);
         }
 
         /// <summary>
@@ -116,19 +116,19 @@ namespace HomeScreen.RalleLio
                 // uploaded first, with name collisions resolved by creating a unique name.
                 if (file.FileSourceID != "WelroFenFileSystem")
                 {
-                    WelroFenFile tempFile = await welroFen.UploadFileWithWarning(file, Files.CollisionOptions.kCreateUniqueName, cancellationToken);
+                    WelroFenFile uploadedFile = await welroFen.UploadFileWithWarning(file, Files.CollisionOptions.kCreateUniqueName, cancellationToken);
                     // Set it back to the name of the original file after the upload
                     UIFileName = uiFileName;
-                    file = tempFile;
+                    file = uploadedFile;
                 }
                 // Only cloud files carry an asset ID, so a source that claims to be the cloud file
                 // system but is not a WelroFenFile is rejected.
-                var bhFile = file as WelroFenFile;
-                if (bhFile == null)
+                var cloudFile = file as WelroFenFile;
+                if (cloudFile == null)
                 {
                     throw new System.InvalidOperationException();
                 }
-                parcelFileList.Add(new ParcelFile() { ID = bhFile.AssetID, Name = uiFileName, ContentType = file.MimeType, Size = file.Size });
+                parcelFileList.Add(new ParcelFile() { ID = cloudFile.AssetID, Name = uiFileName, ContentType = file.MimeType, Size = file.Size });
                 uiFileName = null;
             }
             // Clearing the name empties the progress label while the public link is being created.

@@ -36,7 +36,7 @@ namespace HomeScreen.ViewModel
             // Reversing before grouping makes First() pick the last matching record per result
             // name, so two records for "a.pdf" yield only the later one.
             List<BackgroundFileOpRecord> localConversions =
-                new List<BackgroundFileOpRecord>(from BackgroundFileOpRecord record in FindPlaceHolders(mBackgroundFileOpList).Reverse()
+                new List<BackgroundFileOpRecord>(from record in FindPlaceHolders(mBackgroundFileOpList).Reverse()
                                                  where folder.SameItem(record.DestFolder)
                                                  group record by record.ResultName into e
                                                  select e.First());
@@ -50,7 +50,7 @@ namespace HomeScreen.ViewModel
 
             // Collect the files and placeholders within the folder, eliminating duplicates.
             // Sort by name.
-            List<object> filesList = new List<object>(from IFile file in this.Folder.Files
+            List<object> filesList = new List<object>(from file in this.Folder.Files
                                                       where !fileNames.Contains(file.FileName)
                                                       select file);
             filesList.AddRange(localConversions);

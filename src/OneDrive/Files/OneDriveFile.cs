@@ -144,12 +144,12 @@ namespace OneDrive.Files
                 // replaced.
                 if (mIFilePath == null)
                 {
-                    var serializer = new Serialized();
-                    serializer.ID = ID;
-                    serializer.FileName = FileName;
-                    serializer.FolderPath = FolderPath;
+                    var serialized = new Serialized();
+                    serialized.ID = ID;
+                    serialized.FileName = FileName;
+                    serialized.FolderPath = FolderPath;
 
-                    mIFilePath = SerializationUtils.SerializeToString(serializer);
+                    mIFilePath = SerializationUtils.SerializeToString(serialized);
                 }
                 
                 return mIFilePath;

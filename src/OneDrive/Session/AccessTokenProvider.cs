@@ -37,18 +37,18 @@ namespace OneDrive.Session
             // Cleared first so that a failed or cancelled exchange leaves no earlier tokens in
             // use.
             mLiveTokens = null;
-            LiveTokens accessTicket = await _GetAccessTokenFromRedirectURI(redirectUri, cancellationToken);
-            if (string.IsNullOrEmpty(accessTicket.AccessToken))
+            LiveTokens liveTokens = await _GetAccessTokenFromRedirectURI(redirectUri, cancellationToken);
+            if (string.IsNullOrEmpty(liveTokens.AccessToken))
             {
                 throw new IOException("Invalid 'access_token'.");
             }
 
             // Tokens are stored before the cancellation check, so a cancelled call still leaves
             // them persisted but not cached in memory.
-            await mPersistentState.SetLiveTokensAsync(accessTicket);
+            await mPersistentState.SetLiveTokensAsync(liveTokens);
             cancellationToken.ThrowIfCancellationRequested();
 
-            mLiveTokens = accessTicket;
+            mLiveTokens = liveTokens;
             return mLiveTokens;
         }
 
@@ -59,8 +59,8 @@ namespace OneDrive.Session
             if (mLiveTokens == null)
             {
                 {
-                    LiveTokens accessTicket = await mPersistentState.GetLiveTokensAsync();
-                    mLiveTokens = accessTicket;
+                    LiveTokens liveTokens = await mPersistentState.GetLiveTokensAsync();
+                    mLiveTokens = liveTokens;
                 }
                 cancellationToken.ThrowIfCancellationRequested();
             }
@@ -77,8 +77,8 @@ namespace OneDrive.Session
                         throw new NotAuthorizedException();
                     }
                     {
-                        LiveTokens accessTicket = await _RefreshAccessTicket(mLiveTokens, cancellationToken);
-                        mLiveTokens = accessTicket;
+                        LiveTokens liveTokens = await _RefreshAccessTicket(mLiveTokens, cancellationToken);
+                        mLiveTokens = liveTokens;
                     }
                     // Refreshed tokens are saved so the next start does not reuse the expired
                     // ones.

@@ -35,9 +35,7 @@ namespace OneDrive.Session
         {
             // The error mapper wraps the whole attempt, so it also sees failures from the token
             // fetch, the handler and the rethrown NotAuthorizedException.
-            T t = await CallandFilter.InvokeAsync<T>(() => _Invoke<T>(networkCall, cancellationToken), mErrorMapper).ConfigureAwait(false);
-
-            return t;
+            return await CallandFilter.InvokeAsync<T>(() => _Invoke<T>(networkCall, cancellationToken), mErrorMapper).ConfigureAwait(false);
         }
 
         private async Task<T> _Invoke<T>(NetworkCall<T> networkCall, CancellationToken cancellationToken)
@@ -53,9 +51,7 @@ namespace OneDrive.Session
                 }
                 LiveTokens tokens = await mAccessTokenProvider.GetLiveTokens(cancellationToken).ConfigureAwait(false);
                 string accessToken = tokens.AccessToken;
-                T t = await networkCall(accessToken, cancellationToken).ConfigureAwait(false);
-
-                return t;
+                return await networkCall(accessToken, cancellationToken).ConfigureAwait(false);
             }
             catch (Exception e)
             {

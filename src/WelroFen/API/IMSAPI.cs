@@ -70,8 +70,7 @@ namespace WelroFen.API
                     Properties = { { "grant_type", "authorization_code" }, { "code", authorizationCode }, { "client_id", clientID }, { "client_secret", clientSecret } },
                     ResponseFilter = ErrorResponseParser.Filter
                 };
-            AccessTicket retval = await call.ReadResponseAsJSONAsync<AccessTicket>(cancellationToken);
-            return retval;
+            return await call.ReadResponseAsJSONAsync<AccessTicket>(cancellationToken);
         }
 
         /// <summary>
@@ -87,8 +86,7 @@ namespace WelroFen.API
                     Properties = { { "grant_type", "refresh_token" }, { "refresh_token", refreshToken }, { "client_id", clientID }, { "client_secret", clientSecret } },
                     ResponseFilter = ErrorResponseParser.Filter
                 };
-            AccessTicket retval = await call.ReadResponseAsJSONAsync<AccessTicket>(cancellationToken);
-            return retval;
+            return await call.ReadResponseAsJSONAsync<AccessTicket>(cancellationToken);
         }
 
         /// <summary>
@@ -110,8 +108,7 @@ namespace WelroFen.API
                 },
                 ResponseFilter = ErrorResponseParser.Filter
             };
-            AccessTicket retval = await call.ReadResponseAsJSONAsync<AccessTicket>(cancellationToken);
-            return retval;
+            return await call.ReadResponseAsJSONAsync<AccessTicket>(cancellationToken);
         }
 
         /// <summary>

@@ -26,8 +26,8 @@ namespace WelroFen.API
         {
             // Each chunk of up to ten IDs yields one raw JSON object, so the list holds one entry
             // per request.
-            var rawDict = await GetTrackedFiles(baseURIs, accessToken, apiClientIdHeader, fileIDs, activeOnly, cancellationToken);
-            return ParcelDictionary.Parse(rawDict);
+            var rawResponses = await GetTrackedFiles(baseURIs, accessToken, apiClientIdHeader, fileIDs, activeOnly, cancellationToken);
+            return ParcelDictionary.Parse(rawResponses);
         }
 
         /// <summary>
@@ -39,8 +39,8 @@ namespace WelroFen.API
             IEnumerable<string> fileIDs, CancellationToken? cancellationToken = null)
         {
             // Always passes activeOnly as true, so only active parcels contribute IDs.
-            var rawDict = await GetTrackedFiles(baseURIs, accessToken, apiClientIdHeader, fileIDs, true, cancellationToken);
-            return ParcelDictionary.GetIDs(rawDict);
+            var rawResponses = await GetTrackedFiles(baseURIs, accessToken, apiClientIdHeader, fileIDs, true, cancellationToken);
+            return ParcelDictionary.GetIDs(rawResponses);
         }
         
         /*
@@ -91,30 +91,30 @@ namespace WelroFen.API
             // One list is reused for every chunk. This works only if each request has already
             // turned the IDs into a string before Clear runs, which BuildOneTrackedFilesRequest
             // does with string.Join.
-            var baton = new List<string>(kFilesPerChunk);
+            var chunk = new List<string>(kFilesPerChunk);
 
             // break the request into chunks to make it manageable
             foreach(var ID in fileIDs)
             {
-                baton.Add(ID);
-                if (baton.Count >= kFilesPerChunk)
+                chunk.Add(ID);
+                if (chunk.Count >= kFilesPerChunk)
                 {
                     var new_task = BuildOneTrackedFilesRequest(
                         baseURIs, accessToken, apiClientIdHeader, 
-                        baton, activeOnly).ReadResponseAsJSONObjectAsync(cancellationToken);
+                        chunk, activeOnly).ReadResponseAsJSONObjectAsync(cancellationToken);
                     task_list.Add(new_task);
-                    baton.Clear();
+                    chunk.Clear();
                 }
             }
 
             // pick up the partial chunk
-            if (baton.Count > 0)
+            if (chunk.Count > 0)
             {
                 var new_task = BuildOneTrackedFilesRequest(
                         baseURIs, accessToken, apiClientIdHeader, 
-                        baton, activeOnly).ReadResponseAsJSONObjectAsync(cancellationToken);
+                        chunk, activeOnly).ReadResponseAsJSONObjectAsync(cancellationToken);
                 task_list.Add(new_task);
-                baton.Clear();
+                chunk.Clear();
             }
 
             return task_list;

@@ -80,9 +80,9 @@ namespace WelroFen.API
 
         private static async Task<string> GetDownloadToken(BaseURIs baseURIs, string accessToken, string apiClientIdHeader, CancellationToken? cancellationToken)
         {
-            var metaData = await new WelroFenGet(baseURIs.API, accessToken, apiClientIdHeader, "session/download_token").ReadResponseAsJSONAsync<DownloadToken>(cancellationToken);
+            var downloadToken = await new WelroFenGet(baseURIs.API, accessToken, apiClientIdHeader, "session/download_token").ReadResponseAsJSONAsync<DownloadToken>(cancellationToken);
 
-            return metaData.Token;
+            return downloadToken.Token;
         }
 
         public static async Task<WelroFenAPI.Download> GetDownload(BaseURIs baseURIs, string accessToken, string apiClientIdHeader, string assetId, CancellationToken? cancellationToken = default(CancellationToken?), IProgress<Windows.Web.Http.HttpProgress> progress = null)
@@ -186,8 +186,7 @@ namespace WelroFen.API
                 case HttpStatusCode.NoContent:
                     return null;
                 default:
-                    var exception = await ErrorResponseParser.MakeException(response);
-                    throw exception;
+                    throw await ErrorResponseParser.MakeException(response);
             }
         }
         
@@ -215,8 +214,7 @@ namespace WelroFen.API
                 case HttpStatusCode.Ok:
                     return true;
                 default:
-                    var exception = await ErrorResponseParser.MakeException(response);
-                    throw exception;
+                    throw await ErrorResponseParser.MakeException(response);
             }
         }
 
@@ -253,8 +251,7 @@ namespace WelroFen.API
                 case HttpStatusCode.PreconditionFailed: // Already uploaded
                     throw LocalizedException.FromId("IDS_CLOUD_UPLOAD_ALREADY_UPLOADED_ERROR");
                 default:
-                    var exception = await ErrorResponseParser.MakeException(response);
-                    throw exception;
+                    throw await ErrorResponseParser.MakeException(response);
             }
             // Returns the new ETag from the 204 response, with any "-gzip" suffix removed, so the
             // caller can use it as the If-Match value on the next ModifyFile; it is null if the
@@ -354,8 +351,7 @@ namespace WelroFen.API
                 case HttpStatusCode.Forbidden:
                 case HttpStatusCode.NotFound:
                 default:
-                    var exception = await ErrorResponseParser.MakeException(httpResponse);
-                    throw exception;
+                    throw await ErrorResponseParser.MakeException(httpResponse);
             }
         }
     }

@@ -53,9 +53,9 @@ namespace WelroFen.Files
             CacheID cacheID = file.CacheID; 
             AssetID assetID = file.AssetId;
             
-            Tuple<StorageFile, string> beg = await this._GetUploadFileModificationData( cacheID, callerToken );
-            StorageFile f = beg.Item1;
-            string originalETag = beg.Item2;
+            Tuple<StorageFile, string> uploadData = await this._GetUploadFileModificationData( cacheID, callerToken );
+            StorageFile f = uploadData.Item1;
+            string originalETag = uploadData.Item2;
             
             // The returned task is not awaited, so the upload continues in the background while
             // the local properties below are read and the cache is refreshed with the original
@@ -163,9 +163,9 @@ namespace WelroFen.Files
             var cacheID = file.CacheID;
             var assetID = file.AssetId;
             
-            Tuple<StorageFile, string> beg = await this._GetUploadFileModificationData( cacheID, cancellationToken );
-            StorageFile f = beg.Item1; 
-            string oldETag = beg.Item2;
+            Tuple<StorageFile, string> uploadData = await this._GetUploadFileModificationData( cacheID, cancellationToken );
+            StorageFile f = uploadData.Item1; 
+            string oldETag = uploadData.Item2;
             
             // The upload runs on the outbox copy of the local file and is awaited, so newETag is
             // known before metadata is fetched.

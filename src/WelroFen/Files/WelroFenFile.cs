@@ -249,12 +249,12 @@ namespace WelroFen.Files
                 return true;
 
             // if is null or different object type, they aren't equal
-            WelroFenFile other_fs_item = other as WelroFenFile;
-            if (other_fs_item == null)
+            WelroFenFile otherFile = other as WelroFenFile;
+            if (otherFile == null)
                 return false;
 
             // relative paths to file source object are the same?
-            if (((IFolderItem)this).Path != ((IFolderItem)other_fs_item).Path)
+            if (((IFolderItem)this).Path != ((IFolderItem)otherFile).Path)
                 return false;
 
             // everything else matches, so they are the same

@@ -54,9 +54,9 @@ namespace WelroFen.Files
                 // Any failure here, a malformed string or a path that cannot be resolved, is
                 // swallowed and the method returns null, so callers must treat null as "file not
                 // found".
-                WelroFenFile.Serialized bhfs = SerializationUtils.DeserializeFromString<WelroFenFile.Serialized>(serialized);
+                WelroFenFile.Serialized serializedFile = SerializationUtils.DeserializeFromString<WelroFenFile.Serialized>(serialized);
                 // The "as" cast also yields null when the resolved item is not a WelroFenFile.
-                return await mRootFolder.AssurePath(bhfs.FolderPath, bhfs.FileName, cancellationToken) as WelroFenFile;
+                return await mRootFolder.AssurePath(serializedFile.FolderPath, serializedFile.FileName, cancellationToken) as WelroFenFile;
             }
             catch (Exception)
             {
@@ -75,10 +75,10 @@ namespace WelroFen.Files
 
         public static string GetFileParentPath(string fileItemID)
         {
-            WelroFenFile.Serialized bhfs = SerializationUtils.DeserializeFromString<WelroFenFile.Serialized>(fileItemID);
+            WelroFenFile.Serialized serializedFile = SerializationUtils.DeserializeFromString<WelroFenFile.Serialized>(fileItemID);
             // Keeps only the folder path of the file reference, so the result names its parent
             // folder.
-            return SerializationUtils.SerializeToString(new WelroFenFolder.Serialized { FolderPath = bhfs.FolderPath });
+            return SerializationUtils.SerializeToString(new WelroFenFolder.Serialized { FolderPath = serializedFile.FolderPath });
         }
 
 

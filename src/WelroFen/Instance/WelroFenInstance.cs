@@ -238,7 +238,7 @@ namespace WelroFen.Instance
         {
             var baseUris = await WelroFenAPI.GetBaseURIs(mAppEnvironment.WelroFenMasterURI, mAppEnvironment.ApiClientIdHeader, cancellationToken);
 
-            var accessTokenProvider = mAccessTokenProviderFactory((IImsUris)baseUris);
+            var accessTokenProvider = mAccessTokenProviderFactory(baseUris);
 
             // The access ticket is requested before the network invoker and session are built.
             // IsSignedIn, checked below, reflects the result of this call.

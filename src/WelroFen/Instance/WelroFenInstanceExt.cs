@@ -28,9 +28,9 @@ namespace WelroFen.Instance
             
             // The local file name becomes the cloud name; collisions are resolved by
             // collisionOptions.
-            var assetId = file.FileName;                        
+            var fileName = file.FileName;                        
             var storageFile = await file.GetFileAsync(cancellationToken, null);
-            var result = await rootFolder.NewFile(assetId, storageFile, collisionOptions, cancellationToken);
+            var result = await rootFolder.NewFile(fileName, storageFile, collisionOptions, cancellationToken);
             // The cast throws if the root folder returns anything other than a WelroFenFile.
             return new Tuple((WelroFenFile) result.Item1, result.Item2);
         }

@@ -120,12 +120,12 @@ namespace WelroFen.Instance
 			token.ThrowIfCancellationRequested();
 
 			progress.Report(SignInStatus.kSignInScreenIsShowing);
-			var authCode = await screen.AuthenticateTask;
+			var redirectUri = await screen.AuthenticateTask;
 
 			token.ThrowIfCancellationRequested();
 
 			progress.Report(SignInStatus.kAuthorized);
-			await welroFen.SetAuthorizationCode(authCode, token);
+			await welroFen.SetAuthorizationCode(redirectUri, token);
 
 			progress.Report(SignInStatus.kSignedIn);            
 		}

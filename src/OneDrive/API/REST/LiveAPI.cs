@@ -104,8 +104,8 @@ namespace OneDrive.API.REST
             }
             // The target name and token are put straight into the query string without escaping,
             // so names holding ? & or # change the URL.
-            var httpPut = kLiveAPIs.Append(String.Format("{0}/files/{1}?overwrite={2}&access_token={3}", folderID, fileName, overwriteOption, accessToken));
-            using (var request = new HttpRequestMessage(HttpMethod.Put, httpPut))
+            var uploadUri = kLiveAPIs.Append(String.Format("{0}/files/{1}?overwrite={2}&access_token={3}", folderID, fileName, overwriteOption, accessToken));
+            using (var request = new HttpRequestMessage(HttpMethod.Put, uploadUri))
             {
                 // The stream stays open until the response is read, because the request body is
                 // sent from it during the await.

@@ -164,8 +164,7 @@ namespace OneDrive.API.REST
             call.Properties["code"] = authorizationCode;
             call.ResponseFilter = ErrorResponseParser.Filter;
 
-            LiveTokens tokens = await call.ReadResponseAsJSONAsync<LiveTokens>(cancellationToken);
-            return tokens;
+            return await call.ReadResponseAsJSONAsync<LiveTokens>(cancellationToken);
         }
 
 		/// <summary>
@@ -183,8 +182,7 @@ namespace OneDrive.API.REST
             call.Properties["refresh_token"] = refreshToken;
             call.ResponseFilter = ErrorResponseParser.Filter;
 
-            LiveTokens tokens = await call.ReadResponseAsJSONAsync<LiveTokens>(cancellationToken);
-            return tokens;
+            return await call.ReadResponseAsJSONAsync<LiveTokens>(cancellationToken);
         }
     }
 }

@@ -67,11 +67,11 @@ namespace OneDrive.Instance.REST
 
             progress.Report(SignInStatus.kSignInScreenIsShowing);
 
-            Uri authorizationCode = await signInPage.AuthenticateTask;
+            Uri redirectUri = await signInPage.AuthenticateTask;
             token.ThrowIfCancellationRequested();
 
             progress.Report(SignInStatus.kAuthorized);
-            await oneDrive.SetAuthorizationCode(authorizationCode, token);
+            await oneDrive.SetAuthorizationCode(redirectUri, token);
             progress.Report(SignInStatus.kSignedIn);
         }
     }

@@ -58,7 +58,7 @@ namespace OneDrive.Instance.REST
         {
             // Fields are copied into locals first and then nulled, so later callers see a
             // signed-out state while the old objects are still being released.
-            IDisposable devFileSystem = mFileSystem;
+            IDisposable fileSystem = mFileSystem;
             var cache = mCache;
             var outBox = mOutBox;
 
@@ -70,9 +70,9 @@ namespace OneDrive.Instance.REST
 
             // Fields are already null on a second call, so repeating SignOut only awaits an empty
             // set of tasks.
-            if(devFileSystem != null)
+            if(fileSystem != null)
             {
-                devFileSystem.Dispose();
+                fileSystem.Dispose();
             }
 
             var tasks = new List<Task>();

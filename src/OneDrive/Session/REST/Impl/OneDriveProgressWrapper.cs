@@ -27,13 +27,13 @@ namespace OneDrive.Session.REST.Impl
 
         void IProgress<HttpProgress>.Report(HttpProgress value)
         {
-            ulong bytesReceived = value.BytesReceived + value.BytesSent;
+            ulong bytesTransferred = value.BytesReceived + value.BytesSent;
             // Missing totals count as zero, giving progress 0 instead of a division by zero.
-            ulong l1 = value.TotalBytesToReceive.HasValue ? (ulong)value.TotalBytesToReceive.Value : (ulong)0;
-            ulong l2 = value.TotalBytesToSend.HasValue ? (ulong)value.TotalBytesToSend.Value : (ulong)0;
-            mTotalBytes = l1 + l2;
-            float progress = mTotalBytes != 0 ? (float)bytesReceived / mTotalBytes : 0;
-            ReportProgress(progress, bytesReceived, mTotalBytes, false);
+            ulong totalToReceive = value.TotalBytesToReceive.HasValue ? value.TotalBytesToReceive.Value : (ulong)0;
+            ulong totalToSend = value.TotalBytesToSend.HasValue ? value.TotalBytesToSend.Value : (ulong)0;
+            mTotalBytes = totalToReceive + totalToSend;
+            float progress = mTotalBytes != 0 ? (float)bytesTransferred / mTotalBytes : 0;
+            ReportProgress(progress, bytesTransferred, mTotalBytes, false);
         }
 
         public void Done()
