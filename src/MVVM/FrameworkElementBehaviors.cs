@@ -32,8 +32,7 @@ namespace MVVM
                 if (element == null) {
                     return;
                 }
-                var v = element.DataContext;
-                object param = v;
+                object param = element.DataContext;
                 // Read at event time, so swapping one command for another needs no
                 // re-subscription.
                 ICommand cmd = element.GetValue(sLoadedCommandProperty) as ICommand;
@@ -87,8 +86,7 @@ namespace MVVM
                 }
                 // The DataContext is read as the element leaves the tree, so it is whatever is
                 // still set at that point.
-                var v = element.DataContext;
-                object param = v;
+                object param = element.DataContext;
                 ICommand cmd = element.GetValue(sUnloadedCommandProperty) as ICommand;
                 if (cmd == null || !cmd.CanExecute(param)) {
                     return;
@@ -137,8 +135,7 @@ namespace MVVM
                 if (element == null) {
                     return;
                 }
-                var v = element.DataContext;
-                object param = v;
+                object param = element.DataContext;
                 ICommand cmd = element.GetValue(sTappedCommandProperty) as ICommand;
                 if (cmd == null || !cmd.CanExecute(param)) {
                     return;
@@ -193,11 +190,11 @@ namespace MVVM
                 if (e.HoldingState != HoldingState.Started) {
                     return;
                 }
-                var v1 = element.DataContext;
+                var dataContext = element.DataContext;
                 // The area is computed only after the Started check, so the later states do not
                 // pay for it.
-                var v2 = Utils.GetElementRect(element);
-                Tuple<object, Rect> param = new Tuple<object, Rect>(v1, v2);
+                var elementRect = Utils.GetElementRect(element);
+                Tuple<object, Rect> param = new Tuple<object, Rect>(dataContext, elementRect);
                 ICommand cmd = element.GetValue(sHoldingCommandProperty) as ICommand;
                 if (cmd == null || !cmd.CanExecute(param)) {
                     return;

@@ -315,9 +315,9 @@ namespace Adobe.Utils
             return mKeys.IndexOf(key);
         }
 
-        private int FindIndexByValue(TValue key)
+        private int FindIndexByValue(TValue value)
         {
-            return mValues.IndexOf(key);
+            return mValues.IndexOf(value);
         }
 
         private void RemoveByKey(TKey key)

@@ -24,11 +24,7 @@ namespace Files.Internal
         /// </summary>
         private async Task<StorageFolder> _GetUserFilesFolderAsync(bool bCreate = true)
         {
-            StorageFolder folder;
-
-            folder = await CreateTempFileAndReturnParent(KnownFolders.DocumentsLibrary);
-
-            return folder;
+            return await CreateTempFileAndReturnParent(KnownFolders.DocumentsLibrary);
         }
 
 

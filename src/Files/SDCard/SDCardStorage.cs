@@ -89,14 +89,14 @@ namespace Files.SDCard
                 return null;
             }
 
-            var cachingFolder = await ((IUserFilesContainer)this).GetRootFolderAsync(cancellationToken);
-            if (cachingFolder == null)
+            var rootFolder = await ((IUserFilesContainer)this).GetRootFolderAsync(cancellationToken);
+            if (rootFolder == null)
             {
                 return null;
             }
             // The path is taken relative to the root folder, which must be a StorageFolderImpl for
             // this cast to hold.
-            var path = ((StorageFolderImpl) cachingFolder).Folder.GetFolderPath(storageItem);
+            var path = ((StorageFolderImpl) rootFolder).Folder.GetFolderPath(storageItem);
 
             return path;
         }
@@ -305,8 +305,7 @@ namespace Files.SDCard
             {
                 // SDCardState.Create may return null, for example when no card is present; callers
                 // treat a null state as a missing card.
-                var state = mState = await SDCardState.Create(this);
-                mState = state;
+                mState = await SDCardState.Create(this);
             }
 
             return mState;

@@ -198,8 +198,7 @@ namespace Services.Utils
         public static T ParseJSON<T>(Windows.Storage.Streams.IInputStream jsonInputStream)
             where T : class
         {
-            T retObj = ParseJSON<T>(jsonInputStream.AsStreamForRead());
-            return retObj;
+            return ParseJSON<T>(jsonInputStream.AsStreamForRead());
         }
 
         public static T ParseJSON<T>(System.IO.Stream jsonStream)
@@ -218,8 +217,7 @@ namespace Services.Utils
             // dateTime format for a format yyyy-MM-ddTHH:mm:ss
             settings.DateTimeFormat = new System.Runtime.Serialization.DateTimeFormat("yyyy-MM-dd'T'HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
 
-            var ser = new System.Runtime.Serialization.Json.DataContractJsonSerializer(typeof(T), settings);
-            return ser;
+            return new System.Runtime.Serialization.Json.DataContractJsonSerializer(typeof(T), settings);
         }
     }
 

@@ -88,7 +88,7 @@ namespace Adobe.Utils.Async
         {
             // Grab local references then null out globals to be atomic w.r.t callbacks and other threads.
 
-            var tokens = mRegistrations;
+            var registrations = mRegistrations;
             var source = mTokenSource;
 
             // Nulling the fields makes every later Cancel or Dispose call a no-op.
@@ -97,11 +97,11 @@ namespace Adobe.Utils.Async
 
             // Cleanup on locals.
 
-            if (tokens != null)
+            if (registrations != null)
             {
                 // Remove callbacks.
 
-                foreach (var ctr in tokens)
+                foreach (var ctr in registrations)
                 {
                     // Stops later cancellation of the given tokens from calling back into this
                     // object.
@@ -110,7 +110,7 @@ namespace Adobe.Utils.Async
 
                 // Allow token to discarded.
 
-                tokens.Clear();
+                registrations.Clear();
             }
 
             if (source != null)

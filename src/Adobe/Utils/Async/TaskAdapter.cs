@@ -59,13 +59,13 @@ namespace Adobe.Utils.Async
 
             if (mTaskCompletionSource != null)
             {
-                var completeTask = mTaskCompletionSource;
+                var taskCompletionSource = mTaskCompletionSource;
                 
                 // Cleared before resultHandler runs, so only the first of SetResult, SetException
                 // or Cancel completes the task; later calls do nothing.
                 mTaskCompletionSource = null;
 
-                resultHandler(completeTask);
+                resultHandler(taskCompletionSource);
             }
         }
     }

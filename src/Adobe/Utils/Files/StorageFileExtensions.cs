@@ -24,16 +24,16 @@ namespace Adobe.Utils.Files
                 byte[] buffer = new byte[BUFFER_SIZE];
                 // The loop stops when a read returns zero bytes, which marks the end of the source
                 // stream.
-                int stepSize = BUFFER_SIZE;
+                int bytesRead;
 
                 // Reads from the current position of srcStream, so a stream already partly read
                 // copies only the rest.
-                while ((stepSize = await srcStream.ReadAsync(buffer, 0, buffer.Length)) > 0)
+                while ((bytesRead = await srcStream.ReadAsync(buffer, 0, buffer.Length)) > 0)
                 {
                     // Only the bytes actually read are written, e.g. a last read of 1000 bytes
                     // writes 1000, not the full 32768-byte buffer.
-                    await destOutStream.WriteAsync(buffer.AsBuffer(0, stepSize));
-                    bytesCopied += (UInt32)stepSize;
+                    await destOutStream.WriteAsync(buffer.AsBuffer(0, bytesRead));
+                    bytesCopied += (UInt32)bytesRead;
                     // Reports the running total after each chunk, e.g. 32768, then 65536, and so
                     // on.
                     if (progress != null)

@@ -81,10 +81,10 @@ namespace Services.Utils.Http
         public static Uri MakeURI(this HttpCall httpCall)
         {
             string path = httpCall.Path;
-            // Despite its name, this flag is true once the first parameter has been written: "?"
-            // comes before the first pair and "&" before each later one, e.g. path "list" with a=1
+            // The flag is true once the first parameter has been written: "?" comes before the
+            // first pair and "&" before each later one, e.g. path "list" with a=1
             // and b=x y gives "list?a=1&b=x+y".
-            bool isFirst = false;
+            bool hasQuery = false;
             foreach (var pair in httpCall.Request.Properties)
             {
                 string value = pair.Value as string;
@@ -96,10 +96,10 @@ namespace Services.Utils.Http
                     throw new InvalidOperationException(string.Format("bad value for property = {0}", pair.Key));
                 }
                 
-                if (!isFirst)
+                if (!hasQuery)
                 {
                     path += "?";
-                    isFirst = true;
+                    hasQuery = true;
                 }
                 else
                 {
@@ -109,8 +109,7 @@ namespace Services.Utils.Http
                 if (value != null)
                 {
                     // Only values are URL-encoded; keys are inserted as they are.
-                    string str = string.Format("{0}={1}", pair.Key, WebUtility.UrlEncode(value));
-                    path += str;
+                    path += string.Format("{0}={1}", pair.Key, WebUtility.UrlEncode(value));
                 }
             }
 

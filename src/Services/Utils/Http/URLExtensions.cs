@@ -15,7 +15,6 @@ namespace Services.Utils.Http
             var baseUrl = baseUri.AbsoluteUri.TrimEnd('/');
             path = path.TrimStart('/');
             var uri2 = new Uri(string.Format("{0}/{1}", baseUrl, path));
-            var url2 = uri2.AbsoluteUri;
 
             return uri2;
         }

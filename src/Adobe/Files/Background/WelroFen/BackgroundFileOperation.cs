@@ -61,11 +61,7 @@ namespace Adobe.Files.Background.WelroFen
         /// <param name="cancellationToken"></param>
         async Task IBackgroundFileOp.ExecuteAsync(CancellationToken cancellationToken)
         {
-            {
-                var file = await this._ExecuteAsync(cancellationToken);
-
-                mFile = file;
-            }
+            mFile = await this._ExecuteAsync(cancellationToken);
         }
 
         // Actually perform the operation, after we dig down to our mConversionFile.

@@ -26,7 +26,7 @@ namespace Adobe.Files.Background.WelroFen
 			var folderPath = welroFenFile != null ? welroFenFile.FolderPath : new string[0];
 			var info = GetResultFileInfo(welroFen, folderPath, file.FileName, ext);
 			// The file is already at hand, so the delegate just returns it and ignores the token.
-			GetFileDelegate fileProc = t => Task.FromResult((global::Files.IFile)file);
+			GetFileDelegate fileProc = t => Task.FromResult(file);
 			return new ConversionFile(file.FileName, fileProc, info.Item1, info.Item2);
 		}
 

@@ -37,7 +37,7 @@ namespace Adobe.Files.Background.WelroFen {
 
 				// A WelroFenFile gets a ServerConversionSource; any other file is wrapped as a
 				// LocalConversionSource.
-				mConversionSource = (null == hUploadedFile) ? (ITempFileConversionSource)new LocalConversionSource((IFile)file) : new ServerConversionSource(hUploadedFile);
+				mConversionSource = (null == hUploadedFile) ? (ITempFileConversionSource)new LocalConversionSource(file) : new ServerConversionSource(hUploadedFile);
 			}
 
 			return mConversionSource;
