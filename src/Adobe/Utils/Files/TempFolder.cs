@@ -75,29 +75,15 @@ namespace Adobe.Utils.Files
             var cts = new MultiCancellationTokenSource(cancellationToken);
             this.mTasks[fileID] = cts;
 
-            // Create outbox file
-            StorageFile outboxFile;
-            try
-            {
-                outboxFile = await MakeOutboxCopy(file);
-            }
-            catch
-            {
-                // If copying throws, no entry is left behind.
-                if (this.mTasks != null && this.mTasks.ContainsValue(cts))
-                {
-                    this.mTasks.Remove(fileID);
-                    cts.Dispose();
-                }
-
-                throw;
-            }
-
+            StorageFile outboxFile = null;
             try
             {
                 T result;
                 try
                 {
+                    // Create outbox file; if copying throws, the finally below leaves no entry
+                    // behind.
+                    outboxFile = await MakeOutboxCopy(file);
                     // and process/wait.  Note that the task may mutate these.
                     cancellationToken.ThrowIfCancellationRequested();
                     result = await proc(outboxFile, cts.Token);
@@ -120,7 +106,8 @@ namespace Adobe.Utils.Files
             {
                 // The delete is not awaited, so the result returns before the scratch copy is
                 // gone.
-                outboxFile.SafeDeleteAsync();
+                if (outboxFile != null)
+                    outboxFile.SafeDeleteAsync();
             }
         }
 
