@@ -183,7 +183,12 @@ namespace Services.Utils.OAuth
                     }
 
                     // Not awaited; the navigation is cancelled whether or not the launch succeeds.
-                    Launcher.LaunchUriAsync(launcherUri);
+                    // Only web links go to the system browser; a link of any other scheme is
+                    // dropped.
+                    if (launcherUri.IsAbsoluteUri && (launcherUri.Scheme == Uri.UriSchemeHttp || launcherUri.Scheme == Uri.UriSchemeHttps))
+                    {
+                        Launcher.LaunchUriAsync(launcherUri);
+                    }
                 }
             }
 
