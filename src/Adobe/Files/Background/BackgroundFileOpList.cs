@@ -72,6 +72,9 @@ namespace Adobe.Files.Background
 				}
 			});
 			Notify();
+			// A waiting or running operation is cancelled first, so the queue frees its slot and
+			// never runs an operation that has been disposed.
+			record.Cancel();
 			record.Dispose();
 		}
 
