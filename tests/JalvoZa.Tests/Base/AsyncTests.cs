@@ -73,6 +73,9 @@ namespace JalvoZa.Tests.Base
 
             await Assert.ThrowsAnyAsync<OperationCanceledException>(() => job);
             Assert.False(a.IsCancellationRequested);
+
+            var alreadyCancelled = new CancellationToken(true);
+            await Assert.ThrowsAnyAsync<OperationCanceledException>(() => mc.Execute(ct => Task.Delay(Timeout.Infinite, ct), alreadyCancelled));
         }
 
         [Fact]

@@ -15,6 +15,7 @@ namespace Adobe.Utils.Async
     public sealed class MultiCancellationTokenSource : IDisposable
     {
         CancellationTokenSource mTokenSource = new CancellationTokenSource();
+        CancellationToken mToken;
         List<CancellationTokenRegistration> mRegistrations = new List<CancellationTokenRegistration>();
 
         ~MultiCancellationTokenSource()
@@ -39,6 +40,8 @@ namespace Adobe.Utils.Async
         {
             // On the the given tokens is cancelled cancel the source.
 
+            // Taken before any token can shut the source down, so Token stays readable.
+            mToken = mTokenSource.Token;
             foreach (var ct in tokens)
             {
                 // If ct is already cancelled, Register runs Cancel synchronously here, so ShutDown
@@ -60,8 +63,8 @@ namespace Adobe.Utils.Async
         /// </summary>
         public CancellationToken Token
         {
-            // Only valid before Cancel or Dispose; afterwards mTokenSource is null.
-            get { return mTokenSource.Token; }
+            // Still readable after Cancel or Dispose: it is then cancelled, or never will be.
+            get { return mToken; }
         }
 
         /// <summary>
