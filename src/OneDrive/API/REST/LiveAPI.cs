@@ -102,9 +102,8 @@ namespace OneDrive.API.REST
                         break;
                     }
             }
-            // The target name and token are put straight into the query string without escaping,
-            // so names holding ? & or # change the URL.
-            var uploadUri = kLiveAPIs.Append(String.Format("{0}/files/{1}?overwrite={2}&access_token={3}", folderID, fileName, overwriteOption, accessToken));
+            // The target name is escaped, so a name holding ? & or # stays one path segment.
+            var uploadUri = kLiveAPIs.Append(String.Format("{0}/files/{1}?overwrite={2}&access_token={3}", folderID, Uri.EscapeDataString(fileName), overwriteOption, accessToken));
             using (var request = new HttpRequestMessage(HttpMethod.Put, uploadUri))
             {
                 // The stream stays open until the response is read, because the request body is
