@@ -295,7 +295,7 @@ namespace JalvoZa.Controls
 			// Placing the popup at window width minus flyout width anchors it to the right edge;
 			// for example, 400 wide with a 300 flyout puts it at 100.
 			this.mHostPopup.SetValue(Canvas.LeftProperty, Window.Current.Bounds.Width - this.FlyoutWidth);
-			this.mHostPopup.SetValue(Canvas.TopProperty, 0);
+			this.mHostPopup.SetValue(Canvas.TopProperty, 0.0);
 			var rect = new RectangleGeometry();
 			rect.Rect = new Rect(0, 0, Width, Height);
 			// Clips to the flyout's bounds so slide-in animation content outside them is not
